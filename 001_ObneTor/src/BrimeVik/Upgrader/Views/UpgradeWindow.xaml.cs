@@ -1,0 +1,11 @@
+using System.Windows;
+using BrimeVik.Upgrader.ViewModels;
+
+namespace BrimeVik.Upgrader.Views {
+  public partial class UpgradeWindow {
+    public UpgradeWindow() {
+      InitializeComponent();
+      this.DataContext = new UpgradeViewModel();
+    }
+  }
+}

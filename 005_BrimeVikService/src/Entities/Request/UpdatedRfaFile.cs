@@ -1,0 +1,8 @@
+using BrimeVik.Service.Entities.Response;
+
+namespace BrimeVik.Service.Entities.Request
+{
+    class UpdatedRfaFile: RfaFileEntity
+    {
+    }
+}

@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.Serialization;
+
+namespace BrimeVik.Service.Entities.Response
+{
+    [DataContract]
+    public class RfaFileCollectionEntity
+    {
+        [DataMember(Name = "list")]
+        public IList<RfaFileEntity> List { get; set; }
+        [DataMember(Name = "page")]
+        public PageEntity Page { get; set; }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as RfaFileCollectionEntity;
+            return other != null && Equals(other);
+        }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                // ReSharper disable once NonReadonlyMemberInGetHashCode
+                var hashCode = (List?.GetHashCode() ?? 0);
+                hashCode = (hashCode*397) ^ (Page?.GetHashCode() ?? 0);
+                return hashCode;
+            }
+        }
+
+        protected bool Equals(RfaFileCollectionEntity other)
+        {
+            return List.Count == other.List.Count && List.Intersect(other.List).Count() == other.List.Count &&Equals(Page, other.Page);
+        }
+    }
+}

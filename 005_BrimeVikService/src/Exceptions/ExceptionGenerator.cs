@@ -1,0 +1,9 @@
+namespace BrimeVik.Service.Exceptions
+{
+    internal abstract class ExceptionGenerator
+    {
+        protected ExceptionGenerator()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace BrimeVik.Service.Exceptions
+{
+    [BrimeVikException(Common.Constants.Md5NotFoundCode)]
+    class Md5NotFoundException : BrimeVikServiceException
+    {
+        public Md5NotFoundException(string message) : base(message)
+        {
+            
+        }
+    }
+}

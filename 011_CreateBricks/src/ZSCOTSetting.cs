@@ -1,0 +1,10 @@
+namespace CreateBricks
+{
+    /// <summary>
+    /// Holds no members, so any instance carries no settings state.
+    /// </summary>
+    public class ZSCOTSetting
+    {
+    }
+
+}

@@ -1,0 +1,6 @@
+namespace FineDecoration
+{
+    partial class FloorFieldNameHelper : FieldNameHelper
+    {
+    }
+}

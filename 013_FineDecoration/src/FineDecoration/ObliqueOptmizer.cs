@@ -1,0 +1,10 @@
+using Autodesk.Revit.DB;
+namespace FineDecoration
+{
+    /// <summary>
+    /// Abstract; declares no members of its own beyond those of CrossPointOptimizer.
+    /// </summary>
+    abstract class ObliqueOptmizer : CrossPointOptimizer
+    {
+    }
+}

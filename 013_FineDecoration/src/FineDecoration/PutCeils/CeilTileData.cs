@@ -1,0 +1,8 @@
+using Autodesk.Revit.DB;
+
+namespace FineDecoration.PutCeils
+{
+    internal partial class CeilTileData : TileData
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using Autodesk.Revit.Attributes;
+
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
+
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+
+using RevitMaterialPublic;
+
+namespace FineDecoration.PutTilesOnFloor
+{
+    /// <summary>
+    /// 地砖排布垂直方向
+    /// </summary>
+    [TransactionAttribute(TransactionMode.Manual)]
+    internal class CmdPutTilesOnRegionVertical : IExternalCommand
+    {
+    }
+}

@@ -1,0 +1,39 @@
+using GeomUtility;
+namespace FineDecoration
+{
+    /// <summary>
+    /// Location options plus the boundary way, which is readonly and only set at construction.
+    /// </summary>
+    class UITileBoundaryLocOptions : UITileLocOptions
+    {
+        private readonly WaytoBoundary waytoBoundary;
+
+        public WaytoBoundary GetWaytoBoundary()
+        {
+            return this.waytoBoundary;
+        }
+    }
+
+    /// <summary>
+    /// Cross location options plus the way to divide.
+    /// </summary>
+    class UITileVerticalLocOptions : UITileCrossLocOptions
+    {
+        private readonly WayToDiv divWay;
+
+        internal WayToDiv GetDivWay()
+        {
+            return divWay;
+        }
+    }
+
+    class UITileObliqueLocOptions : UITileCrossLocOptions
+    {
+        private readonly WaytoOblique waytoOblique;
+
+        internal WaytoOblique GetWaytoOblique()
+        {
+            return waytoOblique;
+        }
+    }
+}

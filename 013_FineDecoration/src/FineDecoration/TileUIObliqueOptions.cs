@@ -1,0 +1,17 @@
+using GeomUtility;
+
+namespace FineDecoration
+{
+    /// <summary>
+    /// Cross options plus the oblique tiling way.
+    /// </summary>
+    class TileUIObliqueOptions: TileUICrossOptions
+    {
+        private WaytoOblique wayToOblique;
+        
+        public WaytoOblique GetWayToOblique()
+        {
+            return this.wayToOblique;
+        }    //平铺方式（前端）
+    }
+}

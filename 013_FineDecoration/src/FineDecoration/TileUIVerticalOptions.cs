@@ -1,0 +1,16 @@
+using GeomUtility;
+namespace FineDecoration
+{
+    /// <summary>
+    /// Cross options plus the way to divide.
+    /// </summary>
+    class TileUIVerticalOptions: TileUICrossOptions
+    {
+        protected WayToDiv divide;
+        
+        public WayToDiv GetDivide()
+        {
+            return this.divide;
+        }                    //分隔方式
+    }
+}

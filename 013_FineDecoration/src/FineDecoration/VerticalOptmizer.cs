@@ -1,0 +1,12 @@
+using EvroVik;
+using Autodesk.Revit.DB;
+namespace FineDecoration
+{
+    abstract class VerticalOptmizer : CrossPointOptimizer
+    {
+        /// <summary>
+        /// Division rule, visible to every derived optimizer.
+        /// </summary>
+        protected WayToDiv div;
+    }
+}

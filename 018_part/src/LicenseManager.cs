@@ -1,0 +1,10 @@
+using RevitApplication = Autodesk.Revit.Creation.Application;
+
+public class LicenseManager
+{
+   public LicenseManager()
+   {
+
+   }
+   
+}
