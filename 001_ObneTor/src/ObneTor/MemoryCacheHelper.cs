@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Caching;
 using System.Threading;
 using System.Threading.Tasks;
-using RestSharp.Portable;
+using RestSharp;
 
 namespace  ObneTor
 {
@@ -26,7 +26,7 @@ namespace  ObneTor
         /// Returns the cached value for key, or runs the request once and caches a non-null result.
         /// Key must be non-blank, the function non-null, and at least one expiry given.
         /// </summary>
-        public static T GetCacheItem<T>(RestRequest req, CancellationToken token, string key, Func<RestSharp.Portable.RestRequest, CancellationToken, Task<T>> asyncHttpGetFunc, TimeSpan? slidingExpiration = null, DateTime? absoluteExpiration = null)
+        public static T GetCacheItem<T>(RestRequest req, CancellationToken token, string key, Func<RestRequest, CancellationToken, Task<T>> asyncHttpGetFunc, TimeSpan? slidingExpiration = null, DateTime? absoluteExpiration = null)
         {
             if (string.IsNullOrWhiteSpace(key))
             {

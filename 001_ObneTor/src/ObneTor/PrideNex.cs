@@ -1,6 +1,5 @@
 namespace ObneTor {
     using System;
-    using RestSharp.Portable;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using System.Text.RegularExpressions;

@@ -64,10 +64,9 @@ namespace BrimeVik.Core.Config
             }
             else
             {
-                // Only a non-public instance constructor taking one string is found; a type with
-                // only a public one makes CreateInstance throw.
+                // The instance constructor taking one string is found, public or not.
                 instance = Activator.CreateInstance(typeof (T),
-                    BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] {fileName},
+                    BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new object[] {fileName},
                     CultureInfo.InvariantCulture) as T;
                 if (instance != null)
                 {

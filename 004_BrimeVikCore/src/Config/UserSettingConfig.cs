@@ -14,5 +14,19 @@ namespace BrimeVik.Core.Config
         public bool ShowGuide { get; set; }
 
         public bool ShowUploadProtocol { get; set; }
+
+        /// <summary>
+        /// Reads the user's settings (a new set when none were saved); later Saves go to the same file.
+        /// </summary>
+        public static UserSettingConfig CreateOrRead(long userId)
+        {
+            _store = new JsonFileStorage<UserSettingConfig>(UsersFolder.Default.GetUserFolder(userId).UserSettingFilePath);
+            return _store.Read();
+        }
+
+        public void Save()
+        {
+            _store?.Store(this);
+        }
     }
 }

@@ -14,7 +14,7 @@ namespace BrimeVik.Tools.Mixins
 		{
 			// Sets the raw bytes as the request body with an octet-stream content type; the empty
 			// name marks it as body content.
-			request.AddParameter(new Parameter()
+			request.AddParameter(new Parameter("", body, ParameterType.RequestBody)
 			{
 				ContentType = "application/octet-stream",
 				Type = ParameterType.RequestBody,

@@ -4,7 +4,6 @@ using System.Threading;
 
 using BrimeVik.Tools.Network.Detectors;
 using BrimeVik.Tools.Network.Events;
-using BrimeVik.Tools.Helpers;
 
 namespace BrimeVik.Tools.Network
 {

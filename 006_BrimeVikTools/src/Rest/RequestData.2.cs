@@ -40,6 +40,10 @@ namespace BrimeVik.Tools.Rest
         /// Path.
         /// </summary>
         Cache,
-        Path
+        Path,
+        /// <summary>
+        /// Path under the name some callers use
+        /// </summary>
+        Param = Path
     }
 }

@@ -7,5 +7,7 @@ namespace BrimeVik.Tools.Rest
     {
         Offline = 0x0,
         Online = 0x1,
+        ServerConnectionError = 0x2,
+        Streaming = 0x3,
     }
 }

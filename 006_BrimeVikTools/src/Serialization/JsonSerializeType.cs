@@ -17,6 +17,14 @@ namespace BrimeVik.Tools.Serialization
         /// 表示选(不推荐)用微软的<br>DataContractJsonSerializer</br>库，但是这种情况下，类必须被<br>[DataContractAttribute]</br>修饰，并且
         /// 要被<br>[DataMemberAttribute]</br>修饰，并且字符串格式严格按照UTF-8编码
         /// </summary>
-        DataContractSupported
+        DataContractSupported,
+        /// <summary>
+        /// NewtonsoftUglify under the name its callers use
+        /// </summary>
+        JsonDotNet = NewtonsoftUglify,
+        /// <summary>
+        /// DataContractSupported under the name its callers use
+        /// </summary>
+        DataContractJson = DataContractSupported
     }
 }

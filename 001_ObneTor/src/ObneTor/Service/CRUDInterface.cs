@@ -1,4 +1,3 @@
-using ObneTor.Model;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

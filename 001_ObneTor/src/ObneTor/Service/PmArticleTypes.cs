@@ -4,8 +4,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using RestSharp.Portable;
-using Newtonsoft.Json.Linq;using ObneTor.Lib;using IPmReport;using ObneTor.Model.Models;using ObneTor.Model;using ObneTor.Model.XmModels;using IPmContractModel.Model;using PmContractModel.M;
+using Newtonsoft.Json.Linq;
 
 namespace ObneTor.Service {
   /// <summary>

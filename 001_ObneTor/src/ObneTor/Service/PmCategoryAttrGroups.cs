@@ -7,8 +7,6 @@ using System.Net.NetworkInformation;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using ObneTor.Models;
-using ObneTor.Core;
 
 namespace ObneTor.Service
 {
@@ -34,7 +32,7 @@ namespace ObneTor.Service
 		    // ":id", so replacing ":id" first leaves it intact.
 		    _url_path = _url_path.Replace(":id", id).Replace(":fk", fk);
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttribute>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttribute>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -73,7 +71,7 @@ namespace ObneTor.Service
 		    
 		    _url_path = _url_path.Replace(":id", id).Replace(":fk", fk);
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttribute>(_url_path, _body, "PUT", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttribute>(_url_path, _body, "PUT", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -96,7 +94,7 @@ namespace ObneTor.Service
 		        _urlParams.Add("filter", filter != null ? filter.ToString() : null);
 		     
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttribute[]>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttribute[]>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -115,7 +113,7 @@ namespace ObneTor.Service
 		    
 		    _url_path = _url_path.Replace(":id", id);
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttribute>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttribute>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -173,7 +171,7 @@ namespace ObneTor.Service
 		    _body = JsonConvert.SerializeObject(data);
 		    
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttrGroup>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttrGroup>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -196,7 +194,7 @@ namespace ObneTor.Service
 		
 		    // where must already be a JSON string. It is always added as a key, with a null value
 		    // when where is null.
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttrGroup>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttrGroup>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -214,7 +212,7 @@ namespace ObneTor.Service
 		    
 		    _url_path = _url_path.Replace(":id", id);
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttrGroup>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttrGroup>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -239,7 +237,7 @@ namespace ObneTor.Service
 		        _urlParams.Add("refresh", refresh.ToString());
 		     
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttrGroup>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttrGroup>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
 		}
 	}
 }

@@ -7,8 +7,6 @@ using System.Net.NetworkInformation;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using ObneTor.Models;
-using ObneTor.Core;
 
 namespace ObneTor.Service
 {
@@ -43,7 +41,7 @@ namespace ObneTor.Service
 		
 		    // After ConfigureAwait(false), code that runs after the await may be on a thread-pool
 		    // thread rather than the Revit or WPF thread.
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategory>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategory>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -66,7 +64,7 @@ namespace ObneTor.Service
 		        _urlParams.Add("refresh", refresh.ToString());
 		     
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttrGroup>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttrGroup>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -84,7 +82,7 @@ namespace ObneTor.Service
 		
 		    // The model is serialized with the default JsonConvert settings. Properties that are
 		    // null are still written as null.
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttribute>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttribute>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -105,7 +103,7 @@ namespace ObneTor.Service
 		        _urlParams.Add("where", where != null ? where.ToString() : null);
 		     
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttribute>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttribute>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -125,7 +123,7 @@ namespace ObneTor.Service
 		
 		    // The replace route takes the whole object, so fields missing from data may be cleared
 		    // on the server.
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttribute>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttribute>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -160,7 +158,7 @@ namespace ObneTor.Service
 		    // The ":id" replacement cannot alter ":fk", so the order of the two calls is harmless.
 		    _url_path = _url_path.Replace(":id", id).Replace(":fk", fk);
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttribute>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttribute>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -199,7 +197,7 @@ namespace ObneTor.Service
 		    _url_path = _url_path.Replace(":id", id).Replace(":fk", fk);
 		
 		    // The relation update uses PUT, while replaceById uses POST to ".../replace".
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttribute>(_url_path, _body, "PUT", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttribute>(_url_path, _body, "PUT", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -222,7 +220,7 @@ namespace ObneTor.Service
 		        _urlParams.Add("filter", filter != null ? filter.ToString() : null);
 		     
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttribute[]>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttribute[]>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -240,7 +238,7 @@ namespace ObneTor.Service
 		    
 		    _url_path = _url_path.Replace(":id", id);
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCategoryAttribute>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCategoryAttribute>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>

@@ -7,8 +7,6 @@ using System.Net.NetworkInformation;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using ObneTor.Models;
-using ObneTor.Core;
 
 namespace ObneTor.Service
 {
@@ -46,7 +44,7 @@ namespace ObneTor.Service
 		    // ConfigureAwait(false) means the code after the await does not return to the calling
 		    // thread. When a caller on the UI thread touches WPF or Revit objects, that caller
 		    // must switch threads itself.
-		    return await Gateway.PerformRequest<ObneTor.Models.PmUser>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmUser>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -69,7 +67,7 @@ namespace ObneTor.Service
 		        _urlParams.Add("refresh", refresh.ToString());
 		     
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCompany>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCompany>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -92,7 +90,7 @@ namespace ObneTor.Service
 		        _urlParams.Add("refresh", refresh.ToString());
 		     
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCompany>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCompany>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -115,7 +113,7 @@ namespace ObneTor.Service
 		        _urlParams.Add("refresh", refresh.ToString());
 		     
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmUser>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmUser>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -132,7 +130,7 @@ namespace ObneTor.Service
 		    _body = JsonConvert.SerializeObject(data);
 		    
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCompanySupplier>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCompanySupplier>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -153,7 +151,7 @@ namespace ObneTor.Service
 		        _urlParams.Add("where", where != null ? where.ToString() : null);
 		     
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCompanySupplier>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCompanySupplier>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -173,7 +171,7 @@ namespace ObneTor.Service
 		    
 		    _url_path = _url_path.Replace(":id", id);
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCompanySupplier>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCompanySupplier>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -245,7 +243,7 @@ namespace ObneTor.Service
 		        _urlParams.Add("companyId", companyId != null ? companyId.ToString() : null);
 		     
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCompanySupplierGroup[]>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCompanySupplierGroup[]>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -280,7 +278,7 @@ namespace ObneTor.Service
 		/// </summary>
 		/// <param name="Object"> parameters.</param>
 		/// <param name="String"> ctx.</param>
-		public async static Task<JObject> getSupplierApply(object parameters,string ctx)
+		public async static Task<JObject> getSupplierApply(object parameters,string ctx = null)
 		{
 		    var _url_path = "PmCompanySuppliers/getSupplierApply";
 		    IDictionary<string, string> _urlParams = new Dictionary<string, string>();
@@ -480,7 +478,7 @@ namespace ObneTor.Service
 		    // unaffected.
 		    _url_path = _url_path.Replace(":id", id).Replace(":fk", fk);
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCompanySupplier>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCompanySupplier>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -518,7 +516,7 @@ namespace ObneTor.Service
 		    _url_path = _url_path.Replace(":id", id).Replace(":fk", fk);
 		
 		    // Update uses PUT on the relation route, while replaceById uses POST to ".../replace".
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCompanySupplier>(_url_path, _body, "PUT", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCompanySupplier>(_url_path, _body, "PUT", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -541,7 +539,7 @@ namespace ObneTor.Service
 		        _urlParams.Add("filter", filter != null ? filter.ToString() : null);
 		     
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCompanySupplier[]>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCompanySupplier[]>(_url_path, _body, "GET", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -559,7 +557,7 @@ namespace ObneTor.Service
 		    
 		    _url_path = _url_path.Replace(":id", id);
 		
-		    return await Gateway.PerformRequest<ObneTor.Models.PmCompanySupplier>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
+		    return await Gateway.PerformRequest<ObneTor.PmCompanySupplier>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>

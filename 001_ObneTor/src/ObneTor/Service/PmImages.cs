@@ -1,4 +1,3 @@
-using ObneTor.Model;
 
 namespace ObneTor.Service
 {

@@ -1,0 +1,29 @@
+using BrimeVik.Tools.OS;
+
+namespace BrimeVik.Tools.Storage
+{
+    /// <summary>
+    /// Keeps one T in a file, as JSON in <see cref="ConfigFileHelper"/>'s encoded form; a missing or
+    /// unreadable file reads as a new T.
+    /// </summary>
+    public class JsonFileStorage<T> : IStorage<T> where T : new()
+    {
+        public string FilePath { get; }
+
+        public JsonFileStorage(string filePath)
+        {
+            FilePath = filePath;
+        }
+
+        public T Read()
+        {
+            var t = ConfigFileHelper.ReadFileEncrypt<T>(FilePath);
+            return t == null ? new T() : t;
+        }
+
+        public void Store(T t)
+        {
+            ConfigFileHelper.WriteFileEncrypt(t, FilePath, false);
+        }
+    }
+}
