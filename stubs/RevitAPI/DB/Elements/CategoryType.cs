@@ -1,0 +1,12 @@
+// Stand-in for Revit's Autodesk.Revit.DB.CategoryType.
+namespace Autodesk.Revit.DB
+{
+    public enum CategoryType
+    {
+        Invalid,
+        Model,
+        Annotation,
+        Internal,
+        AnalyticalModel,
+    }
+}

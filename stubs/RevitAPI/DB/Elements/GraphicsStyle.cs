@@ -1,0 +1,9 @@
+// Stand-in for Revit's Autodesk.Revit.DB.GraphicsStyle: a line style (a category's projection or cut style).
+namespace Autodesk.Revit.DB
+{
+    public partial class GraphicsStyle : Element
+    {
+        public Category GraphicsStyleCategory { get; internal set; }
+        public GraphicsStyleType GraphicsStyleType { get; internal set; }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for Revit's Autodesk.Revit.DB.GeometryInstance: a family's geometry placed by a transform.
+namespace Autodesk.Revit.DB
+{
+    public partial class GeometryInstance : GeometryObject
+    {
+        public GeometryInstance(GeometryElement symbolGeometry, Transform transform) { SymbolGeometry = symbolGeometry; Transform = transform; }
+        public GeometryElement SymbolGeometry { get; }
+        public Transform Transform { get; }
+        public GeometryElement GetSymbolGeometry() => SymbolGeometry;
+        public GeometryElement GetInstanceGeometry() => SymbolGeometry.GetTransformed(Transform);
+        public GeometryElement GetInstanceGeometry(Transform transform) => SymbolGeometry.GetTransformed(transform * Transform);
+    }
+}

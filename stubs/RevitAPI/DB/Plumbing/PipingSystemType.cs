@@ -1,0 +1,8 @@
+// Stand-in for Revit's Autodesk.Revit.DB.Plumbing.PipingSystemType.
+namespace Autodesk.Revit.DB.Plumbing
+{
+    public partial class PipingSystemType : Autodesk.Revit.DB.MEPSystemType
+    {
+
+    }
+}
