@@ -3,13 +3,10 @@ using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using FamilyExplorer.RemoteFamilyDBService;
-using RevitUtils;
-using NsGlobal;
 using Autodesk.Revit.DB.Structure;
 using System.Drawing.Drawing2D;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using WindowsFormsApp1;
 
 
 namespace FamilyExplorer
