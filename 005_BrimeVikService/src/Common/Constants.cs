@@ -11,6 +11,6 @@ namespace BrimeVik.Service.Common
         internal const string RfaAlreadyExistsCode = "rfa.already.exist";
         internal const string Md5NotFoundCode = "md5.not.found";
 
-        public static string ServiceHost { get; } = "http://www.service-host.example";
+        public static string ServiceHost { get; internal set; } = System.Configuration.ConfigurationManager.AppSettings["BrimeVikServiceHost"] ?? "http://127.0.0.1:8090";
     }
 }

@@ -1,3 +1,4 @@
+using BrimeVik.Core.Entities.Business;
 using System.Runtime.Serialization;
 
 namespace BrimeVik.Service.Entities.Response

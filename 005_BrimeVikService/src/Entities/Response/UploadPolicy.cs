@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Net;
 using System.Runtime.Serialization;
-using RestSharp.Extensions.MonoHttp;
+using System.Web;
 
 namespace BrimeVik.Service.Entities.Response
 {
