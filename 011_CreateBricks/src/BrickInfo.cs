@@ -3,7 +3,7 @@ namespace CreateBricks
     /// <summary>
     /// 砌块信息
     /// </summary>
-    abstract class BrickInfo
+    abstract partial class BrickInfo
     {
         private long m_Length;
         private long m_Width;
@@ -53,7 +53,7 @@ namespace CreateBricks
     /// <summary>
     /// 顶部砌块信息
     /// </summary>
-    class UpBrickInfo : BrickInfo
+    partial class UpBrickInfo : BrickInfo
     {
         /// <summary>
         /// MinRad and MaxRad are doubles while every length here is a long.
@@ -73,13 +73,13 @@ namespace CreateBricks
         public long MinHeight { get => m_MinHeight; set => m_MinHeight = value; }
         public long MaxLength { get => m_maxLength; set => m_maxLength = value; }
         internal ObliqueWay ObliqueWay { get => m_ObliqueWay; set => m_ObliqueWay = value; }
-        public bool Is_Concrete { get => is_Concrete; set => is_Concrete = value; }
+        public override bool Is_Concrete { get => is_Concrete; set => is_Concrete = value; }
     }
 
     /// <summary>
     /// 中部砌块信息
     /// </summary>
-    class MidBrickInfo : BrickInfo
+    partial class MidBrickInfo : BrickInfo
     {
         /// <summary>
         /// LimitationHeight is kept separate from the inherited Limitation.
@@ -91,7 +91,7 @@ namespace CreateBricks
     /// <summary>
     /// 底部砌块信息
     /// </summary>
-    class DownBrickInfo: BrickInfo
+    partial class DownBrickInfo: BrickInfo
     {
         /// <summary>
         /// CreateWay and Is_Concrete are only set through the properties, because the base
@@ -99,7 +99,7 @@ namespace CreateBricks
         /// </summary>
         private DownCreateWay m_CreateWay;
         private bool is_Concrete;
-        public bool Is_Concrete { get => is_Concrete; set => is_Concrete = value; }
+        public override bool Is_Concrete { get => is_Concrete; set => is_Concrete = value; }
         internal DownCreateWay CreateWay { get => m_CreateWay; set => m_CreateWay = value; }
     }
 

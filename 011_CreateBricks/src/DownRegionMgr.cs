@@ -7,7 +7,7 @@ using EvroVik.ClipperLib;
 
 namespace CreateBricks
 {
-    class DownRegionMgr : RegionMgr
+    partial class DownRegionMgr : RegionMgr
     {
         private DownBrickInfo downBrickInfo;
         public override void createRegionMatrix()
@@ -141,7 +141,7 @@ namespace CreateBricks
 
     }
 
-    class MidRegionMgr : RegionMgr
+    partial class MidRegionMgr : RegionMgr
     {
         private MidBrickInfo midBrickInfo;
         private List<List<List<IntPoint>>> creatRegionProfiles(List<long> hGapYList)

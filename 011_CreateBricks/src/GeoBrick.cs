@@ -12,7 +12,7 @@ namespace CreateBricks
     /// One brick as Clipper integer profiles: the first profile gives length and width from its X
     /// and Y extents, the second gives height from its Z extent.
     /// </summary>
-    public class GeoBrick
+    public partial class GeoBrick
     {
         private long m_GeoLength;
         private long m_GeoWidth;

@@ -1,6 +1,7 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using SourceGrid;
+using Grid = SourceGrid.Grid;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -16,7 +16,7 @@ namespace CreateBricks
     /// Paint control for the standard brick view. It keeps the Revit regions, the grid rows and the
     /// labels for each brick key in step.
     /// </summary>
-    public class PreStdPaintControl : PrePaintControl
+    public partial class PreStdPaintControl : PrePaintControl
     {
         private List<string> m_ChangeKeyList;
         // 刷新三维矢量图左砖
@@ -562,8 +562,8 @@ namespace CreateBricks
                         string _totalBrickNum = totalNum.ToString("#0.0") +"("+ brickSizeGroup.Values.Sum(value => value.Count) + ")";
                         // Removes the trailing line break and 9-space padding that the loop adds
                         // after the last entry.
-                        if (_brickSizeString.Length >= 11)
-                            _brickSizeString = _brickSizeString.Remove(_brickSizeString.Length - 11);
+                        if (_brickSizeString.Length >= 10)
+                            _brickSizeString = _brickSizeString.Remove(_brickSizeString.Length - 10);
                         
 
                         var _val21 = _wd2v(val_0 * 1000 * 30.48, val_1 * 1000 * 30.48);

@@ -8,7 +8,7 @@ namespace CreateBricks
     /// <summary>
     /// 区域管理器
     /// </summary>
-    abstract class RegionMgr
+    abstract partial class RegionMgr
     {
         private List<JoinData> m_JoinDataList;
         //核心的两个环

@@ -6,6 +6,7 @@ using SourceGrid.Cells.Models;
 using SourceGrid.Cells.Views;
 using SourceGrid.Cells.Editors;
 using SourceGrid.Cells.Controllers;
+using Cell = SourceGrid.Cells.Cell;
 using System.Windows.Forms;
 namespace CreateBricks
 {

@@ -9,7 +9,7 @@ namespace CreateBricks
     /// integer outlines; the first one is treated as the main outline, and every brick is clipped
     /// against the whole list.
     /// </summary>
-    abstract class SRegion
+    partial class SRegion
     {
         long m_LeftX;
         long m_RightX;
@@ -19,7 +19,7 @@ namespace CreateBricks
         List<GeoBrick> m_DownBrickList;
         int m_Index;
 
-        public abstract List<GeoBrick> createBrickList();
+        public virtual List<GeoBrick> createBrickList() { return null; }
         public SRegion(List<List<IntPoint>> m_RegionProfiles)
         {
             RegionProfiles = m_RegionProfiles;

@@ -53,6 +53,11 @@ namespace SourceGrid.Cells
         /// <summary>The text shown: the value's text, or empty.</summary>
         public string DisplayText => Model.Value?.ToString() ?? string.Empty;
 
+        /// <summary>The cell that gives this one its look and text: itself.</summary>
+        public object Style => this;
+
+        public string CellText => DisplayText;
+
         public void AddController(ControllerBase controller)
         {
             Controllers.Add(controller);

@@ -28,5 +28,8 @@ namespace Autodesk.Revit.DB
         OST_Walls,
         OST_Floors,
         OST_Rooms,
+        OST_DetailComponents,
+        OST_TextNotes,
+        OST_Dimensions,
     }
 }
