@@ -5,12 +5,7 @@ namespace BriveTro
 {
     public class VerifyCoding
     {
-        /// <summary>
-        /// 44 hex digits here against the 32 a Guid requires, so the Guid constructor throws
-        /// FormatException, which surfaces as a TypeInitializationException on first use of the
-        /// class.
-        /// </summary>
-        public static Guid guid = new Guid("43434343434343434343434343434343434343434343");//Verify
+        public static Guid guid = new Guid("43434343434343434343434343434343");//Verify
 
         /// <summary>
         /// 获取加密的服务器时间

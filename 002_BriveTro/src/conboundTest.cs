@@ -11,6 +11,7 @@ using BriveTro.RevitMepCurveOperation;
 using System.Diagnostics;
 using System.Windows.Forms;
 using Autodesk.Revit.UI.Selection;
+using MepProjects;
 
 namespace BriveTro
 {

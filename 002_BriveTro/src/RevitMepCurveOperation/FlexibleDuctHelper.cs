@@ -6,7 +6,6 @@ using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.Attributes;
 using System.Collections;
 using Autodesk.Revit.DB.Mechanical;
-using RevitCreationHelper;
 
 namespace BriveTro.RevitMepCurveOperation
 {

@@ -6,11 +6,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BriveTro.MathHelper;
-using BriveTro.RevitDocumentOperation;
-using BriveTro.ExceptionClasses;
 using System.Windows.Forms;
 using Autodesk.Revit.UI;
-using BriveTro.RevitCategoryOperation;
 
 namespace BriveTro.RevitMepCurveOperation
 {
@@ -348,7 +345,7 @@ namespace BriveTro.RevitMepCurveOperation
         /// </summary>
         /// <param name="con"></param>
         /// <param name="MepGroups"></param>
-        public static void GetSameLineMEPGroup(Connector con,ref IList<IList<MEPCurve>> MepGroups)
+        public static void GetSameLineMEPGroup(this Connector con,ref IList<IList<MEPCurve>> MepGroups)
         {
             // The last group in MepGroups is always the one being filled. A new group is appended
             // before recursing into a branch.

@@ -7,7 +7,7 @@ namespace Autodesk.Revit.DB
         internal LocationCurve(Curve curve) { this.curve = curve; }
         public Curve Curve
         {
-            get => curve;
+            get => curve.Clone();   // Revit hands out a copy: changing it leaves the element as it was
             set
             {
                 Owner?.Document?.CheckModifiable();

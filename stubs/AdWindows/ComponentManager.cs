@@ -1,0 +1,17 @@
+// Stand-in for AdWindows' Autodesk.Windows.ComponentManager: the host's main window and the ribbon's ItemExecuted event.
+using System;
+
+namespace Autodesk.Windows
+{
+    public static class ComponentManager
+    {
+        /// <summary>The host's main window handle (the host sets it; none without a window).</summary>
+        public static IntPtr ApplicationWindow { get; set; } = IntPtr.Zero;
+
+        public static event EventHandler<Autodesk.Internal.Windows.RibbonItemExecutedEventArgs> ItemExecuted;
+
+        /// <summary>The ribbon's part: a ribbon item was clicked.</summary>
+        public static void RaiseItemExecuted(RibbonItem item) =>
+            ItemExecuted?.Invoke(null, new Autodesk.Internal.Windows.RibbonItemExecutedEventArgs(item));
+    }
+}
