@@ -1,6 +1,7 @@
 using System; 
 using System.Windows.Forms; 
 using System.Text;
+using PriviRa.Utils;
 
 /// <summary>
 /// Static helpers over Win32 INI profile calls; every path sits under the user's Documents folder,

@@ -606,7 +606,7 @@ namespace InstallGLSKM
                 string[] subKeyNames = areoot.GetSubKeyNames();
                 foreach (string v1 in subKeyNames)
                 {
-                    if(v1.Equals("R18.0")||v1.Equals("R18.1")||v1.Equals("R18.2"))
+                    if(v1.Equals("R18.0", StringComparison.OrdinalIgnoreCase)||v1.Equals("R18.1", StringComparison.OrdinalIgnoreCase)||v1.Equals("R18.2", StringComparison.OrdinalIgnoreCase))
                     {
                 	    RegistryKey CosVersions = areoot.OpenSubKey(v1, false);
 					    if (CosVersions != null)
@@ -658,7 +658,7 @@ namespace InstallGLSKM
                 string[] subKeyNames = areoot.GetSubKeyNames();
                 foreach (string v1 in subKeyNames)
                 {
-                    if(v1.Equals("R18.0")||v1.Equals("R18.1")||v1.Equals("R18.2"))
+                    if(v1.Equals("R18.0", StringComparison.OrdinalIgnoreCase)||v1.Equals("R18.1", StringComparison.OrdinalIgnoreCase)||v1.Equals("R18.2", StringComparison.OrdinalIgnoreCase))
                     {
                 	    RegistryKey CosVersions = areoot.OpenSubKey(v1, false);
 					    if (CosVersions != null)
@@ -671,7 +671,7 @@ namespace InstallGLSKM
 					            if (rkApplications != null)
 					            {
 					                List<string> kes = rkApplications.GetSubKeyNames().ToList();
-					                int idx = kes.FindIndex(str => str.Equals(strApplicationName));
+					                int idx = kes.FindIndex(str => str.Equals(strApplicationName, StringComparison.OrdinalIgnoreCase));
 					                if (idx != -1)
 					                {
 					                    rkApplications.DeleteSubKeyTree(strApplicationName);
@@ -708,6 +708,7 @@ namespace InstallGLSKM
 		
 		private void AddSecurityControll2Folder(string dirPath)
 		{
+			if (Environment.OSVersion.Platform == PlatformID.Unix) return; // Windows ACLs: Mono has none (PlatformNotSupportedException)
 			DirectoryInfo folder = new DirectoryInfo(dirPath);
 			DirectorySecurity security = folder.GetAccessControl(AccessControlSections.All);
 			InheritanceFlags inherit=InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit;
