@@ -35,6 +35,7 @@ namespace Z_Revit_支架
 
         public MgrHSParaValue(Document doc, IList<MEPCurve> mepCurves, XYZ point, Reference selectRef)
         {
+            m_doc = doc; m_mepCurves = mepCurves; m_pickPoint = point; m_selectRef = selectRef;
         }
 
 

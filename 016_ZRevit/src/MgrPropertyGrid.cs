@@ -385,16 +385,16 @@ namespace Z_Revit_支架
                 // with 2 pipe parameters gives min = 100.
                 min = int.Parse(xele1.Attribute("MinValue").Value) * maxcountG;
                 max = int.Parse(xele1.Attribute("MaxValue").Value) * maxcountD;
-                // Values below max are set to max, and values above min are set to min. Only a
+                // Values below min are set to min, and values above max are set to max. Only a
                 // clamped value triggers the dimension rebuild.
-                if (double.Parse(selectValue.ToString()) < max)
-                {
-                    selectValue = (double)max;
-                    ChangeParaValue(doc, ins, creatDimAction, paraName, (double)selectValue, true);
-                }
-                else if (double.Parse(selectValue.ToString()) > min)
+                if (double.Parse(selectValue.ToString()) < min)
                 {
                     selectValue = (double)min;
+                    ChangeParaValue(doc, ins, creatDimAction, paraName, (double)selectValue, true);
+                }
+                else if (double.Parse(selectValue.ToString()) > max)
+                {
+                    selectValue = (double)max;
                     ChangeParaValue(doc, ins, creatDimAction, paraName, (double)selectValue, true);
                 }
                 else
