@@ -18,5 +18,6 @@ namespace Autodesk.Revit.DB
                 return System.Math.Abs((points.Last() - points.First()).DotProduct(line.Direction));
             }
         }
+        public View View => Document?.GetElement(OwnerViewId) as View;
     }
 }
