@@ -17,6 +17,7 @@
 //     arc <x1> <y1> <z1> <x2> <y2> <z2> <xm> <ym> <zm>   a curve location: the arc from 1 to 2 through m
 //     box <x0> <y0> <z0> <x1> <y1> <z1>   its geometry: a box solid (get_Geometry)
 //     param <Name|BUILT_IN_PARAM> double|int|string|id <value>    a parameter (names and strings may hold spaces)
+//     shared <guid> <Name> double|int|string|id <value>          a shared parameter (get_Parameter(Guid) finds it)
 //     connector <x> <y> <z> <dx> <dy> <dz> [round|rectangular|oval] [<radius or width> [<height>]]
 //                                         a connector (MEP curves get one at each end of their line by default)
 //     connect <index> <otherId> <otherIndex>   joins its connector <index> (0-based) to one of another element
@@ -80,6 +81,7 @@ namespace RevitHost
                         case "arc": SetLocation(e, new LocationCurve(Arc.Create(P(w, 1), P(w, 4), P(w, 7)))); break;
                         case "box": e.Geometry = new GeometryElement(new GeometryObject[] { Box(P(w, 1), P(w, 4)) }); break;
                         case "param": AddParameter(e, w, line); break;
+                        case "shared": AddParameter(e, w.Where((x, i) => i != 1).ToArray(), line); e.ParameterList.Last().GUID = Guid.Parse(w[1]); break;
                         case "connector": AddConnector(e, w); break;
                         case "connect": links.Add(Tuple.Create(e, int.Parse(w[1]), int.Parse(w[2]), int.Parse(w[3]))); break;
                         default: throw new FormatException("unknown statement '" + w[0] + "'");

@@ -180,15 +180,15 @@ namespace ComponentStatics
           List<dEdge> dList =
             declList.edges.Where(e => e.Twin.origin.IsAlmostEqualTo(declList.edges.ElementAt(i).origin)).ToList();
           // This is the counterclockwise angle from this edge's direction to the candidate's
-          // reversed direction, in the XY plane, ranging over (0, 2π]. For example, with v1 =
+          // reversed direction, in the XY plane, ranging over [0, 2π). For example, with v1 =
           // (1,0) and v0 = (0,1) it is π/2, and with v0 = (0,-1) it is 3π/2. The largest value
-          // wins.
+          // wins; the twin (angle 0) is taken only at a dead end.
           double angle0 = dList.Select(e =>
           {
             var v0 = e.origin.Subtract(e.Twin.origin);
             var v1 = declList.edges.ElementAt(i).Twin.origin.Subtract(declList.edges.ElementAt(i).origin);
             double angle = v0.AngleTo(v1);
-            if (v1.CrossProduct(v0).Z > 0)
+            if (v1.CrossProduct(v0).Z >= 0)
             {
               return angle;
             }
@@ -203,7 +203,7 @@ namespace ComponentStatics
             var v0 = e.origin.Subtract(e.Twin.origin);
             var v1 = declList.edges.ElementAt(i).Twin.origin.Subtract(declList.edges.ElementAt(i).origin);
             double angle = v0.AngleTo(v1);
-            if (v1.CrossProduct(v0).Z > 0)
+            if (v1.CrossProduct(v0).Z >= 0)
             {
               if (angle.isAlmostEqualTo(angle0, 0.0001)) { return true; }
             }
@@ -390,7 +390,9 @@ namespace ComponentStatics
     /// <param name="dedge">要删除的双边.</param>
     private void removeDoubleDirectionEdge(dEdge dedge)
     {
-      // Here dedge.Next is the twin, so both halves of the pair go.
+      // Here dedge.Next is the twin, so both halves of the pair go; the edge that led into the
+      // pair is joined to the edge after it.
+      foreach (dEdge e in this.edges.Where(x => x.Next == dedge)) e.Next = dedge.Next.Next;
       this.edges.RemoveAll(e => e.Equals(dedge) || e.Equals(dedge.Next));
     }
 

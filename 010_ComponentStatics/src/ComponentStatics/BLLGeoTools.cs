@@ -148,7 +148,7 @@ namespace ComponentStatics
             // the others. Fewer than three points give 0.
             double areaI = Clipper.Area(p);
 
-            double area = ConvertIntsToFeet(Convert.ToInt64(areaI));
+            double area = ConvertIntsToFeet(Convert.ToInt64(areaI)) / _feet_to_mm;
 
             return area;
         }

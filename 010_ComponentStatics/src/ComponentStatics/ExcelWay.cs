@@ -10,7 +10,6 @@ using OfficeOpenXml.Style;
 using System.Windows;
 using OfficeOpenXml.Drawing;
 using OfficeOpenXml.Drawing.Chart;
-using OfficeOpenXml.Drawing.Chart.Style;
 namespace ComponentStatics
 {
     /// <summary>

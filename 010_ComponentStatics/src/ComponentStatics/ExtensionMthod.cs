@@ -3,7 +3,7 @@ namespace ComponentStatics
   using Autodesk.Revit.DB;
   using System.Diagnostics;
 
-  internal static class LineExtensionMethod
+  internal static partial class LineExtensionMethod
   {
     /// <summary>
     /// 获取上点端点标号.
@@ -171,7 +171,7 @@ namespace ComponentStatics
     }
   }
 
-  internal static class XYZExtensionMethod
+  internal static partial class XYZExtensionMethod
   {
     /// <summary>
     /// 两点是否上点.

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace FaceGenElement
 {
-    static class CurveLoopMethods
+    static partial class CurveLoopMethods
     {
         internal static CurveLoop RemoveShortCurves(this CurveLoop loop)
         {
@@ -42,8 +42,8 @@ namespace FaceGenElement
                     const double tol = Math.PI / 4;
                     // A neighbouring line within 45 degrees of this one counts as aligned. An arc
                     // never does.
-                    var previousAngle = Math.Abs(previousCurve.Direction.AngleTo(line.Direction));
-                    var nextAngle = Math.Abs(nextCurve.Direction.AngleTo(line.Direction));
+                    var previousAngle = Math.Abs((previousCurve.GetEndPoint(1) - previousCurve.GetEndPoint(0)).AngleTo(line.Direction));
+                    var nextAngle = Math.Abs((nextCurve.GetEndPoint(1) - nextCurve.GetEndPoint(0)).AngleTo(line.Direction));
                     var previousCondition = (previousAngle < tol) && !(previousCurve is Arc);
                     var nextCondition = (nextAngle < tol) && !(nextCurve is Arc);
 

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace FaceGenElement
 {
-    static class PointMethods
+    static partial class PointMethods
     {
         /// <summary>
         /// 得到点之间的夹角
@@ -120,7 +120,7 @@ namespace FaceGenElement
         /// <summary>
         /// 储存方向相较于视图向量的象限信息
         /// </summary>
-        public static Quartile Getquartile(this XYZ normal, View view)
+        public static Quartile Getquartile(this XYZ normal, Autodesk.Revit.DB.View view)
         {
             // The view's right and up directions serve as the reference axes.
             XYZ rigtDir = view.RightDirection;

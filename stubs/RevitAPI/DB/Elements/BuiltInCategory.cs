@@ -28,5 +28,6 @@ namespace Autodesk.Revit.DB
         OST_Walls,
         OST_Floors,
         OST_Rooms,
+        OST_StructuralFoundation,
     }
 }

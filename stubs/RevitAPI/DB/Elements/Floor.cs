@@ -1,0 +1,8 @@
+// Stand-in for Revit's Autodesk.Revit.DB.Floor.
+namespace Autodesk.Revit.DB
+{
+    public partial class Floor : Element
+    {
+        public FloorType FloorType => Document?.GetElement(GetTypeId()) as FloorType;
+    }
+}
