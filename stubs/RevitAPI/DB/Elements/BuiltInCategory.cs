@@ -31,5 +31,6 @@ namespace Autodesk.Revit.DB
         OST_DetailComponents,
         OST_TextNotes,
         OST_Dimensions,
+        OST_StructuralFoundation,
     }
 }
