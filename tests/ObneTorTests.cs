@@ -30,7 +30,12 @@ public class ObneTorServerFixture : IDisposable
     public void Dispose() { Server.Dispose(); }
 }
 
-public class ObneTorTests : IClassFixture<ObneTorServerFixture>
+/// <summary>The classes that talk to the one server stand-in (the gateway's address is global): run one at a time.</summary>
+[CollectionDefinition("ObneTor server")]
+public class ObneTorServerCollection : ICollectionFixture<ObneTorServerFixture> { }
+
+[Collection("ObneTor server")]
+public class ObneTorTests
 {
     readonly ObneTorServerFixture fixture;
     public ObneTorTests(ObneTorServerFixture fixture) { this.fixture = fixture; }

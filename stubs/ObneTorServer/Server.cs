@@ -385,6 +385,7 @@ namespace ObneTorServer
             var info = (JObject)latest.DeepClone();
             info["currentVersionNumber"] = (string)platform["pluginVersion"];
             info["url"] = Prefix + "files/" + (string)latest["url"];
+            if (latest["patcherUrl"] != null) info["patcherUrl"] = Prefix + "files/" + (string)latest["patcherUrl"];
             return info;
         }
     }

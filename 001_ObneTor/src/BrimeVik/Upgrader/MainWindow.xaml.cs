@@ -11,7 +11,6 @@ using Autodesk.RevitAddIns;
 using BrimeVik.Tools.Utilities;
 using ServiceInstallInfo = ObneTor.Service.InstallInfo;
 using BrimeVik.Tools.Web;
-using BrimeVik.Tools.Log;
 using BrimeVik.Tools.OS;
 using ObneTor;
 using ObneTor.Service;

@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Autodesk.RevitAddIns;
+using BrimeVik.Tools.Utilities;
+using BrimeVik.Tools.Web;
+using ObneTor;
+using Xunit;
+
+/// <summary>
+/// BrimeVik.Upgrader's MainWindow is a WPF window, which Mono cannot load: these follow its two jobs
+/// through the calls it makes (version check, download, unzip, manifest repointing) on a made folder.
+/// </summary>
+[Collection("ObneTor server")]
+public class UpgraderTests
+{
+    static readonly string Pack = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "files", "updates", "plugin-2.4.1.zip");
+
+    static string NewFolder()
+    {
+        var dir = Path.Combine(Path.GetTempPath(), "upgrader-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    [Fact]
+    public async Task UpgradeFromServerChecksDownloadsAndUnzips()
+    {
+        var current = new PlatformInfo("revit", "2019", "2.3.0");
+        var latest = await Gateway.CheckVersion(current);
+        Assert.True(String.Compare(latest.versionNumber, current.PluginVersion) > 0);
+        // Already at the newest version: MainWindow exits with NotNeedRevit.
+        Assert.True(String.Compare((await Gateway.CheckVersion(new PlatformInfo("revit", "2019", "2.4.1"))).versionNumber, "2.4.1") <= 0);
+
+        var dir = NewFolder();
+        var package = Path.Combine(dir, "newVersion.zip");
+        Assert.True(WebHtmlOperations.DownLoadNewVersion(latest, package));
+        Assert.False(WebHtmlOperations.DownLoadNewVersion(new PluginVersionInfo { patcherUrl = latest.url.Replace("2.4.1", "9.9.9") }, Path.Combine(dir, "x.zip")));
+        Assert.True(ZipUtil.UnZip(package, Path.Combine(dir, "UpdateFiles")));
+        Assert.True(File.Exists(Path.Combine(dir, "UpdateFiles", "FilesToUpdate", "SyvitixBrowser.RevitPlugin.dll")));
+        Directory.Delete(dir, true);
+    }
+
+    [Fact]
+    public void UpgradeFromPackRepointsTheManifest()
+    {
+        var dir = NewFolder();
+        var unzip = Path.Combine(dir, "UpdateFiles");
+        Directory.CreateDirectory(unzip);
+        File.WriteAllText(Path.Combine(unzip, "Addin"), "stale");
+        Assert.True(ZipUtil.UnZip(Pack, unzip));
+        var addin = File.ReadAllLines(Path.Combine(unzip, "Addin"));
+        Assert.Equal(new[] { "SyvitixBrowser.RevitPlugin.dll", "SyvitixBrowser.RevitPlugin.App" }, addin);
+        Assert.Equal("SyvitixBrowser.Obsolete.dll", File.ReadAllLines(Path.Combine(unzip, "Delete")).Single());
+        Assert.False(ZipUtil.UnZip(Path.Combine(dir, "missing.zip"), unzip));
+
+        // UpdateAddinConfig: the application of the given add-in id gets the new assembly and class.
+        var manifest = Path.Combine(dir, "2019", "Syvitix.addin");
+        Directory.CreateDirectory(Path.GetDirectoryName(manifest));
+        File.WriteAllText(manifest, "<RevitAddIns><AddIn Type=\"Application\"><Assembly>" + Path.Combine(dir, "Old.dll")
+            + "</Assembly><AddInId>0b7e3c9a-5d1f-4c2e-9a6b-1f2e3d4c5b6a</AddInId><FullClassName>Old.App</FullClassName></AddIn></RevitAddIns>");
+        var read = AddInManifestUtility.GetRevitAddInManifest(manifest);
+        var app = read.AddInApplications.Single(a => a.AddInId.ToString() == "0b7e3c9a-5d1f-4c2e-9a6b-1f2e3d4c5b6a");
+        app.Assembly = Path.Combine(dir, addin[0]);
+        app.FullClassName = addin[1];
+        read.Save();
+        var text = File.ReadAllText(manifest);
+        Assert.Contains("<Assembly>" + Path.Combine(dir, "SyvitixBrowser.RevitPlugin.dll") + "</Assembly>", text);
+        Assert.Contains("<FullClassName>SyvitixBrowser.RevitPlugin.App</FullClassName>", text);
+        Directory.Delete(dir, true);
+    }
+}
