@@ -3,3 +3,4 @@ using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("ComponentStaticsExample")]
 [assembly: InternalsVisibleTo("Tests")]
+[assembly: InternalsVisibleTo("FineDecoration")]

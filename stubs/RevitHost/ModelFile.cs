@@ -21,6 +21,9 @@
 //     connector <x> <y> <z> <dx> <dy> <dz> [round|rectangular|oval] [<radius or width> [<height>]]
 //                                         a connector (MEP curves get one at each end of their line by default)
 //     connect <index> <otherId> <otherIndex>   joins its connector <index> (0-based) to one of another element
+//     style <id>                          a curve element's line style (a GraphicsStyle element of the model)
+//     boundary <x1> <y1> <z1> <x2> <y2> <z2> ...   a room's boundary loop, a closed polygon (the outer loop first)
+//   subcategory <OST_...> <name>          a subcategory of a built-in category (a line style)
 //   active-view <id>                      the document's active view
 //
 // Picks file (what the user picks, in order): one a line
@@ -50,6 +53,7 @@ namespace RevitHost
         public static Document Load(string path, Autodesk.Revit.ApplicationServices.Application application)
         {
             Document doc = new Document(application, Path.GetFileNameWithoutExtension(path)) { PathName = Path.GetFullPath(path) };
+            application.OpenDocuments.Add(doc);
             var links = new List<Tuple<Element, int, int, int>>();
             var hosts = new List<Tuple<FamilyInstance, int>>();
             Element e = null;
@@ -83,6 +87,9 @@ namespace RevitHost
                         case "param": AddParameter(e, w, line); break;
                         case "shared": AddParameter(e, w.Where((x, i) => i != 1).ToArray(), line); e.ParameterList.Last().GUID = Guid.Parse(w[1]); break;
                         case "connector": AddConnector(e, w); break;
+                        case "style": ((CurveElement)e).LineStyle = doc.GetElement(new ElementId(int.Parse(w[1]))); break;
+                        case "boundary": ((SpatialElement)e).BoundaryLoops.Add(Enumerable.Range(0, (w.Length - 1) / 3).Select(i => (Curve)Line.CreateBound(P(w, 1 + 3 * i), P(w, 1 + 3 * ((i + 1) % ((w.Length - 1) / 3))))).ToList()); break;
+                        case "subcategory": { Category parent = doc.GetCategory((BuiltInCategory)Enum.Parse(typeof(BuiltInCategory), w[1])); string sub = rest.Substring(w[1].Length).Trim(); parent.SubCategories.Insert(sub, new Category(doc, BuiltInCategory.INVALID, sub) { Parent = parent }); break; }
                         case "connect": links.Add(Tuple.Create(e, int.Parse(w[1]), int.Parse(w[2]), int.Parse(w[3]))); break;
                         default: throw new FormatException("unknown statement '" + w[0] + "'");
                     }

@@ -141,6 +141,7 @@ namespace RevitHost
             string s = e.Id + " " + e.GetType().Name + (e.Category != null ? " [" + e.Category.Name + "]" : "") + (string.IsNullOrEmpty(e.Name) ? "" : " \"" + e.Name + "\"");
             if (e.Location is LocationPoint lp) s += " at " + lp.Point;
             if (e.Location is LocationCurve lc) s += " " + (lc.Curve.IsBound ? lc.Curve.GetEndPoint(0) + " - " + lc.Curve.GetEndPoint(1) : "unbound");
+            if (e is CurveElement ce && ce.LineStyle != null) s += " style \"" + ce.LineStyle.Name + "\"";
             IEnumerable<Parameter> ps = e.ParameterList;
             if (ps.Any()) s += " {" + string.Join("; ", ps.Select(p => p.ToString())) + "}";
             if (e.Entities.Count > 0) s += " entities: " + string.Join(", ", e.Entities.Values.Select(en => en.Schema.SchemaName));

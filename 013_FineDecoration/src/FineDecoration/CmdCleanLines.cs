@@ -23,7 +23,7 @@ namespace FineDecoration
             doc = uiDoc.Document;
             app = uiApp.Application;
 
-            PickUpDraw pickUpDraw = new PickUpDraw();
+            PickUpDraw pickUpDraw = new PickUpDraw(uiDoc);
             List<Element> elementList = pickUpDraw.PickDrawEntities();
             // A null list from the picker is treated as a cancelled pick, and nothing is deleted.
             if (elementList == null)

@@ -8,7 +8,6 @@ using EvroVik;
 using GLSVM = EvroVik.VectorExtensionMethods;
 using GLSLE = EvroVik.LineListExtension;
 using GLSXE = EvroVik.XYZListExtension;
-using GLSOE = EvroVik.OffsetExtensionMethod;
 using GLSBT = EvroVik.BLLGeoTools;
 using System.Runtime.CompilerServices;
 using Autodesk.Revit.Attributes;
@@ -119,7 +118,7 @@ namespace FineDecoration.PutTilesOnFloor
                    //通过区域ID，复制区域原材
                    foreach (var item1 in listMaBC)
                     {
-                         BedCourseMaterial newBCM = item1.Duplicate(item1.material, item1.regionID);
+                         BedCourseMaterial newBCM = item1.Duplicate(item1.material, id);
                     }                 
                 }
                                     

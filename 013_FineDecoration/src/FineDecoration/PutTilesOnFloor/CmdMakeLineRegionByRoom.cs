@@ -13,7 +13,6 @@ using Autodesk.Revit.DB.Events;
 using GLSVM = EvroVik.VectorExtensionMethods;
 using GLSLE = EvroVik.LineListExtension;
 using GLSXE = EvroVik.XYZListExtension;
-using GLSOE = EvroVik.OffsetExtensionMethod;
 using GLSBT = EvroVik.BLLGeoTools;
 using System.Runtime.CompilerServices;
 using Autodesk.Revit.UI.Selection;

@@ -17,7 +17,7 @@ namespace FineDecoration.PutTilesOnFloor
     /// <summary>
     /// 垫层结构
     /// </summary>
-    internal struct BedCourseLayer
+    internal partial class BedCourseLayer
     {
         /// <summary>
         /// 垫层位置

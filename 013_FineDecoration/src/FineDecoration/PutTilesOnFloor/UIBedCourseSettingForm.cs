@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using RevitMaterialPublic;
+using Button = System.Windows.Forms.Button;
 
 using SourceGrid;
 using SourceGrid.Cells;
