@@ -16,7 +16,7 @@ namespace BrimeVik.Tools.Drawing
         /// <summary>
         /// The image scaled to <paramref name="width"/> x <paramref name="height"/>.
         /// </summary>
-        public static ImageSource FromImage(Image image, int width, int height)
+        public static ImageSource FromImage(this Image image, int width, int height)
         {
             var stream = new MemoryStream();
             image.Save(stream, ImageFormat.Png);

@@ -12,7 +12,7 @@ namespace BrimeVik.UI.Adapter
         /// Each level rescans the whole list, so the cost grows with the square of the list size. A
         /// cycle in the parent ids recurses without end.
         /// </summary>
-        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntities(IList<PmCategory> src, string parentId)
+        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntities(this IList<PmCategory> src, string parentId = null)
         {
             List<CategoryTreeNodeEntity> dst = new List<CategoryTreeNodeEntity>();
             if (src != null)
@@ -40,7 +40,7 @@ namespace BrimeVik.UI.Adapter
         /// Takes top-level items whose parentId matches, then builds each one's subtree from its
         /// own children list, still matching by parentId within that list.
         /// </summary>
-        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntitiesFromNested(IList<PmCategory> src, string parentId)
+        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntitiesFromNested(this IList<PmCategory> src, string parentId = null)
         {
             List<CategoryTreeNodeEntity> dst = new List<CategoryTreeNodeEntity>();
             if (src != null)
@@ -70,7 +70,7 @@ namespace BrimeVik.UI.Adapter
         /// Same flat-to-tree build for company model types; Code and NameEn are left unset and Type
         /// is tagged.
         /// </summary>
-        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntities(IList<PmCompanyModelType> src, string parentId)
+        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntities(this IList<PmCompanyModelType> src, string parentId = null)
         {
             List<CategoryTreeNodeEntity> dst = new List<CategoryTreeNodeEntity>();
             if (src != null)
@@ -95,7 +95,7 @@ namespace BrimeVik.UI.Adapter
         /// <summary>
         /// Flat-to-tree build for organisations, tagged as Org.
         /// </summary>
-        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntities(IList<PmCompanyOrg> src, string parentId)
+        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntities(this IList<PmCompanyOrg> src, string parentId = null)
         {
             List<CategoryTreeNodeEntity> dst = new List<CategoryTreeNodeEntity>();
             if (src != null)
@@ -121,7 +121,7 @@ namespace BrimeVik.UI.Adapter
         /// Flat-to-tree build for supplier groups; node.CategoryId equals child.id, so the
         /// recursion key is the same as in the sibling methods.
         /// </summary>
-        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntities(IList<PmCompanySupplierGroup> src, string parentId)
+        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntities(this IList<PmCompanySupplierGroup> src, string parentId = null)
         {
             List<CategoryTreeNodeEntity> dst = new List<CategoryTreeNodeEntity>();
             if (src != null)
@@ -183,7 +183,7 @@ namespace BrimeVik.UI.Adapter
         /// <summary>
         /// Id and RfaId both take the model file id.
         /// </summary>
-        internal static RfaFileEntity ToRfaFileEntity(PmModelFile src)
+        internal static RfaFileEntity ToRfaFileEntity(this PmModelFile src)
         {
             RfaFileEntity dst = new RfaFileEntity();
             dst.Id = dst.RfaId = src.id;

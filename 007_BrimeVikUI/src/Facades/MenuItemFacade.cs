@@ -7,7 +7,6 @@ using System.Windows.Media;
 using MenuItem = BrimeVik.UI.Models.MenuItem;
 using System.Collections.Generic;
 using System.Linq;
-using SyraLor.MUI.Components;
 
 namespace BrimeVik.UI.Facades
 {

@@ -157,7 +157,7 @@ namespace BrimeVik.UI.Facades
                     {
                         // Thumbnails are fetched from the server and cached on disk under the
                         // RfaId; a failed fetch falls back to the placeholder.
-                        return ThumbnailName != null ? ImageSourceUtility.FromUriWithCache(new Uri(ThumbnailUri) , Folders.ContentFolder.Default.BuildThumbnailFilePath(RfaId , ThumbnailName)) ?? NoThumbnail
+                        return ThumbnailName != null ? ImageSourceUtility.FromUriWithCache(new Uri(ThumbnailUri) , Core.Folders.ContentFolder.Default.BuildThumbnailFilePath(RfaId , ThumbnailName)) ?? NoThumbnail
                             : NoThumbnail;
                     }
                     return null;

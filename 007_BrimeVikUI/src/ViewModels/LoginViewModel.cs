@@ -8,11 +8,9 @@ using System.Windows.Media;
 using BrimeVik.Service.User;
 using BrimeVik.Service.Entities.Response;
 using BrimeVik.Tools.Drawing;
-using BrimeVik.Tools.Entities;
 using BrimeVik.Tools.OS;
 using BrimeVik.UI.Commands;
 using BrimeVik.UI.Events;
-using BrimeVik.UI.ViewModels.Windows;
 using Newtonsoft.Json.Linq;
 using BrimeVik.UI.Utilities;
 using BrimeVik.UI.Theme;
@@ -21,8 +19,8 @@ using BrimeVik.UI.Views;
 using BrimeVik.UI.Attributes;
 using BrimeVik.UI.Properties;
 using BrimeVik.UI.Adapter;
-using BrimeVik.ObneTor;
-using BrimeVik.ObneTor.Service;
+using ObneTor;
+using ObneTor.Service;
 
 namespace BrimeVik.UI.ViewModels
 {

@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Input;
-using BrimeVik.ObneTor;
+using ObneTor;
 using BrimeVik.Service.User;
 using BrimeVik.UI.Managers;
 using BrimeVik.UI.Mixins;

@@ -1,6 +1,6 @@
-using BrimeVik.UI.Helpers;
 using System.ComponentModel;
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Media;
 using BrimeVik.UI.Interfaces;
 
