@@ -80,7 +80,7 @@ namespace MepProjects
             pt = pt.ToZero();
 
             XYZ norpt = (pt - line.GetEndPoint(0)).Normalize();
-            double dir = norpt.CrossProduct(line.Direction).GetLength();
+            double dir = norpt.DotProduct(line.Direction);
 
             if (extend)
                 dis = pt.DistanceTo(line.GetEndPoint(0) + line.Direction.Normalize() * dir * pt.DistanceTo(line.GetEndPoint(0)));

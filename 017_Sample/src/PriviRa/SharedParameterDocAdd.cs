@@ -6,14 +6,9 @@ using Autodesk.Revit.ApplicationServices;
 using BriveTro;
 using System.IO;
 using Autodesk.Revit.DB.Architecture;
-using BIM.Data.ReferSt;
-using BIM.Data.ReferSt.Data;
-using BIM.Data.ReferSt.Utils;
-using GlsTools;
 using System.Windows;
 using MessageBox =System.Windows.Forms.MessageBox;
 using System.Windows.Forms;
-using BIM.Win32API;
 
 namespace PriviRa
 {
@@ -45,7 +40,7 @@ namespace PriviRa
         {
             // Uses the shared parameter file currently set for the Revit session. The result is
             // null when none is set or it cannot be opened.
-            DefinitionFile sharedParamsFile = GetSharedParamsFile(doc.Application.Application);//共享文件
+            DefinitionFile sharedParamsFile = GetSharedParamsFile(doc.Application);//共享文件
             DefinitionGroup defGroup = sharedParamsFile == null ? null : GetSharedParamsGroup(sharedParamsFile, defGroupName);//参数组,假如是文件里没有那么返回null
 
 
@@ -103,7 +98,7 @@ namespace PriviRa
                             try
                             {
                                 InstanceBinding sharedParamsBinding =
-                                    doc.Application.Application.Create.NewInstanceBinding(catSet); //参数绑定		
+                                    doc.Application.Create.NewInstanceBinding(catSet); //参数绑定		
                                 doc.ParameterBindings.Insert(def, sharedParamsBinding, bipg);//加入到文档
                             }
                             catch
@@ -136,7 +131,7 @@ namespace PriviRa
                         }
                         if (isThisDocumentExist == false)
                         {
-                            InstanceBinding sharedParamsBinding = doc.Application.Application.Create.NewInstanceBinding(catSet);//参数绑定					
+                            InstanceBinding sharedParamsBinding = doc.Application.Create.NewInstanceBinding(catSet);//参数绑定					
 
                                 try
                                 {

@@ -16,7 +16,7 @@ namespace Revit_机电工具集
     /// changes are queued through an external event, because Revit accepts them only in its API
     /// context, not from a modeless window's click handler.
     /// </summary>
-    public class ReplaceElements_F1:System.Windows.Forms.Form
+    public partial class ReplaceElements_F1:System.Windows.Forms.Form
     {
 
         static ReplaceElements_F1 instance = null;     
@@ -371,7 +371,7 @@ namespace Revit_机电工具集
 
         private void comboBox_tobeReplacedWith_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string name = comboBox_tobeReplacedWith.SelectedItem.ToString();
+            string name = comboBox_tobeReplacedWith.SelectedItem?.ToString();
             this.sy_tobeReplacedWith = this.GetFamilySymbols(_doc).Where(m => (m.Family.Name + m.Name) == name).FirstOrDefault();
         }
 

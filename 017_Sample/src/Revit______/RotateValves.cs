@@ -13,7 +13,7 @@ namespace Revit_机电工具集
     [Transaction(TransactionMode.Manual)]
     [Regeneration(RegenerationOption.Manual)]
     [Journaling(JournalingMode.NoCommandData)]
-    class RotateValves : IExternalCommand
+    public class RotateValves : IExternalCommand
     {
         旋转阀门.RotateValveForm rForm = null;
          public Result Execute(ExternalCommandData commandData,ref string message,ElementSet elements)

@@ -21,6 +21,7 @@ namespace Autodesk.Revit.Creation
             fi.location = new LocationPoint(location, 0);
             if (level != null) fi.LevelId = level.Id;
             fi.Category = symbol.Category;
+            symbol.Family?.AddParametersTo(fi);
             return Doc.AddNew(fi, null);
         }
 

@@ -6,7 +6,7 @@ namespace Autodesk.Revit.UI
 {
     public partial class UIApplication
     {
-        public UIApplication(Autodesk.Revit.ApplicationServices.Application application) { Application = application; }
+        public UIApplication(Autodesk.Revit.ApplicationServices.Application application) { Application = application; Session = this; }
         public Autodesk.Revit.ApplicationServices.Application Application { get; }
         public UIDocument ActiveUIDocument { get; internal set; }
         public IntPtr MainWindowHandle => IntPtr.Zero;

@@ -24,6 +24,7 @@ namespace Autodesk.Revit.DB
                 .Select(l => new[] { l.Split(' ')[0], l.Substring(l.IndexOf(' ') + 1).Trim() }).ToArray();
             BuiltInCategory? category = lines.Where(l => l[0] == "category").Select(l => (BuiltInCategory?)Enum.Parse(typeof(BuiltInCategory), l[1])).FirstOrDefault();
             family = AddNew(new Family { Name = name }, category);
+            foreach (string[] l in lines.Where(l => l[0] == "param")) family.DeclareParameter(l[1]);
             foreach (string[] l in lines.Where(l => l[0] == "type"))
                 AddNew(new FamilySymbol { Name = l[1], FamilyId = family.Id }, category);
             return true;

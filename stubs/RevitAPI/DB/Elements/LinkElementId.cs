@@ -1,0 +1,10 @@
+// Stand-in for Revit's Autodesk.Revit.DB.LinkElementId: an element of the host document (or of a link).
+namespace Autodesk.Revit.DB
+{
+    public partial class LinkElementId
+    {
+        public LinkElementId(ElementId hostElementId) { HostElementId = hostElementId; LinkInstanceId = ElementId.InvalidElementId; }
+        public ElementId HostElementId { get; }
+        public ElementId LinkInstanceId { get; }
+    }
+}
