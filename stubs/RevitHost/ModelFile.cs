@@ -22,6 +22,8 @@
 //                                         a connector (MEP curves get one at each end of their line by default)
 //     connect <index> <otherId> <otherIndex>   joins its connector <index> (0-based) to one of another element
 //     style <id>                          a curve element's line style (a GraphicsStyle element of the model)
+//     link <file>                         a RevitLinkInstance's linked model (a model file beside this one)
+//     sketch <id>                         a curve element's or a view's sketch plane (a SketchPlane element of the model)
 //     boundary <x1> <y1> <z1> <x2> <y2> <z2> ...   a room's boundary loop, a closed polygon (the outer loop first)
 //   subcategory <OST_...> <name>          a subcategory of a built-in category (a line style)
 //   active-view <id>                      the document's active view
@@ -87,6 +89,8 @@ namespace RevitHost
                         case "param": AddParameter(e, w, line); break;
                         case "shared": AddParameter(e, w.Where((x, i) => i != 1).ToArray(), line); e.ParameterList.Last().GUID = Guid.Parse(w[1]); break;
                         case "connector": AddConnector(e, w); break;
+                        case "link": { Document linked = Load(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(path)), rest), application); linked.IsLinked = true; ((RevitLinkInstance)e).LinkDocument = linked; break; }
+                        case "sketch": { SketchPlane sp = (SketchPlane)doc.GetElement(new ElementId(int.Parse(w[1]))); if (e is View v) v.SketchPlane = sp; else ((CurveElement)e).SketchPlane = sp; break; }
                         case "style": ((CurveElement)e).LineStyle = doc.GetElement(new ElementId(int.Parse(w[1]))); break;
                         case "boundary": ((SpatialElement)e).BoundaryLoops.Add(Enumerable.Range(0, (w.Length - 1) / 3).Select(i => (Curve)Line.CreateBound(P(w, 1 + 3 * i), P(w, 1 + 3 * ((i + 1) % ((w.Length - 1) / 3))))).ToList()); break;
                         case "subcategory": { Category parent = doc.GetCategory((BuiltInCategory)Enum.Parse(typeof(BuiltInCategory), w[1])); string sub = rest.Substring(w[1].Length).Trim(); parent.SubCategories.Insert(sub, new Category(doc, BuiltInCategory.INVALID, sub) { Parent = parent }); break; }

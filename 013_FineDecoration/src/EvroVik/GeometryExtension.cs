@@ -18,6 +18,26 @@ namespace EvroVik
         public static bool IsNormaEqual(this PlanarFace face, XYZ normal) =>
             face.FaceNormal.CrossProduct(normal.Normalize()).GetLength() < 1e-9;
 
+        /// <summary>The distance in plan from the point to the line (drawn on without end).</summary>
+        public static double GetDistanceOnPlane(this Line line, XYZ point)
+        {
+            XYZ a = line.GetEndPoint(0), d = line.GetEndPoint(1) - a;
+            XYZ flat = new XYZ(d.X, d.Y, 0).Normalize();
+            XYZ ap = new XYZ(point.X - a.X, point.Y - a.Y, 0);
+            return (ap - flat * ap.DotProduct(flat)).GetLength();
+        }
+
+        /// <summary>The face's frame: its origin, X and Y vectors and normal.</summary>
+        public static Transform GetOriginTransform(this PlanarFace face)
+        {
+            Transform t = Transform.Identity;
+            t.Origin = face.Origin;
+            t.BasisX = face.XVector;
+            t.BasisY = face.YVector;
+            t.BasisZ = face.FaceNormal;
+            return t;
+        }
+
         /// <summary>A solid with no volume to speak of.</summary>
         public static bool IsZeroTolerence(this Solid solid) => solid.Volume < 1e-9;
     }

@@ -10,7 +10,7 @@ namespace FineDecoration
     /// <summary>
     /// Builds rows of tile placements over a face profile, then inserts family instances for them.
     /// </summary>
-    class AutoTileFactory : AbsGeoDataFactory
+    partial class AutoTileFactory : AbsGeoDataFactory
     {
         AutoTileCaculator tileCaculator;
         private int saveIndex;
@@ -126,7 +126,6 @@ namespace FineDecoration
                             }
                         }
                     }
-                    isIncreaseU = IncreaseU;
 
                 } while (IncreaseU == isIncreaseU);  
 
@@ -193,16 +192,14 @@ namespace FineDecoration
                             }
                         }
                     }
-                    isIncreaseV = IncreaseV;
 
                 } while (IncreaseV == isIncreaseV);
                 
-                // Dictionary.Add throws on a repeated key. rowIndex grows after each row, so keys
-                // run 0, 1, 2 and so on.
+                // One pass of the U and V walks covers the face, so it makes the one row, 0.
                 rowDataListPairs.Add(rowIndex, dataList);
                 columnIndex = 0;
                 rowIndex++;
-                continue;
+                break;
             } while (true);
 
         }

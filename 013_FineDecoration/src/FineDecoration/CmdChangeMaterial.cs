@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using EvroVik;
+using Edge = Autodesk.Revit.DB.Edge;
 namespace FineDecoration
 {
     [TransactionAttribute(TransactionMode.Manual)]

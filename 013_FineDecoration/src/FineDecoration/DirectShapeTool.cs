@@ -8,7 +8,7 @@ namespace FineDecoration
     /// <summary>
     /// Both fields are static, so one appId and dataId are shared by every use.
     /// </summary>
-    class DirectShapeTool
+    partial class DirectShapeTool
     {
         private static string appId;
         private static string dataId;

@@ -120,13 +120,14 @@ namespace FineDecoration
                 // Elements for which the subclass returns null are left out of the report.
                 var standardData = GetStandardData(levelCollector, roomList, item);
                 if (standardData == null) continue;
-                // An element whose outline IsSame as a kept entry is not added; the rate from
+                // An element whose outline IsSame as a kept entry is counted on it; the rate from
                 // IsSame is discarded.
                 var tuple = list_Result.Find(i => i.CurveLoop.IsSame(standardData.CurveLoop, out double rate));
                 if (tuple == null)
                 {
                     list_Result.Add(standardData);
                 }
+                else tuple.Count += 1;
             }
             foreach (var l in list_Result)
             {

@@ -9,7 +9,7 @@ namespace FineDecoration
     /// Tags for the family record XML; the file name and root element are static, shared by every
     /// call.
     /// </summary>
-    class FamilyRecordXmlTool
+    partial class FamilyRecordXmlTool
     {
         private const string Default = "Default";
         private const string FamilyElementName = "Family";

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace FineDecoration
 {
-    public class StandardDataObj
+    public partial class StandardDataObj
     {
         private Dictionary<string, FieldData> m_MapNameToCellDatas;
 
@@ -268,7 +268,7 @@ namespace FineDecoration
 
             Level levelY = ((FieldLevel)y).m_Data;
             Level levelCur = docLevel.ActiveView.GenLevel;
-            XYZ ptOrigin = levelCur.GetPlaneReference().Origin;
+            XYZ ptOrigin = new XYZ(0, 0, levelCur.Elevation);
             XYZ ptOrigin1 = new XYZ(ptOrigin.X, ptOrigin.Y, levelY.Elevation);
             double b = ptOrigin1.Z;
             return a.Equals(b);

@@ -1,6 +1,6 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
-using AutodeskExtension;
+using EvroVik;
 using System.Collections.Generic;
 
 namespace FineDecoration
@@ -9,7 +9,7 @@ namespace FineDecoration
     /// Exports keels and fitted components. Subclasses choose the elements and resolve each
     /// element's room and level.
     /// </summary>
-    abstract class KeelAndComponentExplore : ExploreExcel
+    abstract partial class KeelAndComponentExplore : ExploreExcel
     {
         protected override FilteredElementCollector GetCollector()
         {

@@ -5,6 +5,7 @@ namespace FineDecoration
 {
     class LocPointAllEqualCaculator : LocPointsCaculator
     {
+        public LocPointAllEqualCaculator(double side, double mid) : base(side, mid) { }
         public override List<XYZ> CaculateLocPoints(XYZ startPoint, double length, XYZ vDirection)
         {
             // Points start at side and step by mid; length 900, side 200, mid 600 gives

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace FineDecoration
 {
-    class LocPointCustomDownSideCaculator : LocPointsCaculator
+    partial class LocPointCustomDownSideCaculator : LocPointsCaculator
     {
         public override List<XYZ> CaculateLocPoints(XYZ startPoint, double length, XYZ dir)
         {

@@ -5,6 +5,7 @@ namespace FineDecoration
 {
     class LocPointDoubleSideEqualCaculator : LocPointsCaculator
     {
+        public LocPointDoubleSideEqualCaculator(double side, double mid) : base(side, mid) { }
         public override List<XYZ> CaculateLocPoints(XYZ startPoint, double length, XYZ vDirection)
         {
             double sideTotal = 2 * side;

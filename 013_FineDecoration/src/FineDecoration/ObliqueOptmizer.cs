@@ -4,7 +4,7 @@ namespace FineDecoration
     /// <summary>
     /// Abstract; declares no members of its own beyond those of CrossPointOptimizer.
     /// </summary>
-    abstract class ObliqueOptmizer : CrossPointOptimizer
+    abstract partial class ObliqueOptmizer : CrossPointOptimizer
     {
     }
 }

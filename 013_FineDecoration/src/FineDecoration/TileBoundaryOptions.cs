@@ -15,7 +15,7 @@ namespace FineDecoration
     /// <summary>
     /// Base options plus the boundary tiling way. It does not carry the cross rate or vector flag.
     /// </summary>
-    class TileUIBoundaryOptions : TileUIOptions
+    partial class TileUIBoundaryOptions : TileUIOptions
     {
         private WaytoBoundary waytoBoundary;
 

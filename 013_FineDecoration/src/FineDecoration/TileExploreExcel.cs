@@ -8,7 +8,7 @@ namespace FineDecoration
     /// Subclasses decide which elements count as tiles and name the material, standard and area
     /// fields.
     /// </summary>
-    abstract class TileExploreExcel : ExploreExcel
+    abstract partial class TileExploreExcel : ExploreExcel
     {
         protected abstract IEnumerable<Element> GetTiles(FilteredElementCollector instanceCollector);
         protected abstract string GetMaterialFieldName();

@@ -11,6 +11,7 @@ namespace FineDecoration
         public TileProfileList(List<List<XYZ>> tileProfileList)
         {
             this.tileProfileList = tileProfileList;
+            curveLoops = tileProfileList.Select(l => CurveLoop.Create(l.Select((p, i) => (Curve)Line.CreateBound(p, l[(i + 1) % l.Count])).ToList())).ToList();
         }
         public List<List<XYZ>> GetTileProfileList()
         {

@@ -6,7 +6,7 @@ namespace FineDecoration
     /// Adds a tiling rate and a flag to change the UV vectors. They read as 0 and false until their
     /// setters are called.
     /// </summary>
-    class TileUICrossOptions : TileUIOptions
+    partial class TileUICrossOptions : TileUIOptions
     {
         private bool changeVector;
         private double rate;

@@ -4,7 +4,7 @@ namespace FineDecoration
     /// <summary>
     /// Location options plus the boundary way, which is readonly and only set at construction.
     /// </summary>
-    class UITileBoundaryLocOptions : UITileLocOptions
+    partial class UITileBoundaryLocOptions : UITileLocOptions
     {
         private readonly WaytoBoundary waytoBoundary;
 
@@ -17,7 +17,7 @@ namespace FineDecoration
     /// <summary>
     /// Cross location options plus the way to divide.
     /// </summary>
-    class UITileVerticalLocOptions : UITileCrossLocOptions
+    partial class UITileVerticalLocOptions : UITileCrossLocOptions
     {
         private readonly WayToDiv divWay;
 
@@ -27,7 +27,7 @@ namespace FineDecoration
         }
     }
 
-    class UITileObliqueLocOptions : UITileCrossLocOptions
+    partial class UITileObliqueLocOptions : UITileCrossLocOptions
     {
         private readonly WaytoOblique waytoOblique;
 

@@ -5,7 +5,7 @@ namespace FineDecoration
     /// <summary>
     /// Cross options plus the oblique tiling way.
     /// </summary>
-    class TileUIObliqueOptions: TileUICrossOptions
+    partial class TileUIObliqueOptions: TileUICrossOptions
     {
         private WaytoOblique wayToOblique;
         

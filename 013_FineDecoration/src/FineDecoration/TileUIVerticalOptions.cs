@@ -4,7 +4,7 @@ namespace FineDecoration
     /// <summary>
     /// Cross options plus the way to divide.
     /// </summary>
-    class TileUIVerticalOptions: TileUICrossOptions
+    partial class TileUIVerticalOptions: TileUICrossOptions
     {
         protected WayToDiv divide;
         

@@ -7,6 +7,7 @@ using SourceGrid.Selection;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Grid = SourceGrid.Grid;
 namespace FineDecoration
 {
     public partial class UIKeelGridPreviewForm : Form

@@ -3,7 +3,7 @@ namespace FineDecoration
     /// <summary>
     /// Tile placement options with a rate and a change-vector flag, both read-only.
     /// </summary>
-    class UITileCrossLocOptions : UITileLocOptions
+    partial class UITileCrossLocOptions : UITileLocOptions
     {
         readonly double rate;
         readonly bool changeVector;

@@ -2,7 +2,7 @@ using EvroVik;
 using Autodesk.Revit.DB;
 namespace FineDecoration
 {
-    abstract class VerticalOptmizer : CrossPointOptimizer
+    abstract partial class VerticalOptmizer : CrossPointOptimizer
     {
         /// <summary>
         /// Division rule, visible to every derived optimizer.

@@ -38,7 +38,7 @@ namespace FineDecoration.PutCeils
                 {
                     // Only points lying within 0.001 of this line take part, so points from other
                     // lines of the same data are not paired here.
-                    var inserts = itemKeelData.ConnectedKeelPointDatas.Where(insert => insert.LocPoint.IsInLine(itemLine, 0.001));
+                    var inserts = itemKeelData.ConnectedKeelPointDatas.OfType<InKeelPointData>().Where(insert => insert.LocPoint.IsInLine(itemLine, 0.001));
                     var inKeelPointDatas = inserts as InKeelPointData[] ?? inserts.ToArray();
 
                     // This leaves the whole line loop, not just this line, so later lines of the
@@ -113,7 +113,7 @@ namespace FineDecoration.PutCeils
             // reversed direction.
             var changed = itemLength != null && pc1.LocPoint.DistanceTo(pc2.LocPoint) < itemLength.AsDouble();
 
-            var t1 = new Transaction(this.doc, "Set Keel Angle");
+            var t1 = new SubTransaction(this.doc);
 
             t1.Start();
             if (changed)

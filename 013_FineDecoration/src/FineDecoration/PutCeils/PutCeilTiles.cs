@@ -11,7 +11,7 @@ using EvroVik.FineDecoration;
 
 namespace FineDecoration.PutCeils
 {
-    internal class PutCeilTiles : PutTilesTemplate
+    internal partial class PutCeilTiles : PutTilesTemplate
     {
         private string familyRecordFileName;
         private const string Default = "Default";
@@ -172,6 +172,7 @@ namespace FineDecoration.PutCeils
             SetStirrupsParamTemplate.HorizontalDistance.Clear();
 
             PutTilesManager.CreateTilesSymbol(mdSymbols, optDatas, faceCaculator.FaceCurves, uiForm.IsDivideSelected, uiForm.IsRoomDir, uiForm.IsAddStirrup, objPlane, uiAngleList, uiDistanceList, uiForm.IsTileDirSelected ,uiForm.TileDir);
+            CreateKeelsOnFace();
             
             return result;
         }

@@ -18,7 +18,7 @@ namespace FineDecoration.PutTilesOnFloor
         {
             // Everything, including the floor-specific tile filter and field names, is delegated
             // to FloorExploreExcel.
-            return new FloorExploreExcel().KeepDatas(commandData, ref message, elements);            
+            return new FloorExploreExcel().Execute(commandData);            
         }
     }
 }

@@ -6,7 +6,6 @@ using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 
-using RevitMaterialPublic;
 
 namespace FineDecoration.PutTilesOnFloor
 {
@@ -14,7 +13,7 @@ namespace FineDecoration.PutTilesOnFloor
     /// 地砖排布垂直方向
     /// </summary>
     [TransactionAttribute(TransactionMode.Manual)]
-    internal class CmdPutTilesOnRegionVertical : IExternalCommand
+    internal partial class CmdPutTilesOnRegionVertical : IExternalCommand
     {
     }
 }

@@ -16,7 +16,7 @@ namespace FineDecoration.PutTilesOnFloor
     /// Floor variant of the complex-face calculator; only the rule for counting loops around a
     /// point differs from the base.
     /// </summary>
-    class FloorComplexCaculator:ComplexFaceProfileCatulator
+    partial class FloorComplexCaculator:ComplexFaceProfileCatulator
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         override protected int GetRemoveIndex(XYZ p)

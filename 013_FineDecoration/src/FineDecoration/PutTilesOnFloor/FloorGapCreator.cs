@@ -18,7 +18,7 @@ namespace FineDecoration.PutTilesOnFloor
     /// Builds one DirectShape that holds the grout-gap solid for a whole floor region: the region
     /// area minus every tile outline, extruded upward.
     /// </summary>
-    class FloorGapCreator:GapCreator
+    partial class FloorGapCreator:GapCreator
     {
         private readonly IEnumerable<TileData> floorTileDatas;
         private readonly FaceProfileList floorFaceProfileList;

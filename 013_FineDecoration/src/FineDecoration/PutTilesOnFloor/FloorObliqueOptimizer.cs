@@ -13,7 +13,7 @@ namespace FineDecoration.PutTilesOnFloor
     /// <summary>
     /// Floor variant of the oblique optimiser. By default both the U and V ways are allowed.
     /// </summary>
-    class FloorObliqueOptimizer : ObliqueOptmizer
+    partial class FloorObliqueOptimizer : ObliqueOptmizer
     {
         private WaytoOblique waytoOblique=WaytoOblique.OblqPU | WaytoOblique.OblqPV;
         private bool optimized=false;

@@ -5,7 +5,7 @@ namespace FineDecoration.PutTilesOnFloor
     /// <summary>
     /// 地砖斜铺模式下的计算类
     /// </summary>
-    internal class FloorTileCrossCaculator : AutoTileCaculator
+    internal partial class FloorTileCrossCaculator : AutoTileCaculator
     {
     }
 }

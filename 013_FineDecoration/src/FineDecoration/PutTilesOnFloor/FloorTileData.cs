@@ -13,7 +13,7 @@ namespace FineDecoration.PutTilesOnFloor
     /// <summary>
     /// A floor tile whose solid is rebuilt when an oblique layout applies to it.
     /// </summary>
-    class FloorTileData:TileData
+    partial class FloorTileData:TileData
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override Solid GetTileSolid(TileInsOptDatas optDatas)

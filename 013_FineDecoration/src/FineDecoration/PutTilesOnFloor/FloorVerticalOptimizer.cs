@@ -8,7 +8,7 @@ namespace FineDecoration.PutTilesOnFloor
     /// <summary>
     /// 垂直方向的地砖优化类
     /// </summary>
-    internal class FloorVerticalOptimizer : VerticalOptmizer
+    internal partial class FloorVerticalOptimizer : VerticalOptmizer
     {
         /// <summary>
         /// Whether the vertical optimization has already been applied.

@@ -3,8 +3,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 
-using RevitMaterialPublic;
-using RevitMaterialPublic.AutoMarkingCaculator;
 
 using EvroVik;
 

@@ -6,7 +6,6 @@ using Autodesk.Revit.DB.Structure;
 
 using Autodesk.Revit.UI;
 
-using RevitMaterialPublic;
 
 using EvroVik;
 

@@ -21,6 +21,10 @@ namespace FineDecoration.PutTilesOnFloor
 
         internal static void SaveSetting() => Setting.Save(SettingPath);
 
+        /// <summary>The direct shape type of that name, or null.</summary>
+        internal static DirectShapeType GetDirectShapeTypeByName(Document doc, string name) =>
+            new FilteredElementCollector(doc).OfClass(typeof(DirectShapeType)).Cast<DirectShapeType>().FirstOrDefault(t => t.Name == name);
+
         /// <summary>The point's projection on the nearest line when it lies within the distance, else the point.</summary>
         internal static XYZ NearestPoint(XYZ point, List<Line> lines, double distance)
         {
@@ -35,11 +39,14 @@ namespace FineDecoration.PutTilesOnFloor
     internal class BedCourseSetting
     {
         internal List<BedCourseLayer> bedCourseLayerList = new List<BedCourseLayer>();
+        /// <summary>1: an oblique tile layout starts from the projection of the floor bases.</summary>
+        internal int ExcludeFloorDepWhenOblique;
 
         internal static BedCourseSetting Load(string path)
         {
             BedCourseSetting s = new BedCourseSetting();
             if (!File.Exists(path)) return s;
+            s.ExcludeFloorDepWhenOblique = (int?)XDocument.Load(path).Root.Attribute("excludeFloorDepWhenOblique") ?? 0;
             s.bedCourseLayerList = XDocument.Load(path).Root.Elements("BedCourse").Select(e => new BedCourseLayer
             {
                 material = (string)e.Attribute("material"),

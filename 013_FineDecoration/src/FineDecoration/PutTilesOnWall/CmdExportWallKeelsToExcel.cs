@@ -4,14 +4,11 @@ using Autodesk.Revit.DB;
 
 using Autodesk.Revit.UI;
 
-using BD;
 
-using RevitMaterialPublic;
 
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 
-using RBD;
 
 using EvroVik;
 using Autodesk.Revit.DB.Structure;
@@ -22,7 +19,7 @@ namespace FineDecoration.PutTilesOnWall
     /// Manual transaction mode: the command opens any transaction itself.
     /// </summary>
     [TransactionAttribute(TransactionMode.Manual)]
-    public class CmdExportWallKeelsToExcel : IExternalCommand
+    public partial class CmdExportWallKeelsToExcel : IExternalCommand
     {
     }
 }

@@ -1,7 +1,6 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
 
-using RevitMaterialPublic;
 
 using EvroVik;
 
@@ -10,7 +9,7 @@ namespace FineDecoration.PutTilesOnWall
     /// <summary>
     /// Collects keel components for the spreadsheet export.
     /// </summary>
-    internal class WallKeelExcel : KeelAndComponentExplore
+    internal partial class WallKeelExcel : KeelAndComponentExplore
     {
     }
 }

@@ -16,5 +16,6 @@ namespace Autodesk.Revit.DB
         ELEM_TYPE_PARAM,
         SYMBOL_NAME_PARAM,
         RBS_CONDUIT_DIAMETER_PARAM,
+        ALL_MODEL_MARK,
     }
 }

@@ -1,0 +1,20 @@
+using System.Reflection;
+
+namespace FineDecoration
+{
+    partial class CeilFieldNameHelper
+    {
+        /// <summary>
+        /// Named like the tile lists' stored fields: assembly name, field, assembly version.
+        /// </summary>
+        public override string GetStandardParaName() => GetParaName("_SbCeilStandard_");
+
+        public override string GetTileAreaParaName() => GetParaName("_SbCeilArea_");
+
+        private static string GetParaName(string field)
+        {
+            AssemblyName an = Assembly.GetExecutingAssembly().GetName();
+            return an.Name + field + an.Version.Major + an.Version.Minor + an.Version.Build + an.Version.Revision;
+        }
+    }
+}

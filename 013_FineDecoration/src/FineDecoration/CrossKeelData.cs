@@ -1,0 +1,9 @@
+namespace FineDecoration
+{
+    /// <summary>
+    /// Cross keel run, cut between the inserts at its line ends.
+    /// </summary>
+    class CrossKeelData : InsertConnectedKeelData
+    {
+    }
+}

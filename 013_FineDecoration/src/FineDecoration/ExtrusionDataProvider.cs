@@ -1,0 +1,17 @@
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace FineDecoration
+{
+    /// <summary>
+    /// 拉伸数据: solids from face loops.
+    /// </summary>
+    static class ExtrusionDataProvider
+    {
+        /// <summary>The solid under the face: its loops are the top, extruded down by thick.</summary>
+        public static Solid GetSolidByFaceLoop(FaceProfileList face, double thick)
+        {
+            return GeometryCreationUtilities.CreateExtrusionGeometry(face.GetCurveLoops().ToList(), XYZ.BasisZ.Negate(), thick);
+        }
+    }
+}

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests call the keel calculators and the list helpers, which are internal.
+[assembly: InternalsVisibleTo("Tests")]

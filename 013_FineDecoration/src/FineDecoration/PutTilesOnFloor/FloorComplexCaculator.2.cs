@@ -1,0 +1,9 @@
+namespace FineDecoration.PutTilesOnFloor
+{
+    partial class FloorComplexCaculator
+    {
+        public FloorComplexCaculator(FaceProfileList profiles) : base(profiles)
+        {
+        }
+    }
+}

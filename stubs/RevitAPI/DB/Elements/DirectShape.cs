@@ -1,0 +1,30 @@
+// Stand-in for Revit's Autodesk.Revit.DB.DirectShape: a generic element holding the geometry it is given.
+using System.Collections.Generic;
+
+namespace Autodesk.Revit.DB
+{
+    public partial class DirectShape : Element
+    {
+        public string ApplicationId { get; set; } = "";
+        public string ApplicationDataId { get; set; } = "";
+
+        public static DirectShape CreateElement(Document document, ElementId categoryId) => CreateElement(document, categoryId, "", "");
+
+        public static DirectShape CreateElement(Document document, ElementId categoryId, string appId, string appDataId)
+        {
+            document.CheckModifiable();
+            DirectShape shape = document.AddNew(new DirectShape { ApplicationId = appId, ApplicationDataId = appDataId }, (BuiltInCategory)categoryId.IntegerValue);
+            document.ParameterBindings.AddBoundParameters(shape);
+            return shape;
+        }
+
+        public void SetShape(IList<GeometryObject> shape) { Document?.CheckModifiable(); Geometry = new GeometryElement(shape); Touch(); }
+
+        public void SetTypeId(ElementId typeId) { Document?.CheckModifiable(); base.TypeId = typeId; Touch(); }
+
+        public new ElementId TypeId => GetTypeId();
+
+        /// <summary>The name of its type, when it has one.</summary>
+        public override string Name { get => Document?.GetElement(TypeId) is DirectShapeType t ? t.Name : base.Name; set => base.Name = value; }
+    }
+}

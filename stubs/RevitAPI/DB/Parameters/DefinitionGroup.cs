@@ -1,0 +1,11 @@
+// Stand-in for Revit's Autodesk.Revit.DB.DefinitionGroup: a named group of shared parameter definitions.
+namespace Autodesk.Revit.DB
+{
+    public partial class DefinitionGroup
+    {
+        internal readonly int Id;
+        internal DefinitionGroup(DefinitionFile file, int id, string name) { Id = id; Name = name; Definitions = new Definitions(); }
+        public string Name { get; }
+        public Definitions Definitions { get; }
+    }
+}
