@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 
 namespace EvroVik
@@ -36,6 +38,20 @@ namespace EvroVik
             t.BasisY = face.YVector;
             t.BasisZ = face.FaceNormal;
             return t;
+        }
+
+        /// <summary>
+        /// The side of the face's bounding rectangle that lies across dir (dir taken in the face's
+        /// plane): at the low end along dir for index 0 or null, at the high end otherwise. It runs
+        /// along normal × dir over the outer loop's whole width.
+        /// </summary>
+        public static Line GetBoundingEdgeByDir(this PlanarFace face, XYZ dir, int? index)
+        {
+            XYZ n = face.FaceNormal, d = (dir - n * dir.DotProduct(n)).Normalize(), v = n.CrossProduct(d);
+            List<XYZ> points = face.GetEdgesAsCurveLoops()[0].SelectMany(c => c.Tessellate()).ToList();
+            double s = (index ?? 0) == 0 ? points.Min(p => p.DotProduct(d)) : points.Max(p => p.DotProduct(d));
+            XYZ o = n * face.Origin.DotProduct(n) + d * s;
+            return Line.CreateBound(o + v * points.Min(p => p.DotProduct(v)), o + v * points.Max(p => p.DotProduct(v)));
         }
 
         /// <summary>A solid with no volume to speak of.</summary>

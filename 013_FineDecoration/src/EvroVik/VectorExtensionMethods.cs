@@ -37,5 +37,8 @@ namespace EvroVik
             Math.Abs((point - origin).DotProduct(dirX.CrossProduct(dirY).Normalize()));
 
         public static XYZ OffsetZ(this XYZ point, double z) => new XYZ(point.X, point.Y, point.Z + z);
+
+        /// <summary>The vector of the components (x, y, z).</summary>
+        public static XYZ ToXYZ(this double[] v) => new XYZ(v[0], v[1], v[2]);
     }
 }

@@ -7,7 +7,7 @@ namespace FineDecoration
     /// <summary>
     /// 面轮廓: one face as point loops, the outer loop first, then its holes.
     /// </summary>
-    class FaceProfileList
+    partial class FaceProfileList
     {
         private readonly List<List<XYZ>> profiles;
 
