@@ -1,27 +1,16 @@
-using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Plumbing;
 
 namespace BriveTro
 {
     /// <summary>
-    /// A pipe's section: the pipe, its direction and its section points (GroupPipe fills them).
+    /// A pipe's section (GroupPipe fills it): an MEP run's section whose run is a pipe.
     /// </summary>
-    public class pipeSeries
+    public class pipeSeries : mepCurveSeries
     {
-        public Pipe p;
-        public XYZ vector;
-        public SectionPoints intersec = new SectionPoints();
-
-        /// <summary>The pipe's location curve.</summary>
-        public Curve c
+        public Pipe p
         {
-            get { return (p.Location as LocationCurve).Curve; }
-        }
-
-        /// <summary>The pipe's direction, a unit vector from its start to its end.</summary>
-        public XYZ virtualize()
-        {
-            return (c.GetEndPoint(1) - c.GetEndPoint(0)).Normalize();
+            get { return (Pipe)mepcv; }
+            set { mepcv = value; }
         }
     }
 }

@@ -21,12 +21,12 @@ public static class Program
         Console.WriteLine("== filters (elements each accepts)");
         var filters = new ISelectionFilter[] { new Sample.Point.PipeSelectionFilter(), new Sample.Point.DuctSelectionFilter(), new Sample.Point.MEPCurveSelectionFilterBack(),
             new Sample.Point.PlumbingFixturesSelectionFilter(), new Sample.Point.FittingInstanceSelectionFilter(), new FJInstanceSelectionFilter(), new MechanicalEquipmentSelectionFilter(),
-            new SelectFilter(e => e is Grid), new Sample.Point.HorMEPCurveSelectionFilter(), new Sample.Point.VerMEPCurveSelectionFilter() };
+            new Sample.Point.HorMEPCurveSelectionFilter(), new Sample.Point.VerMEPCurveSelectionFilter() };
         List<Element> candidates = new FilteredElementCollector(doc).WhereElementIsNotElementType().Where(e => e.Category != null).ToList();
         foreach (ISelectionFilter f in filters)
         {
             bool curvesOnly = f is Sample.Point.HorMEPCurveSelectionFilter || f is Sample.Point.VerMEPCurveSelectionFilter;
-            var ok = candidates.Where(e => !curvesOnly || e is MEPCurve).Where(e => (e is MEPCurve || e is FamilyInstance || e is Grid) && f.AllowElement(e));
+            var ok = candidates.Where(e => !curvesOnly || e is MEPCurve).Where(e => (e is MEPCurve || e is FamilyInstance) && f.AllowElement(e));
             Console.WriteLine(f.GetType().Name + ": " + string.Join(" ", ok.Select(e => e.Id.IntegerValue)));
         }
 

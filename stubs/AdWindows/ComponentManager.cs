@@ -5,8 +5,8 @@ namespace Autodesk.Windows
 {
     public static class ComponentManager
     {
-        /// <summary>The host's main window handle (the host sets it; none without a window).</summary>
-        public static IntPtr ApplicationWindow { get; set; } = IntPtr.Zero;
+        /// <summary>The host's main window handle: none, the stand-in host has no window.</summary>
+        public static IntPtr ApplicationWindow => IntPtr.Zero;
 
         public static event EventHandler<Autodesk.Internal.Windows.RibbonItemExecutedEventArgs> ItemExecuted;
 

@@ -3,7 +3,6 @@ namespace Autodesk.Windows
 {
     public class RibbonItem
     {
-        public string Id { get; set; }
         public string Text { get; set; }
         /// <summary>The command id the button runs (what UIFramework's ControlHelper reads).</summary>
         public string CommandId { get; set; }

@@ -5,6 +5,6 @@ namespace UIFramework
 {
     public static class ControlHelper
     {
-        public static string GetCommandId(RibbonItem item) => item.CommandId ?? item.Id;
+        public static string GetCommandId(RibbonItem item) => item.CommandId;
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using Autodesk.Revit.DB;
 
 namespace BriveTro.MathHelper
@@ -10,17 +9,16 @@ namespace BriveTro.MathHelper
     {
         public const double Tolerance = 1.0E-06;
 
-        /// <summary>The foot of the perpendicular from the point to the plane.</summary>
+        /// <summary>The foot of the perpendicular from the point to the plane (Ray.GetProjectionPoint).</summary>
         public static XYZ ProjectToPlane(this XYZ point, Plane plane)
         {
-            XYZ n = plane.Normal.Normalize();
-            return point - n * (point - plane.Origin).DotProduct(n);
+            return Ray.GetProjectionPoint(point, plane);
         }
 
-        /// <summary>The unsigned distance from the point to the plane.</summary>
+        /// <summary>The unsigned distance from the point to the plane (Ray.GetDistance).</summary>
         public static double DistanceTo(this XYZ point, Plane plane)
         {
-            return Math.Abs((point - plane.Origin).DotProduct(plane.Normal.Normalize()));
+            return Ray.GetDistance(point, plane);
         }
 
         /// <summary>True when the point lies on the line, within its ends if it is bound.</summary>

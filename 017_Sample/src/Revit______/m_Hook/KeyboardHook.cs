@@ -4,15 +4,14 @@ using System.Windows.Forms;
 namespace Revit_机电工具集.m_Hook
 {
     /// <summary>
-    /// Catches the keys pressed in any window of this thread while it is started, so a tool
+    /// Catches the keys pressed down in any window of this thread while it is started, so a tool
     /// window hears them without having the focus.
     /// </summary>
     public class KeyboardHook : IMessageFilter
     {
-        private const int WM_KEYDOWN = 0x100, WM_KEYUP = 0x101;
+        private const int WM_KEYDOWN = 0x100;
 
         public event KeyEventHandler KeyDown;
-        public event KeyEventHandler KeyUp;
 
         public void Start()
         {
@@ -26,10 +25,10 @@ namespace Revit_机电工具集.m_Hook
 
         public bool PreFilterMessage(ref Message m)
         {
-            if (m.Msg != WM_KEYDOWN && m.Msg != WM_KEYUP)
+            if (m.Msg != WM_KEYDOWN)
                 return false;
             KeyEventArgs e = new KeyEventArgs((Keys)(int)m.WParam | Control.ModifierKeys);
-            (m.Msg == WM_KEYDOWN ? KeyDown : KeyUp)?.Invoke(this, e);
+            KeyDown?.Invoke(this, e);
             return e.Handled;
         }
     }
