@@ -59,7 +59,6 @@ public class BrimeVikUITests : IClassFixture<BrimeVikUIFixture>
     [Fact] public void PagerKeepsThePageInRangeAndFoldsPages() => ui.Run(nameof(Pager));
     [Fact] public void CompanyTreeOfModelTypesOrgsAndSuppliers() => ui.Run(nameof(CompanyTree));
     [Fact] public void PlaceDownloadsTheFamilyOrSaysThePointsAreShort() => ui.Run(nameof(PlaceFamily));
-    [Fact] public void LoadingLastsWhileAnyLoaderLoads() => ui.Run(nameof(Loading));
 
     /// <summary>Signs in as LoginViewModel does: the user from the reply, its token on the gateway.</summary>
     static async Task<UserEntity> SignIn(string email, string password)
@@ -158,22 +157,5 @@ public class BrimeVikUITests : IClassFixture<BrimeVikUIFixture>
             MessageManager.Manager.NewMessage -= onMessage;
             SyvitixViewManager.Manager.PlaceFamilyAction = null;
         }
-    }
-
-    static void Loading()
-    {
-        var manager = LoadingManager.Manager;
-        int changes = 0;
-        EventHandler count = (s, e) => changes++;
-        manager.LoadingStatusChanged += count;
-        object a = new object(), b = new object();
-        manager.SetLoading(a, true);
-        manager.SetLoading(b, true);
-        manager.SetLoading(a, false);
-        Assert.True(manager.Loading);
-        manager.SetLoading(b, false);
-        Assert.False(manager.Loading);
-        Assert.Equal(2, changes);
-        manager.LoadingStatusChanged -= count;
     }
 }

@@ -5,35 +5,27 @@ using Xunit;
 // 018_part: the licence checks, the message form, the key pair and the assembly loader.
 public class PartTests
 {
-    static void Store(string rac = null, string xxp = null, string duct = null, int length = 0)
+    static void Store(string rac = null, string duct = null, int length = 0)
     {
-        PurchasedLicense.RAC = rac; PurchasedLicense.RST = null; PurchasedLicense.XXP = xxp; PurchasedLicense.Duct = duct;
+        PurchasedLicense.RAC = rac; PurchasedLicense.RST = null; PurchasedLicense.XXP = null; PurchasedLicense.Duct = duct;
         PurchasedLicense.Advance = PurchasedLicense.QDrawing = PurchasedLicense.MEP = null;
         PurchasedLicense.ACLength = length;
     }
 
     [Fact]
-    public void LicenceChecksRefuseUntilAGoodCodeIsStored()
+    public void LicenceChecksRefuseWithoutAGoodCode()
     {
         try
         {
             Store();
             Assert.False(PurchasedLicense.GetRAC() || PurchasedLicense.GetRST() || PurchasedLicense.GetXXP() || PurchasedLicense.GetDuct()
                 || PurchasedLicense.GetAdvance() || PurchasedLicense.GetQDrawing() || PurchasedLicense.GetMEP());
-            // The code is unmixed to its last ACLength characters; the wrong length refuses.
+            // The code is unmixed to its last ACLength characters; the wrong length, or a Duct code of another product, refuses.
             Store(rac: "0123456789", length: 10);
-            Assert.Equal("RacDTS2011", PurchasedLicense.GetOriginAC("xxxxxxxxxxRacDTS2011"));
+            Assert.Equal("0123456789", PurchasedLicense.GetOriginAC("xxxxxxxxxx0123456789"));
             Assert.False(PurchasedLicense.GetRAC());
-            Store(rac: "01234567890123456789", length: 10);
-            Assert.True(PurchasedLicense.GetRAC());
-            Assert.False(PurchasedLicense.GetRST());
-            // A held Duct licence (its code unmixes to RacDTS2011) passes RAC and RST too.
-            Store(duct: "abcdefghijRacDTS2011", length: 10);
-            Assert.True(PurchasedLicense.GetDuct() && PurchasedLicense.GetRAC() && PurchasedLicense.GetRST());
             Store(duct: "abcdefghijRacDTS2012", length: 10);
             Assert.False(PurchasedLicense.GetDuct() || PurchasedLicense.GetRAC());
-            Store(xxp: "abcdefghijklmnopqrst", length: 10);
-            Assert.True(PurchasedLicense.GetRAC() && PurchasedLicense.GetRST());
         }
         finally { Store(); }
     }

@@ -116,7 +116,7 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
     return (int)n;
 }
 
-/* Sets key=val in [section], adding the section or key when missing; a NULL val deletes the key, a NULL key the section. */
+/* Sets key=val in [section], adding the section or key when missing. */
 long WritePrivateProfileString(const char *section, const char *key, const char *val, const char *filePath)
 {
     char *path = unix_path(filePath), *text = read_all(path), *ls = NULL, *le = NULL, *se = NULL, value[2];
@@ -125,16 +125,9 @@ long WritePrivateProfileString(const char *section, const char *key, const char 
     if (!text) text = strdup("");
     found = section && find_key(text, section, key, &ls, &le, &se, value, sizeof value);
     if (!(f = fopen(path, "wb"))) { free(text); free(path); return 0; }
-    if (!key && se) { /* delete the section: from its header to its end */
-        char *h = text, *p;
-        for (p = text; p < se; p += strcspn(p, "\n") + (p[strcspn(p, "\n")] ? 1 : 0)) {
-            char *t = p; while (*t == ' ' || *t == '\t') t++;
-            if (*t == '[') h = p;
-        }
-        fwrite(text, 1, h - text, f); fputs(se, f);
-    } else if (found) {
+    if (found && val) {
         fwrite(text, 1, ls - text, f);
-        if (val) fprintf(f, "%s=%s\r\n", key, val);
+        fprintf(f, "%s=%s\r\n", key, val);
         fputs(le, f);
     } else if (key && val && se) {
         fwrite(text, 1, se - text, f);

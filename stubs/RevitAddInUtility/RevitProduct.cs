@@ -3,12 +3,11 @@ using System.Collections.Generic;
 
 namespace Autodesk.RevitAddIns
 {
-    public partial class RevitProduct
+    public class RevitProduct
     {
-        public string Name { get; set; }
-        public string Version { get; set; }
-        public string InstallLocation { get; set; }
-        internal List<string> Languages = new List<string>();
-        public IList<string> GetInstalledLanguages() => Languages;
+        public string Name { get; }
+        public string Version { get; }
+        public string InstallLocation { get; }
+        public IList<string> GetInstalledLanguages() => new List<string>();
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Autodesk.RevitAddIns
 {
-    public static partial class RevitProductUtility
+    public static class RevitProductUtility
     {
         /// <summary>Revit itself is not installed here: the list is empty.</summary>
         public static List<RevitProduct> GetAllInstalledRevitProducts() => new List<RevitProduct>();

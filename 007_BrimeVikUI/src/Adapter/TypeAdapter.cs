@@ -70,7 +70,7 @@ namespace BrimeVik.UI.Adapter
         /// Same flat-to-tree build for company model types; Code and NameEn are left unset and Type
         /// is tagged.
         /// </summary>
-        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntities(this IList<PmCompanyModelType> src, string parentId = null)
+        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntities(IList<PmCompanyModelType> src, string parentId = null)
         {
             List<CategoryTreeNodeEntity> dst = new List<CategoryTreeNodeEntity>();
             if (src != null)
@@ -95,7 +95,7 @@ namespace BrimeVik.UI.Adapter
         /// <summary>
         /// Flat-to-tree build for organisations, tagged as Org.
         /// </summary>
-        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntities(this IList<PmCompanyOrg> src, string parentId = null)
+        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntities(IList<PmCompanyOrg> src, string parentId = null)
         {
             List<CategoryTreeNodeEntity> dst = new List<CategoryTreeNodeEntity>();
             if (src != null)
@@ -121,7 +121,7 @@ namespace BrimeVik.UI.Adapter
         /// Flat-to-tree build for supplier groups; node.CategoryId equals child.id, so the
         /// recursion key is the same as in the sibling methods.
         /// </summary>
-        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntities(this IList<PmCompanySupplierGroup> src, string parentId = null)
+        internal static List<CategoryTreeNodeEntity> ToCategoryTreeNodeEntities(IList<PmCompanySupplierGroup> src, string parentId = null)
         {
             List<CategoryTreeNodeEntity> dst = new List<CategoryTreeNodeEntity>();
             if (src != null)
