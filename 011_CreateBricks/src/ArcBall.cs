@@ -25,9 +25,6 @@ namespace CreateBricks
             Reset();
         }
 
-        public Quaternion Rotation => m_Now;
-        public Vector3 Translation => m_Translation;
-
         public void Reset()
         {
             m_Down = Quaternion.Identity;
@@ -70,11 +67,6 @@ namespace CreateBricks
             Vector3 axis = Vector3.Cross(m_DownPt, to);
             Quaternion drag = new Quaternion(axis, Vector3.Dot(m_DownPt, to));
             m_Now = m_Down * drag;
-        }
-
-        public void OnEnd()
-        {
-            m_Drag = false;
         }
 
         /// <summary>

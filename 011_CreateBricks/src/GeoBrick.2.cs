@@ -17,7 +17,6 @@ namespace CreateBricks
         private EType m_Type;
         private int m_Num;
         private int m_Index;
-        private bool m_IsConcrete;
 
         public GeoBrick(IntPoint location, long length, long height, string name, int index)
         {
@@ -37,7 +36,6 @@ namespace CreateBricks
         internal GeoBrick(BrickType brickType, List<IntPoint> points, bool isConcrete = false)
         {
             BrickType = brickType;
-            m_IsConcrete = isConcrete;
             CreateProfiles = new List<List<IntPoint>> { points };
             Location = new IntPoint(points.Min(pt => pt.X), points.Min(pt => pt.Y));
             CreateLength = points.Max(pt => pt.X) - points.Min(pt => pt.X);
@@ -59,7 +57,6 @@ namespace CreateBricks
         public EType Type { get => m_Type; set => m_Type = value; }
         public int Num { get => m_Num; set => m_Num = value; }
         public int Index { get => m_Index; set => m_Index = value; }
-        public bool IsConcrete { get => m_IsConcrete; set => m_IsConcrete = value; }
 
         /// <summary>
         /// Takes the result of cutting the brick to its region: the rings become its profiles,

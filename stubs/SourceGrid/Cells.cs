@@ -1,21 +1,13 @@
 // Stand-in for SourceGrid's cells (SourceGrid.Cells and its Models, Views, Editors and Controllers namespaces).
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SourceGrid.Cells.Controllers;
 
 namespace SourceGrid.Cells
 {
-    /// <summary>
-    /// A cell holding a value, with a view that paints it, an optional editor and its own
-    /// controllers. Setting the value of a cell on a grid tells the controllers.
-    /// </summary>
+    /// <summary>A cell holding a value, with a view that paints it.</summary>
     public class Cell
     {
-        internal List<ControllerBase> Controllers { get; } = new List<ControllerBase>();
-
         public Cell()
         {
         }
@@ -29,8 +21,6 @@ namespace SourceGrid.Cells
 
         public Views.Cell View { get; set; } = new Views.Cell();
 
-        public Editors.EditorBase Editor { get; set; }
-
         public Grid Grid { get; internal set; }
 
         public Position Position { get; internal set; }
@@ -42,11 +32,7 @@ namespace SourceGrid.Cells
             {
                 if (Equals(Model.Value, value)) return;
                 Model.Value = value;
-                if (Grid == null) return;
-                CellContext context = new CellContext(Grid, Position);
-                foreach (ControllerBase c in Grid.ControllersOf(context))
-                    c.OnValueChanged(context, EventArgs.Empty);
-                Grid.Invalidate();
+                Grid?.Invalidate();
             }
         }
 
@@ -57,11 +43,6 @@ namespace SourceGrid.Cells
         public object Style => this;
 
         public string CellText => DisplayText;
-
-        public void AddController(ControllerBase controller)
-        {
-            Controllers.Add(controller);
-        }
     }
 
     /// <summary>A cell that raises Click when it is clicked on the grid.</summary>
@@ -129,20 +110,9 @@ namespace SourceGrid.Cells.Views
 
 namespace SourceGrid.Cells.Editors
 {
-    /// <summary>Lets a cell be edited as text; the text is converted to ValueType.</summary>
+    /// <summary>The callers import this namespace and use nothing in it.</summary>
     public class EditorBase
     {
-        public EditorBase(Type valueType)
-        {
-            ValueType = valueType;
-        }
-
-        public Type ValueType { get; }
-
-        public object ConvertText(string text)
-        {
-            return TypeDescriptor.GetConverter(ValueType).ConvertFromString(text);
-        }
     }
 }
 
@@ -175,17 +145,6 @@ namespace SourceGrid.Cells.Controllers
         {
             base.OnClick(sender, e);
             sender.Grid.Selection.SelectRow(sender.Position.Row, true);
-        }
-    }
-
-    /// <summary>The controllers every cell of a grid shares.</summary>
-    public class ControllerContainer
-    {
-        internal List<ControllerBase> Controllers { get; } = new List<ControllerBase>();
-
-        public void AddController(ControllerBase controller)
-        {
-            Controllers.Add(controller);
         }
     }
 }

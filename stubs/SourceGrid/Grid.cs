@@ -2,10 +2,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using SourceGrid.Cells;
-using SourceGrid.Cells.Controllers;
 
 namespace SourceGrid
 {
@@ -96,9 +94,8 @@ namespace SourceGrid
     }
 
     /// <summary>
-    /// Cells in rows and columns, drawn one text line a row from the row VScrollPos on. Mouse
-    /// clicks reach the grid's controllers, then the clicked cell's; a double click on a cell
-    /// with an editor opens a text box on it.
+    /// Cells in rows and columns, drawn one text line a row from the row VScrollPos on. A click
+    /// on a button cell raises its Click.
     /// </summary>
     public class Grid : Control
     {
@@ -120,8 +117,6 @@ namespace SourceGrid
         public RowInfoCollection Rows { get; }
 
         public ColumnInfoCollection Columns { get; }
-
-        public ControllerContainer Controller { get; } = new ControllerContainer();
 
         public int RowsCount => CellRows.Count;
 
@@ -185,12 +180,6 @@ namespace SourceGrid
             Invalidate();
         }
 
-        internal IEnumerable<ControllerBase> ControllersOf(CellContext context)
-        {
-            IEnumerable<ControllerBase> own = context.Cell?.Controllers ?? Enumerable.Empty<ControllerBase>();
-            return Controller.Controllers.Concat(own).ToList();
-        }
-
         Position? HitTest(Point p)
         {
             int row = m_VScrollPos + p.Y / RowHeight;
@@ -213,51 +202,11 @@ namespace SourceGrid
             return new Rectangle(x, (pos.Row - m_VScrollPos) * RowHeight, Columns[pos.Column].Width, RowHeight);
         }
 
-        protected override void OnMouseUp(MouseEventArgs e)
-        {
-            base.OnMouseUp(e);
-            Position? pos = HitTest(e.Location);
-            if (pos == null) return;
-            CellContext context = new CellContext(this, pos.Value);
-            foreach (ControllerBase c in ControllersOf(context)) c.OnMouseUp(context, e);
-        }
-
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
             Position? pos = HitTest(PointToClient(MousePosition));
-            if (pos == null) return;
-            CellContext context = new CellContext(this, pos.Value);
-            foreach (ControllerBase c in ControllersOf(context)) c.OnClick(context, e);
-            (context.Cell as SourceGrid.Cells.Button)?.PerformClick();
-        }
-
-        protected override void OnDoubleClick(EventArgs e)
-        {
-            base.OnDoubleClick(e);
-            Position? pos = HitTest(PointToClient(MousePosition));
-            if (pos == null) return;
-            CellContext context = new CellContext(this, pos.Value);
-            foreach (ControllerBase c in ControllersOf(context)) c.OnDoubleClick(context, e);
-            if (context.Cell?.Editor != null) Edit(context.Cell);
-        }
-
-        void Edit(Cell cell)
-        {
-            TextBox box = new TextBox { Bounds = CellBounds(cell.Position), Text = cell.DisplayText };
-            bool done = false;
-            Action commit = () =>
-            {
-                if (done) return;
-                done = true;
-                cell.Value = cell.Editor.ConvertText(box.Text);
-                Controls.Remove(box);
-                box.Dispose();
-            };
-            box.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) commit(); };
-            box.LostFocus += (s, e) => commit();
-            Controls.Add(box);
-            box.Focus();
+            if (pos != null) (this[pos.Value.Row, pos.Value.Column] as SourceGrid.Cells.Button)?.PerformClick();
         }
 
         protected override void OnPaint(PaintEventArgs e)

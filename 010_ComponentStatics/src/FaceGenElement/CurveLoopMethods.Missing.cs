@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Autodesk.Revit.DB;
 
 namespace FaceGenElement
@@ -11,19 +10,7 @@ namespace FaceGenElement
         /// </summary>
         internal static CurveLoop ReverseCurveLoopByArea(this CurveLoop loop)
         {
-            var pts = new List<XYZ>();
-            foreach (Curve c in loop)
-            {
-                IList<XYZ> t = c.Tessellate();
-                for (int i = 0; i < t.Count - 1; i++) pts.Add(t[i]);
-            }
-            double area = 0;
-            for (int i = 0; i < pts.Count; i++)
-            {
-                XYZ a = pts[i], b = pts[(i + 1) % pts.Count];
-                area += a.X * b.Y - b.X * a.Y;
-            }
-            if (area < 0) loop.Flip();
+            if (loop.IsCounterclockwise(-XYZ.BasisZ)) loop.Flip();
             return loop;
         }
     }
