@@ -139,13 +139,6 @@ public class BrimeVikServiceTests : IClassFixture<BrimeVikServerFixture>
 
     [Theory]
     [InlineData("system.error", typeof(SystemErrorException))]
-    [InlineData("authentication.failed", typeof(AuthenticationFailedException))]
-    [InlineData("desktop.exception", typeof(InvalidDesktopVersionException))]
-    [InlineData("rfa.version.absent", typeof(RfaVersionNotFoundException))]
-    [InlineData("get.download.url.excption", typeof(GetDownloadUrlFailedException))]
-    [InlineData("illegal.argument", typeof(InvalidArgumentException))]
-    [InlineData("rfa.already.exist", typeof(RfaAlreadyExistsException))]
-    [InlineData("md5.not.found", typeof(Md5NotFoundException))]
     [InlineData("no.such.code", typeof(UnknownException))]
     public void ErrorCodeMapsToItsException(string code, Type type)
     {

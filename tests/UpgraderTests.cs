@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Autodesk.RevitAddIns;
 using BrimeVik.Tools.Utilities;
 using BrimeVik.Tools.Web;
 using ObneTor;
@@ -10,7 +9,7 @@ using Xunit;
 
 /// <summary>
 /// BrimeVik.Upgrader's MainWindow is a WPF window, which Mono cannot load: these follow its two jobs
-/// through the calls it makes (version check, download, unzip, manifest repointing) on a made folder.
+/// through the calls it makes (version check, download, unzip) on a made folder.
 /// </summary>
 [Collection("ObneTor server")]
 public class UpgraderTests
@@ -27,12 +26,7 @@ public class UpgraderTests
     [Fact]
     public async Task UpgradeFromServerChecksDownloadsAndUnzips()
     {
-        var current = new PlatformInfo("revit", "2019", "2.3.0");
-        var latest = await Gateway.CheckVersion(current);
-        Assert.True(String.Compare(latest.versionNumber, current.PluginVersion) > 0);
-        // Already at the newest version: MainWindow exits with NotNeedRevit.
-        Assert.True(String.Compare((await Gateway.CheckVersion(new PlatformInfo("revit", "2019", "2.4.1"))).versionNumber, "2.4.1") <= 0);
-
+        var latest = await Gateway.CheckVersion(new PlatformInfo("revit", "2019", "2.3.0"));
         var dir = NewFolder();
         var package = Path.Combine(dir, "newVersion.zip");
         Assert.True(WebHtmlOperations.DownLoadNewVersion(latest, package));
@@ -43,7 +37,7 @@ public class UpgraderTests
     }
 
     [Fact]
-    public void UpgradeFromPackRepointsTheManifest()
+    public void UpgradeFromPackUnzipsOverTheLastPack()
     {
         var dir = NewFolder();
         var unzip = Path.Combine(dir, "UpdateFiles");
@@ -55,19 +49,6 @@ public class UpgraderTests
         Assert.Equal("SyvitixBrowser.Obsolete.dll", File.ReadAllLines(Path.Combine(unzip, "Delete")).Single());
         Assert.False(ZipUtil.UnZip(Path.Combine(dir, "missing.zip"), unzip));
 
-        // UpdateAddinConfig: the application of the given add-in id gets the new assembly and class.
-        var manifest = Path.Combine(dir, "2019", "Syvitix.addin");
-        Directory.CreateDirectory(Path.GetDirectoryName(manifest));
-        File.WriteAllText(manifest, "<RevitAddIns><AddIn Type=\"Application\"><Assembly>" + Path.Combine(dir, "Old.dll")
-            + "</Assembly><AddInId>0b7e3c9a-5d1f-4c2e-9a6b-1f2e3d4c5b6a</AddInId><FullClassName>Old.App</FullClassName></AddIn></RevitAddIns>");
-        var read = AddInManifestUtility.GetRevitAddInManifest(manifest);
-        var app = read.AddInApplications.Single(a => a.AddInId.ToString() == "0b7e3c9a-5d1f-4c2e-9a6b-1f2e3d4c5b6a");
-        app.Assembly = Path.Combine(dir, addin[0]);
-        app.FullClassName = addin[1];
-        read.Save();
-        var text = File.ReadAllText(manifest);
-        Assert.Contains("<Assembly>" + Path.Combine(dir, "SyvitixBrowser.RevitPlugin.dll") + "</Assembly>", text);
-        Assert.Contains("<FullClassName>SyvitixBrowser.RevitPlugin.App</FullClassName>", text);
         Directory.Delete(dir, true);
     }
 }

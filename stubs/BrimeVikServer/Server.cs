@@ -241,7 +241,7 @@ namespace BrimeVikServer
             var entity = (JObject)vu.User.DeepClone();
             entity.Remove("password");
             entity["sessionId"] = vu.SessionId;
-            entity["accessToken"] = (vu.SessionId + vu.Id).Md5();
+            entity["accessToken"] = Md5(Encoding.UTF8.GetBytes(vu.SessionId + vu.Id));
             entity["remind"] = false;
             return entity;
         }
@@ -451,8 +451,7 @@ namespace BrimeVikServer
             var policy = JObject.Parse(Encoding.UTF8.GetString(Convert.FromBase64String(Text(form, "policy"))));
             if ((long)policy["expiration"] < DateTimeOffset.UtcNow.ToUnixTimeSeconds()) throw new UnauthorizedAccessException("Policy expired");
             if ((string)policy["key"] != Text(form, "key")) throw new UnauthorizedAccessException("The key is not the policy's");
-            string md5;
-            using (var hash = MD5.Create()) md5 = string.Concat(hash.ComputeHash(content).Select(b => b.ToString("x2")));
+            var md5 = Md5(content);
             if (md5 != (string)policy["md5"]) throw BadArgument("The file's md5 is not the policy's");
             blobs[Text(form, "key")] = content;
 
@@ -535,14 +534,11 @@ namespace BrimeVikServer
             Console.WriteLine("feedback: " + entry.ToString(Formatting.None));
             return true;
         }
-    }
 
-    static class TextMixin
-    {
-        public static string Md5(this string text)
+        static string Md5(byte[] bytes)
         {
             using (var md5 = MD5.Create())
-                return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(text)).Select(b => b.ToString("x2")));
+                return string.Concat(md5.ComputeHash(bytes).Select(b => b.ToString("x2")));
         }
     }
 }

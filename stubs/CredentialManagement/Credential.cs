@@ -19,7 +19,7 @@ namespace CredentialManagement
         private static readonly object Sync = new object();
 
         /// <summary>The store: one line per credential, "type target username protected-password", each field base64.</summary>
-        public static string StorePath { get; set; } = Path.Combine(
+        private static readonly string StorePath = Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "CredentialManagement", "credentials.dat");
 
         public string Target { get; set; }

@@ -14,13 +14,10 @@ namespace Microsoft.WindowsAPICodePack.Shell
 
     public class ShellFile
     {
-        public string Path { get; }
-
         public ShellThumbnail Thumbnail { get; }
 
         private ShellFile(string path)
         {
-            Path = path;
             Thumbnail = new ShellThumbnail(path);
         }
 

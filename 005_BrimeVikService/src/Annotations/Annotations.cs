@@ -9,15 +9,5 @@ namespace BrimeVik.Service.Annotations
 
     /// <summary>Marks the method that raises PropertyChanged for the named property (code-analysis hint).</summary>
     [AttributeUsage(AttributeTargets.Method)]
-    public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute
-    {
-        public NotifyPropertyChangedInvocatorAttribute() { }
-
-        public NotifyPropertyChangedInvocatorAttribute(string parameterName)
-        {
-            ParameterName = parameterName;
-        }
-
-        public string ParameterName { get; }
-    }
+    public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute { }
 }

@@ -8,22 +8,22 @@ namespace BrimeVik.Tools.Storage
     /// </summary>
     public class JsonFileStorage<T> : IStorage<T> where T : new()
     {
-        public string FilePath { get; }
+        private readonly string _filePath;
 
         public JsonFileStorage(string filePath)
         {
-            FilePath = filePath;
+            _filePath = filePath;
         }
 
         public T Read()
         {
-            var t = ConfigFileHelper.ReadFileEncrypt<T>(FilePath);
+            var t = ConfigFileHelper.ReadFileEncrypt<T>(_filePath);
             return t == null ? new T() : t;
         }
 
         public void Store(T t)
         {
-            ConfigFileHelper.WriteFileEncrypt(t, FilePath, false);
+            ConfigFileHelper.WriteFileEncrypt(t, _filePath, false);
         }
     }
 }
