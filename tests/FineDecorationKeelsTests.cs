@@ -77,22 +77,12 @@ public class FineDecorationKeelsTests
     }
 
     [Fact]
-    public void KeelFixingPoints_SideDistanceThenSpacing()
+    public void KeelFixingPoints_SideDistanceThenSpacingStretchedOnLongLines()
     {
         Assert.Equal(new[] { 200.0, 800.0 }, Points(900, false));
         Assert.Equal(new[] { 200.0, 550.0, 900.0 }, Points(950, true));
-    }
-
-    [Fact]
-    public void KeelFixingPoints_ShortLineGetsOnePoint()
-    {
         // shorter than two side distances: only the first point
         Assert.Equal(new[] { 200.0 }, Points(300, false));
-    }
-
-    [Fact]
-    public void KeelFixingPoints_LongLineStretchesSpacingToEndMargin()
-    {
         // over 1000 mm: four points, the last one 200 mm before the end
         Assert.Equal(new[] { 200.0, 733.3, 1266.7, 1800.0 }, Points(2000, false));
     }

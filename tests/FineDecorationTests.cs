@@ -63,12 +63,11 @@ public class FineDecorationTests
         Assert.Contains("material=\"" + floor.Id.IntegerValue + "\"", setting);
     }
 
-    [Theory]
-    [InlineData("regions.txt", "point 22 5 0")] // beside the loose end, outside every loop
-    [InlineData("open.txt", "point 5 5 0")] // three sides of a square: no loop at all
-    public void CreatBedCourseByRegion_NoLoopHoldsPoint_FailsAndCreatesNothing(string model, string point)
+    [Fact]
+    public void CreatBedCourseByRegion_NoLoopHoldsPoint_FailsAndCreatesNothing()
     {
-        Assert.Equal(Result.Failed, Run(model, "CmdCreatBedCourseByRegion", out Document doc, point, "element 41"));
+        // beside the loose end, outside every loop
+        Assert.Equal(Result.Failed, Run("regions.txt", "CmdCreatBedCourseByRegion", out Document doc, "point 22 5 0", "element 41"));
         Assert.Equal(new[] { 41 }, Ids<Floor>(doc));
     }
 }

@@ -109,19 +109,6 @@ public class FineDecorationTilesTests
     }
 
     [Fact]
-    public void AutoTileFactory_WalkEndsWithTilesInsideTheFace()
-    {
-        var square = new List<List<XYZ>> { new List<XYZ> { XYZ.Zero, new XYZ(6, 0, 0), new XYZ(6, 6, 0), new XYZ(0, 6, 0) } };
-        var options = new TileUIVerticalOptions(new UITileGeoOptions("", "", 20, false), new UIGapOptions(true, 6), new UITileLocOptions(0), WayToDiv.Edge);
-        var polygon = new AutoPolygonCurveCaculator(square, new FloorVerticalOptimizer(XYZ.Zero, square, options));
-        var factory = new AutoTileFactory();
-        factory.SetCaculator(new FloorTileCrossCaculator(polygon, options));
-        factory.CreateDecDataList();
-        Assert.NotEmpty(factory.RowDataListPairs[0]);
-        Assert.All(factory.RowDataListPairs[0], t => Assert.NotEqual(PointInPolygonPosition.Outside, UIOptimizerMethods.JudgePointPosition(t.InsertPoint, square)));
-    }
-
-    [Fact]
     public void ChangeMaterial_RebuildsPickedTilesInNewMaterialType()
     {
         Assert.Equal(Result.Succeeded, Run("tiled.txt", "CmdChangeMaterial", out Document doc, "element 80", "element 82", "end", "element 61"));

@@ -126,6 +126,7 @@ namespace FineDecoration
                             }
                         }
                     }
+                    isIncreaseU = IncreaseU;
 
                 } while (IncreaseU == isIncreaseU);  
 
@@ -192,14 +193,16 @@ namespace FineDecoration
                             }
                         }
                     }
+                    isIncreaseV = IncreaseV;
 
                 } while (IncreaseV == isIncreaseV);
                 
-                // One pass of the U and V walks covers the face, so it makes the one row, 0.
+                // Dictionary.Add throws on a repeated key. rowIndex grows after each row, so keys
+                // run 0, 1, 2 and so on.
                 rowDataListPairs.Add(rowIndex, dataList);
                 columnIndex = 0;
                 rowIndex++;
-                break;
+                continue;
             } while (true);
 
         }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
@@ -9,25 +10,20 @@ namespace FineDecoration
 {
     abstract partial class KeelAndComponentExplore
     {
-        private UIExcelForm excelForm;
-
         /// <summary>
         /// The document whose keels and fittings are listed.
         /// </summary>
         protected Document projectWork => doc;
 
         /// <summary>
-        /// The list form shown last; null before the list is shown.
-        /// </summary>
-        internal UIExcelForm ExcelForm => excelForm;
-
-        /// <summary>
-        /// Shows the rows; OK accepts them.
+        /// Shows the rows; OK accepts them and writes them beside the model as
+        /// &lt;model&gt;_&lt;list name&gt;.xlsx.
         /// </summary>
         protected override UIExcelForm GetExcelForm(List<StandardDataObj> targetList)
         {
-            excelForm = new UIExcelForm(targetList) { Text = GetListName() };
-            excelForm.ShowDialog();
+            var excelForm = new UIExcelForm(targetList) { Text = GetListName() };
+            if (excelForm.ShowDialog() == DialogResult.OK)
+                excelForm.SaveAs(Path.Combine(Path.GetDirectoryName(doc.PathName), doc.Title + "_" + excelForm.Text + ".xlsx"));
             return excelForm;
         }
 

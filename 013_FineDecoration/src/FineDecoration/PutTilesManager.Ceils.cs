@@ -34,7 +34,7 @@ namespace FineDecoration
                         for (double y = local.Min(p => p.Y); y < local.Max(p => p.Y) - 1e-6; y += v)
                         {
                             var centre = frame.ToGlobal(x + u / 2, y + v / 2);
-                            if (BLLGeoTools.IsInPolygon(centre, loops[0]) != 1 || loops.Skip(1).Any(h => BLLGeoTools.IsInPolygon(centre, h) == 1)) continue;
+                            if (UIOptimizerMethods.JudgePointPosition(centre, loops) != PointInPolygonPosition.Inside) continue;
                             var tile = symbol.Document.Create.NewFamilyInstance(centre, symbol, StructuralType.NonStructural);
                             new ElementUnPinner(tile).UnPinIt().SetRotateZ(XYZ.BasisX.AngleOnPlaneTo(ex, XYZ.BasisZ));
                             created.Add(tile);

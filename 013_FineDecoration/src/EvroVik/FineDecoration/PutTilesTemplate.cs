@@ -32,8 +32,6 @@ namespace EvroVik.FineDecoration
         protected List<Line> mdrLines;
         /// <summary>The region lines picked.</summary>
         protected List<Line> mdLines;
-        /// <summary>The tile direction the user picked, from the first point to the second.</summary>
-        protected XYZ tileDir;
 
         protected abstract void GetCurveElementCol();
 
@@ -53,7 +51,8 @@ namespace EvroVik.FineDecoration
 
             if (!TransactWith("载入族", JumpView)) return Result.Failed;
             var start = uiDoc.Selection.PickPoint("纹路起点");
-            tileDir = (uiDoc.Selection.PickPoint("纹路方向") - start).Normalize();
+            // the tile direction, from the first point to the second
+            XYZ tileDir = (uiDoc.Selection.PickPoint("纹路方向") - start).Normalize();
 
             GetCurveElementCol();
             GetLineList();

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Autodesk.Revit.DB.Architecture;
-using System.IO;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 
@@ -9,19 +8,11 @@ namespace FineDecoration.PutCeils
     internal partial class CmdExportCeilsToExcel
     {
         /// <summary>
-        /// Lists the ceiling tiles, keels and fittings and, once the list is accepted, writes it
-        /// beside the model as &lt;model&gt;_吊顶清单.xlsx.
+        /// Lists the ceiling tiles, keels and fittings (吊顶清单).
         /// </summary>
         public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
-            var ceilExcel = new CeilExcel();
-            var result = ceilExcel.Execute(commandData);
-            if (result == Result.Succeeded)
-            {
-                var doc = commandData.Application.ActiveUIDocument.Document;
-                ceilExcel.ExcelForm.SaveAs(Path.Combine(Path.GetDirectoryName(doc.PathName), doc.Title + "_" + ceilExcel.ExcelForm.Text + ".xlsx"));
-            }
-            return result;
+            return new CeilExcel().Execute(commandData);
         }
 
         /// <summary>

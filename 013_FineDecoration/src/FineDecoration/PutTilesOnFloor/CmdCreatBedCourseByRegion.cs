@@ -8,6 +8,7 @@ using EvroVik;
 using GLSVM = EvroVik.VectorExtensionMethods;
 using GLSLE = EvroVik.LineListExtension;
 using GLSXE = EvroVik.XYZListExtension;
+using GLSOE = EvroVik.OffsetExtensionMethod;
 using GLSBT = EvroVik.BLLGeoTools;
 using System.Runtime.CompilerServices;
 using Autodesk.Revit.Attributes;

@@ -13,6 +13,7 @@ using Autodesk.Revit.DB.Events;
 using GLSVM = EvroVik.VectorExtensionMethods;
 using GLSLE = EvroVik.LineListExtension;
 using GLSXE = EvroVik.XYZListExtension;
+using GLSOE = EvroVik.OffsetExtensionMethod;
 using GLSBT = EvroVik.BLLGeoTools;
 using System.Runtime.CompilerServices;
 using Autodesk.Revit.UI.Selection;

@@ -37,7 +37,7 @@ namespace FineDecoration.PutTilesOnFloor
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void GetLineList()
         {
-            lineList = curveElementCol.SelectMany(ce => EvroVik.LineListExtension.TransformToLines(ce.GeometryCurve)).ToList();
+            lineList = curveElementCol.SelectMany(ce => EvroVik.LineListExtension.TransformToLines(ce.GeometryCurve));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void SetTransform()

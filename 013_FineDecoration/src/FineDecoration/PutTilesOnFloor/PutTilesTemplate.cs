@@ -11,33 +11,24 @@ namespace FineDecoration.PutTilesOnFloor
     /// <summary>
     /// 排砖模板: the steps every tiling command runs. Execute keeps the command data, lets the
     /// subclass switch views, collects the region lines, builds the faces they close and lays the
-    /// tiles in one transaction. Floor commands use curveElementCol and transform, ceiling
-    /// commands curveEles and t.
+    /// tiles in one transaction.
     /// </summary>
     [Transaction(TransactionMode.Manual)]
-    abstract partial class PutTilesTemplate : IExternalCommand
+    abstract class PutTilesTemplate : IExternalCommand
     {
         protected ExternalCommandData commandData;
         protected string message;
         protected ElementSet elements;
-        protected UIApplication uiApp;
         protected UIDocument uiDoc;
         protected Document doc;
-        protected Autodesk.Revit.ApplicationServices.Application app;
 
         protected IEnumerable<CurveElement> curveElementCol;
-        protected List<CurveElement> curveEles;
-        protected List<Line> lineList;
-        /// <summary>The work plane of the active view.</summary>
-        protected Plane pl;
+        protected IEnumerable<Line> lineList;
         protected Transform transform;
-        protected Transform t;
         protected double moveZ;
         protected XYZ e1;
         protected XYZ e2;
         protected FaceProfileCaculator faceCaculator;
-        /// <summary>The tiles laid by ExistLinesResult.</summary>
-        protected List<TileData> tileDatas = new List<TileData>();
 
         protected abstract void GetCurveElementCol();
         protected abstract void GetLineList();
@@ -56,14 +47,11 @@ namespace FineDecoration.PutTilesOnFloor
             this.commandData = commandData;
             this.message = message;
             this.elements = elements;
-            uiApp = commandData.Application;
-            uiDoc = uiApp.ActiveUIDocument;
+            uiDoc = commandData.Application.ActiveUIDocument;
             doc = uiDoc.Document;
-            app = uiApp.Application;
 
             JumpView();
             PlaneFrame pf = uiDoc.ActiveView.GetPlaneFrame();
-            pl = Plane.CreateByOriginAndBasis(pf.Origin, pf.BasisX, pf.BasisY);
             transform = Transform.Identity;
             transform.Origin = pf.Origin;
             transform.BasisX = pf.BasisX;
@@ -72,7 +60,7 @@ namespace FineDecoration.PutTilesOnFloor
 
             GetCurveElementCol();
             GetLineList();
-            faceCaculator = new FaceProfileCaculator(lineList, pf);
+            faceCaculator = new FaceProfileCaculator(lineList.ToList(), pf);
             if (!faceCaculator.GetFaceProfileList().GetFaceProfileList().Any())
                 return GetNoLinesResult();
             SetTransform();
@@ -95,7 +83,7 @@ namespace FineDecoration.PutTilesOnFloor
         protected virtual Result ExistLinesResult()
         {
             TileUICrossOptions options = DecoTool.GetTileUIOptions();
-            string typeName = (curveElementCol ?? curveEles).First().LineStyle.Name.Replace("GLS", "").Replace("区域线", "");
+            string typeName = curveElementCol.First().LineStyle.Name.Replace("GLS", "").Replace("区域线", "");
             TileInsOptDatas optDatas = new TileInsOptDatas
             {
                 TypeName = typeName,
@@ -115,7 +103,6 @@ namespace FineDecoration.PutTilesOnFloor
                 CrossPointOptimizer optimizer = options is TileUIObliqueOptions oblique ? new FloorObliqueOptimizer(corner, loops, oblique)
                     : (CrossPointOptimizer)new FloorVerticalOptimizer(corner, loops, (TileUIVerticalOptions)options);
                 List<TileData> faceTiles = PutTilesManager.CreateFloorTiles(face, options, optimizer.GetOptimizedPoint(), optimizer.UVec, optimizer.VVec);
-                tileDatas.AddRange(faceTiles);
                 new TileCreator(doc, faceTiles, optDatas, options.MaterialName).CreateDecElements();
                 if (options.IsCreateGap && faceTiles.Sum(tile => Area(tile.Profiles)) < Area(face) - 1e-6)
                     new FloorGapCreator(doc, faceTiles, face, optDatas, typeName + "砖缝").CreateDecElements();
