@@ -11,7 +11,6 @@ namespace Autodesk.Revit.ApplicationServices
         public string Username { get; set; } = System.Environment.UserName;
         public string Language => "English_USA";
         public double ShortCurveTolerance => Autodesk.Revit.DB.Line.ShortCurveTolerance;
-        public double VertexTolerance => 0.0005233832795;
         public string SharedParametersFilename { get; set; } = "";
 
         /// <summary>Raised after each committed transaction.</summary>

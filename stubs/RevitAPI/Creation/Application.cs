@@ -8,13 +8,9 @@ namespace Autodesk.Revit.Creation
         internal Application() { }
         public Line NewLineBound(XYZ start, XYZ end) => Line.CreateBound(start, end);
         public Line NewLineUnbound(XYZ origin, XYZ direction) => Line.CreateUnbound(origin, direction);
-        public Line NewLine(XYZ start, XYZ end, bool bound) => bound ? Line.CreateBound(start, end) : Line.CreateUnbound(start, end.Subtract(start));
         public Arc NewArc(XYZ end0, XYZ end1, XYZ pointOnArc) => Arc.Create(end0, end1, pointOnArc);
         public Arc NewArc(Plane plane, double radius, double startAngle, double endAngle) => Arc.Create(plane, radius, startAngle, endAngle);
         public Arc NewArc(XYZ center, double radius, double startAngle, double endAngle, XYZ xAxis, XYZ yAxis) => Arc.Create(center, radius, startAngle, endAngle, xAxis, yAxis);
         public Plane NewPlane(XYZ normal, XYZ origin) => Plane.CreateByNormalAndOrigin(normal, origin);
-        public XYZ NewXYZ(double x, double y, double z) => new XYZ(x, y, z);
-        public CurveArray NewCurveArray() => new CurveArray();
-        public ElementSet NewElementSet() => new ElementSet();
     }
 }

@@ -17,7 +17,7 @@ namespace Autodesk.Revit.Creation
         public IndependentTag NewTag(View view, Element elementToTag, bool addLeader, TagMode tagMode, TagOrientation tagOrientation, XYZ pnt)
         {
             Doc.CheckModifiable();
-            IndependentTag tag = new IndependentTag { TaggedLocalElementId = elementToTag.Id, HasLeader = addLeader, TagOrientation = tagOrientation, TagHeadPosition = pnt, OwnerViewId = view.Id };
+            IndependentTag tag = new IndependentTag { TaggedLocalElementId = elementToTag.Id, TagOrientation = tagOrientation, TagHeadPosition = pnt, OwnerViewId = view.Id };
             tag.location = new LocationPoint(pnt, 0);
             return Doc.AddNew(tag, null);
         }

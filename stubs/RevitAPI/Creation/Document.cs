@@ -54,7 +54,5 @@ namespace Autodesk.Revit.Creation
             foreach (Curve c in geometryCurveArray) result.Append(NewDetailCurve(view, c));
             return result;
         }
-
-        public Plane NewPlane(XYZ normal, XYZ origin) => Plane.CreateByNormalAndOrigin(normal, origin);
     }
 }

@@ -9,6 +9,5 @@ namespace Autodesk.Revit.UI
         internal ExternalCommandData(UIApplication application) { Application = application; }
         public UIApplication Application { get; set; }
         public View View => Application.ActiveUIDocument?.Document.ActiveView;
-        public IDictionary<string, string> JournalData { get; set; } = new Dictionary<string, string>();
     }
 }

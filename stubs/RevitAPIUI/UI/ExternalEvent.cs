@@ -13,8 +13,6 @@ namespace Autodesk.Revit.UI
 
         public static ExternalEvent Create(IExternalEventHandler handler) => new ExternalEvent(handler ?? throw new ArgumentNullException(nameof(handler)));
 
-        public bool IsPending => pending;
-
         public ExternalEventRequest Raise()
         {
             if (handler == null) return ExternalEventRequest.Denied;

@@ -9,17 +9,6 @@ namespace Autodesk.Revit.UI
         /// <summary>Answers the host was given (picks file lines "answer Yes"), used in order.</summary>
         internal static readonly Queue<TaskDialogResult> Answers = new Queue<TaskDialogResult>();
 
-        public TaskDialog(string title) { Title = title; }
-        public string Title { get; set; }
-        public string MainInstruction { get; set; }
-        public string MainContent { get; set; }
-        public string FooterText { get; set; }
-        public string ExpandedContent { get; set; }
-        public TaskDialogCommonButtons CommonButtons { get; set; } = TaskDialogCommonButtons.Close;
-        public TaskDialogResult DefaultButton { get; set; }
-
-        public TaskDialogResult Show() => Print(Title, (MainInstruction + Environment.NewLine + MainContent).Trim(), CommonButtons);
-
         public static TaskDialogResult Show(string title, string mainInstruction) => Print(title, mainInstruction, TaskDialogCommonButtons.Close);
         public static TaskDialogResult Show(string title, string mainInstruction, TaskDialogCommonButtons buttons) => Print(title, mainInstruction, buttons);
 

@@ -3,7 +3,7 @@ namespace Autodesk.Revit.UI
 {
     public partial class UIApplication
     {
-        /// <summary>The host's session: the last one started.</summary>
+        /// <summary>The host's session: the last one that opened a document.</summary>
         internal static UIApplication Session;
     }
 }

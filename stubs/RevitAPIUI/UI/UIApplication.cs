@@ -6,12 +6,11 @@ namespace Autodesk.Revit.UI
 {
     public partial class UIApplication
     {
-        public UIApplication(Autodesk.Revit.ApplicationServices.Application application) { Application = application; Session = this; }
+        public UIApplication(Autodesk.Revit.ApplicationServices.Application application) { Application = application; }
         public Autodesk.Revit.ApplicationServices.Application Application { get; }
         public UIDocument ActiveUIDocument { get; internal set; }
-        public IntPtr MainWindowHandle => IntPtr.Zero;
 
         /// <summary>Makes the document the active one (the host stand-in opens its model this way).</summary>
-        internal UIDocument Activate(Document document) => ActiveUIDocument = new UIDocument(document);
+        internal UIDocument Activate(Document document) { Session = this; return ActiveUIDocument = new UIDocument(document); }
     }
 }

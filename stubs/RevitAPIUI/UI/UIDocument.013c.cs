@@ -3,7 +3,7 @@ namespace Autodesk.Revit.UI
 {
     public partial class UIDocument
     {
-        /// <summary>The session of the document (a new UIApplication over its Application).</summary>
-        public UIApplication Application => new UIApplication(Document.Application);
+        /// <summary>The host's session when it holds the document's Application, else a new UIApplication over it.</summary>
+        public UIApplication Application => UIApplication.Session?.Application == Document.Application ? UIApplication.Session : new UIApplication(Document.Application);
     }
 }

@@ -11,10 +11,6 @@ namespace Autodesk.Revit.UI
         public Document Document { get; }
         public Selection.Selection Selection { get; }
         public View ActiveView { get => Document.ActiveView; set => Document.ActiveView = value; }
-        public View ActiveGraphicalView => Document.ActiveView;
-        public void RefreshActiveView() { }
-        public void ShowElements(ElementId elementId) { }
-        public void ShowElements(ICollection<ElementId> elementIds) { }
         public IList<UIView> GetOpenUIViews() => Document.ActiveView == null ? new List<UIView>() : new List<UIView> { new UIView(Document.ActiveView) };
     }
 }

@@ -12,7 +12,6 @@ namespace Autodesk.Revit.DB
         [System.Runtime.CompilerServices.IndexerName("Indexed")]
         public T this[int index] { get => Items[index]; set => Items[index] = value; }
         public T get_Item(int index) => Items[index];
-        public void set_Item(int index, T item) => Items[index] = item;
         public void Append(T item) => Items.Add(item);
         public void Insert(T item, int index) => Items.Insert(index, item);
         public void Clear() => Items.Clear();

@@ -4,7 +4,6 @@ namespace Autodesk.Revit.DB
     public partial class CategorySet : APIArray<Category>
     {
         public bool Insert(Category item) { if (Items.Contains(item)) return false; Items.Add(item); return true; }
-        public bool Erase(Category item) => Items.Remove(item);
         public CategorySetIterator ForwardIterator() => new CategorySetIterator(Items);
     }
 

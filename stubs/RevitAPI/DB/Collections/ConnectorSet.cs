@@ -4,7 +4,6 @@ namespace Autodesk.Revit.DB
     public partial class ConnectorSet : APIArray<Connector>
     {
         public bool Insert(Connector item) { if (Items.Contains(item)) return false; Items.Add(item); return true; }
-        public bool Erase(Connector item) => Items.Remove(item);
         public ConnectorSetIterator ForwardIterator() => new ConnectorSetIterator(Items);
     }
 

@@ -4,7 +4,6 @@ namespace Autodesk.Revit.DB
     public partial class ElementSet : APIArray<Element>
     {
         public bool Insert(Element item) { if (Items.Contains(item)) return false; Items.Add(item); return true; }
-        public bool Erase(Element item) => Items.Remove(item);
         public ElementSetIterator ForwardIterator() => new ElementSetIterator(Items);
     }
 

@@ -4,7 +4,6 @@ namespace Autodesk.Revit.DB
     public partial class FamilySymbolSet : APIArray<FamilySymbol>
     {
         public bool Insert(FamilySymbol item) { if (Items.Contains(item)) return false; Items.Add(item); return true; }
-        public bool Erase(FamilySymbol item) => Items.Remove(item);
         public FamilySymbolSetIterator ForwardIterator() => new FamilySymbolSetIterator(Items);
     }
 

@@ -4,7 +4,6 @@ namespace Autodesk.Revit.DB
     public partial class ParameterSet : APIArray<Parameter>
     {
         public bool Insert(Parameter item) { if (Items.Contains(item)) return false; Items.Add(item); return true; }
-        public bool Erase(Parameter item) => Items.Remove(item);
         public ParameterSetIterator ForwardIterator() => new ParameterSetIterator(Items);
     }
 

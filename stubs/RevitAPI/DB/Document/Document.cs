@@ -32,14 +32,12 @@ namespace Autodesk.Revit.DB
         public string PathName { get; set; } = "";
         public bool IsFamilyDocument { get; set; }
         public bool IsReadOnly => false;
-        public bool IsModifiable => OpenTransaction != null;
         public bool IsModified => Created.Count + Modified.Count + Deleted.Count > 0;
         public View ActiveView { get; set; }
         public ProjectInfo ProjectInformation { get; }
         public Settings Settings { get; }
         private Units units = new Units();
         public Units GetUnits() => units;
-        public void SetUnits(Units units) { CheckModifiable(); this.units = units; }
 
         internal IEnumerable<Element> Elements => elements.Values;
         internal bool Contains(ElementId id) => id != null && elements.ContainsKey(id.IntegerValue);
@@ -113,9 +111,6 @@ namespace Autodesk.Revit.DB
         }
 
         public void Regenerate() { }
-        public bool Save() => true;
-        public bool Close(bool saveModified) => true;
-        public bool Close() => true;
         public void Dispose() { }
 
         /// <summary>Ends the open transaction: commit keeps its changes in the log, rollback undoes its creations and deletions.</summary>
@@ -124,9 +119,7 @@ namespace Autodesk.Revit.DB
             Autodesk.Revit.DB.Events.DocumentChangedEventArgs changed = null;
             if (commit)
             {
-                changed = new Autodesk.Revit.DB.Events.DocumentChangedEventArgs(this, OpenTransaction.GetName(),
-                    PendingCreated.Where(e => Contains(e.Id)).Select(e => e.Id).ToList(),
-                    PendingModified.Where(Contains).ToList(), PendingDeleted.Where(e => !PendingCreated.Contains(e)).Select(e => e.Id).ToList());
+                changed = new Autodesk.Revit.DB.Events.DocumentChangedEventArgs(this);
                 Created.AddRange(PendingCreated.Where(e => Contains(e.Id)).Select(e => e.Id));
                 Modified.AddRange(PendingModified.Where(id => Contains(id) && !Modified.Contains(id) && !Created.Contains(id)));
                 Deleted.AddRange(PendingDeleted.Where(e => !PendingCreated.Contains(e)).Select(e => e.Id).Where(id => !Created.Remove(id)));

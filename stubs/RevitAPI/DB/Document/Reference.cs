@@ -15,7 +15,5 @@ namespace Autodesk.Revit.DB
         /// <summary>This reference (into a linked model) as seen from the host document through the link.</summary>
         public Reference CreateLinkReference(RevitLinkInstance linkInstance) =>
             new Reference(linkInstance.Id, GlobalPoint == null ? null : linkInstance.GetTotalTransform().OfPoint(GlobalPoint)) { LinkedElementId = ElementId, GeometryObject = GeometryObject };
-
-        public string ConvertToStableRepresentation(Document document) => ElementId.ToString();
     }
 }

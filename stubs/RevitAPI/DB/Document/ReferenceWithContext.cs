@@ -7,6 +7,5 @@ namespace Autodesk.Revit.DB
         internal ReferenceWithContext(Reference reference, double proximity) { this.reference = reference; Proximity = proximity; }
         public double Proximity { get; }
         public Reference GetReference() => reference;
-        public Transform GetInstanceTransform() => Transform.Identity;
     }
 }

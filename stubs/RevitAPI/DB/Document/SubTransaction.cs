@@ -9,8 +9,6 @@ namespace Autodesk.Revit.DB
         private TransactionStatus status = TransactionStatus.Uninitialized;
         public SubTransaction(Document document) { this.document = document; }
         public TransactionStatus GetStatus() => status;
-        public bool HasStarted() => status != TransactionStatus.Uninitialized;
-        public bool HasEnded() => status == TransactionStatus.Committed || status == TransactionStatus.RolledBack;
 
         public TransactionStatus Start()
         {

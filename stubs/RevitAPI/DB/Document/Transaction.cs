@@ -17,10 +17,7 @@ namespace Autodesk.Revit.DB
         public void SetFailureHandlingOptions(FailureHandlingOptions options) => failureOptions = options;
 
         public string GetName() => name;
-        public void SetName(string name) => this.name = name;
         public TransactionStatus GetStatus() => status;
-        public bool HasStarted() => status != TransactionStatus.Uninitialized;
-        public bool HasEnded() => status == TransactionStatus.Committed || status == TransactionStatus.RolledBack;
         public bool IsValidObject => true;
 
         public TransactionStatus Start(string name) { this.name = name; return Start(); }

@@ -11,10 +11,7 @@ namespace Autodesk.Revit.DB
         public TransactionGroup(Document document) : this(document, "") { }
         public TransactionGroup(Document document, string name) { this.document = document; this.name = name; }
         public string GetName() => name;
-        public void SetName(string name) => this.name = name;
         public TransactionStatus GetStatus() => status;
-        public bool HasStarted() => status != TransactionStatus.Uninitialized;
-        public bool HasEnded() => status == TransactionStatus.Committed || status == TransactionStatus.RolledBack;
         public TransactionStatus Start(string name) { this.name = name; return Start(); }
         public TransactionStatus Start() => status = TransactionStatus.Started;
         public TransactionStatus Commit() => status = TransactionStatus.Committed;

@@ -15,8 +15,6 @@ namespace Autodesk.Revit.DB
         public BuiltInCategory BuiltInCategory { get; }
         public CategoryType CategoryType { get; internal set; }
         public Category Parent { get; internal set; }
-        public bool AllowsBoundParameters => true;
-        public bool IsCuttable => false;
 
         public CategoryNameMap SubCategories { get; } = new CategoryNameMap();
 
@@ -25,7 +23,7 @@ namespace Autodesk.Revit.DB
         {
             if (!styles.TryGetValue(type, out GraphicsStyle style))
             {
-                styles[type] = style = new GraphicsStyle { GraphicsStyleCategory = this, GraphicsStyleType = type, Name = Name };
+                styles[type] = style = new GraphicsStyle { GraphicsStyleType = type, Name = Name };
                 Document.AddNew(style, null);
             }
             return style;

@@ -5,15 +5,10 @@ namespace Autodesk.Revit.DB
 {
     public partial class DirectShape : Element
     {
-        public string ApplicationId { get; set; } = "";
-        public string ApplicationDataId { get; set; } = "";
-
-        public static DirectShape CreateElement(Document document, ElementId categoryId) => CreateElement(document, categoryId, "", "");
-
         public static DirectShape CreateElement(Document document, ElementId categoryId, string appId, string appDataId)
         {
             document.CheckModifiable();
-            DirectShape shape = document.AddNew(new DirectShape { ApplicationId = appId, ApplicationDataId = appDataId }, (BuiltInCategory)categoryId.IntegerValue);
+            DirectShape shape = document.AddNew(new DirectShape(), (BuiltInCategory)categoryId.IntegerValue);
             document.ParameterBindings.AddBoundParameters(shape);
             return shape;
         }

@@ -23,7 +23,6 @@ namespace Autodesk.Revit.DB
         public Category Category { get; internal set; }
         public ElementId LevelId { get; internal set; } = ElementId.InvalidElementId;
         public ElementId OwnerViewId { get; internal set; } = ElementId.InvalidElementId;
-        public ElementId GroupId { get; internal set; } = ElementId.InvalidElementId;
         public bool Pinned { get; set; }
         public bool IsValidObject => Document != null && Document.Contains(Id);
         public virtual string Name { get => name; set { name = value; Touch(); } }
@@ -34,7 +33,6 @@ namespace Autodesk.Revit.DB
 
         public ParameterMap ParametersMap { get { ParameterMap m = new ParameterMap(); foreach (Parameter p in ParameterList) m.Insert(p.Definition.Name, p); return m; } }
         public ParameterSet Parameters { get { ParameterSet s = new ParameterSet(); foreach (Parameter p in ParameterList) s.Insert(p); return s; } }
-        public IList<Parameter> GetOrderedParameters() => ParameterList.ToList();
         public IList<Parameter> GetParameters(string name) => ParameterList.Where(p => p.Definition.Name == name).ToList();
         public Parameter LookupParameter(string name) => ParameterList.FirstOrDefault(p => p.Definition.Name == name);
         public Parameter get_Parameter(BuiltInParameter parameterId) => ParameterList.FirstOrDefault(p => p.BuiltIn == parameterId && parameterId != BuiltInParameter.INVALID);
@@ -46,20 +44,10 @@ namespace Autodesk.Revit.DB
         public BoundingBoxXYZ get_BoundingBox(View view)
         {
             List<XYZ> points = new List<XYZ>();
-            if (Geometry != null) Collect(Geometry, points);
+            if (Geometry != null) points.AddRange(Geometry.Points());
             if (location is LocationPoint lp) points.Add(lp.Point);
             if (location is LocationCurve lc) points.AddRange(lc.Curve.Tessellate());
             return BoundingBoxXYZ.Of(points);
-        }
-
-        private static void Collect(IEnumerable<GeometryObject> geometry, List<XYZ> points)
-        {
-            foreach (GeometryObject o in geometry)
-            {
-                if (o is Curve c) points.AddRange(c.Tessellate());
-                else if (o is Solid s) points.AddRange(s.EdgeCurves.SelectMany(e => e.Tessellate()));
-                else if (o is GeometryInstance gi) Collect(gi.GetInstanceGeometry(), points);
-            }
         }
 
         public Entity GetEntity(Schema schema) => Entities.TryGetValue(schema.GUID, out Entity e) ? new Entity(e) : new Entity();
@@ -72,7 +60,6 @@ namespace Autodesk.Revit.DB
             Touch();
         }
 
-        public bool DeleteEntity(Schema schema) { Document?.CheckModifiable(); bool removed = Entities.Remove(schema.GUID); if (removed) Touch(); return removed; }
         public IList<Guid> GetEntitySchemaGuids() => Entities.Keys.ToList();
 
         /// <summary>A copy of the element (not yet in a document): its parameters, entities, location and connectors are copied.</summary>

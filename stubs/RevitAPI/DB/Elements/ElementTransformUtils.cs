@@ -6,26 +6,10 @@ namespace Autodesk.Revit.DB
 {
     public static partial class ElementTransformUtils
     {
-        public static void MoveElement(Document document, ElementId elementId, XYZ translation)
-        {
-            document.CheckModifiable();
-            document.GetElement(elementId).Location?.Move(translation);
-        }
-
-        public static void MoveElements(Document document, ICollection<ElementId> elementIds, XYZ translation)
-        {
-            foreach (ElementId id in elementIds) MoveElement(document, id, translation);
-        }
-
         public static void RotateElement(Document document, ElementId elementId, Line axis, double angle)
         {
             document.CheckModifiable();
             document.GetElement(elementId).Location?.Rotate(axis, angle);
-        }
-
-        public static void RotateElements(Document document, ICollection<ElementId> elementIds, Line axis, double angle)
-        {
-            foreach (ElementId id in elementIds) RotateElement(document, id, axis, angle);
         }
 
         public static ICollection<ElementId> CopyElement(Document document, ElementId elementId, XYZ translation) => CopyElements(document, new List<ElementId> { elementId }, translation);

@@ -5,7 +5,6 @@ namespace Autodesk.Revit.DB
 {
     public partial class Family : Element
     {
-        public Category FamilyCategory => Category;
         public bool IsInPlace { get; internal set; }
         public ISet<ElementId> GetFamilySymbolIds() => new HashSet<ElementId>(Document.Elements.OfType<FamilySymbol>().Where(s => s.FamilyId == Id).Select(s => s.Id));
         public FamilySymbolSet Symbols { get { FamilySymbolSet set = new FamilySymbolSet(); foreach (ElementId id in GetFamilySymbolIds()) set.Insert((FamilySymbol)Document.GetElement(id)); return set; } }

@@ -6,11 +6,8 @@ namespace Autodesk.Revit.DB
     {
         public FamilySymbol Symbol { get => Document?.GetElement(TypeId) as FamilySymbol; set { ChangeTypeId(value.Id); } }
         public Element Host { get; internal set; }
-        public Element SuperComponent { get; internal set; }
         public MEPModel MEPModel { get; internal set; }
-        public bool Mirrored { get; internal set; }
         public XYZ HandOrientation => GetTransform().BasisX;
-        public XYZ FacingOrientation => GetTransform().BasisY;
         public StructuralType StructuralType { get; internal set; }
     }
 }

@@ -15,7 +15,5 @@ namespace Autodesk.Revit.DB
             region.boundaries.AddRange(boundaries);
             return document.AddNew(region, BuiltInCategory.OST_DetailComponents);
         }
-
-        public IList<CurveLoop> GetBoundaries() => boundaries.ToList();
     }
 }

@@ -4,6 +4,5 @@ namespace Autodesk.Revit.DB
     public partial class FilledRegionType : ElementType
     {
         public ElementId BackgroundPatternId { get; set; } = ElementId.InvalidElementId;
-        public ElementId ForegroundPatternId { get; set; } = ElementId.InvalidElementId;
     }
 }

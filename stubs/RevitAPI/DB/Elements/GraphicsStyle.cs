@@ -3,7 +3,6 @@ namespace Autodesk.Revit.DB
 {
     public partial class GraphicsStyle : Element
     {
-        public Category GraphicsStyleCategory { get; internal set; }
         public GraphicsStyleType GraphicsStyleType { get; internal set; }
     }
 }

@@ -5,7 +5,6 @@ namespace Autodesk.Revit.DB
     {
         public ElementId TaggedLocalElementId { get; internal set; }
         public XYZ TagHeadPosition { get; set; }
-        public bool HasLeader { get; set; }
         public TagOrientation TagOrientation { get; set; }
     }
 }

@@ -3,8 +3,7 @@ namespace Autodesk.Revit.DB
 {
     public partial class LinkElementId
     {
-        public LinkElementId(ElementId hostElementId) { HostElementId = hostElementId; LinkInstanceId = ElementId.InvalidElementId; }
+        public LinkElementId(ElementId hostElementId) { HostElementId = hostElementId; }
         public ElementId HostElementId { get; }
-        public ElementId LinkInstanceId { get; }
     }
 }

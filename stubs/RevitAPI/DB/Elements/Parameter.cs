@@ -23,7 +23,6 @@ namespace Autodesk.Revit.DB
         public bool IsShared => GUID != Guid.Empty;
         public Guid GUID { get; internal set; }
         public bool HasValue => value != null;
-        public bool UserModifiable => !IsReadOnly;
 
         public double AsDouble() => value is double d ? d : value is int i ? i : 0;
         public int AsInteger() => value is int i ? i : 0;

@@ -4,7 +4,6 @@ namespace Autodesk.Revit.DB
     public partial class ReferencePlane : Element
     {
         public XYZ BubbleEnd { get; internal set; } = XYZ.Zero;
-        public XYZ FreeEnd { get; internal set; } = XYZ.BasisX;
         public XYZ Normal { get; internal set; } = XYZ.BasisY;
     }
 }

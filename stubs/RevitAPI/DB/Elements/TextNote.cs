@@ -4,13 +4,12 @@ namespace Autodesk.Revit.DB
     public partial class TextNote : Element
     {
         public string Text { get; set; }
-        public XYZ Coord { get; private set; }
         public HorizontalTextAlignment HorizontalAlignment { get; set; }
 
         public static TextNote Create(Document document, ElementId viewId, XYZ position, string text, TextNoteOptions options)
         {
             document.CheckModifiable();
-            TextNote note = new TextNote { OwnerViewId = viewId, Text = text, Coord = position, TypeId = options.TypeId, HorizontalAlignment = options.HorizontalAlignment };
+            TextNote note = new TextNote { OwnerViewId = viewId, Text = text, TypeId = options.TypeId, HorizontalAlignment = options.HorizontalAlignment };
             return document.AddNew(note, BuiltInCategory.OST_TextNotes);
         }
     }

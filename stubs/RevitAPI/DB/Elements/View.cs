@@ -13,7 +13,6 @@ namespace Autodesk.Revit.DB
         public bool IsTemplate { get; internal set; }
         public SketchPlane SketchPlane { get; set; }
         public BoundingBoxXYZ CropBox { get; set; } = new BoundingBoxXYZ { Min = new XYZ(-50, -40, -10), Max = new XYZ(50, 40, 10) };
-        public bool CropBoxActive { get; set; }
         public Level GenLevel => Document?.GetElement(LevelId) as Level;
         internal readonly HashSet<ElementId> Hidden = new HashSet<ElementId>();
         public void HideElements(ICollection<ElementId> elementIds) { Document?.CheckModifiable(); foreach (ElementId id in elementIds) Hidden.Add(id); Touch(); }

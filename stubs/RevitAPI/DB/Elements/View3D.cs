@@ -14,7 +14,7 @@ namespace Autodesk.Revit.DB
         {
             document.CheckModifiable();
             XYZ dir = new XYZ(-1, 1, -1).Normalize();
-            View3D v = new View3D { ViewType = ViewType.ThreeD, Name = "{3D}", ViewDirection = dir, RightDirection = new XYZ(1, 1, 0).Normalize() };
+            View3D v = new View3D { Name = "{3D}", ViewDirection = dir, RightDirection = new XYZ(1, 1, 0).Normalize() };
             v.UpDirection = v.RightDirection.CrossProduct(dir).Negate();
             v.TypeId = viewFamilyTypeId;
             return document.AddNew(v, BuiltInCategory.OST_Views);

@@ -4,14 +4,13 @@ namespace Autodesk.Revit.DB
     public partial class Wall
     {
         public double Height { get; internal set; }
-        public bool Flipped { get; internal set; }
 
         public static Wall Create(Document document, Curve curve, ElementId levelId, bool structural) => Create(document, curve, ElementId.InvalidElementId, levelId, 10, 0, false, structural);
 
         public static Wall Create(Document document, Curve curve, ElementId wallTypeId, ElementId levelId, double height, double offset, bool flip, bool structural)
         {
             document.CheckModifiable();
-            Wall wall = new Wall { Name = "Wall", Height = height, Flipped = flip };
+            Wall wall = new Wall { Name = "Wall", Height = height };
             wall.TypeId = wallTypeId;
             wall.LevelId = levelId;
             wall.location = new LocationCurve(curve.CreateTransformed(Transform.CreateTranslation(new XYZ(0, 0, offset))));

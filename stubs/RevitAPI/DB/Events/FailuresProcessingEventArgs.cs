@@ -4,10 +4,8 @@ namespace Autodesk.Revit.DB.Events
     public partial class FailuresProcessingEventArgs : RevitAPIEventArgs
     {
         private readonly FailuresAccessor accessor;
-        private FailureProcessingResult result = FailureProcessingResult.Continue;
         internal FailuresProcessingEventArgs(FailuresAccessor accessor) { this.accessor = accessor; }
         public FailuresAccessor GetFailuresAccessor() => accessor;
-        public void SetProcessingResult(FailureProcessingResult result) => this.result = result;
-        public FailureProcessingResult GetProcessingResult() => result;
+        public void SetProcessingResult(FailureProcessingResult result) { }
     }
 }

@@ -18,8 +18,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public Guid SchemaGUID => Schema?.GUID ?? Guid.Empty;
         public bool IsValid() => Schema != null;
         public bool IsValidObject => true;
-        public bool ReadAccessGranted() => true;
-        public bool WriteAccessGranted() => true;
         public bool RecognizedField(Field field) => Schema != null && Schema.Fields.Contains(field);
 
         private static object Copy(object v)

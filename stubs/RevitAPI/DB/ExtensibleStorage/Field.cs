@@ -17,13 +17,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         /// <summary>The value type (the element type of an array, the value type of a map).</summary>
         public Type ValueType { get; }
         public Schema Schema { get; internal set; }
-        public string Documentation { get; internal set; } = "";
-        public UnitType UnitType { get; internal set; } = UnitType.UT_Undefined;
-        public Guid SubSchemaGUID { get; internal set; }
         public Schema GetSchema() => Schema;
-        public Schema SubSchema => Schema.Lookup(SubSchemaGUID);
-
-        /// <summary>Whether values of this field carry units (floating point and vector types).</summary>
-        internal bool HasUnits => ValueType == typeof(double) || ValueType == typeof(float) || ValueType == typeof(XYZ) || ValueType == typeof(UV);
     }
 }

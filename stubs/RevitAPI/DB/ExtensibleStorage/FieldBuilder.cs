@@ -1,15 +1,8 @@
-// Stand-in for Revit's Autodesk.Revit.DB.ExtensibleStorage.FieldBuilder: sets a field's details while its schema is built.
-using System;
-
+// Stand-in for Revit's Autodesk.Revit.DB.ExtensibleStorage.FieldBuilder: what AddSimpleField and the like return (no caller sets a field's details).
 namespace Autodesk.Revit.DB.ExtensibleStorage
 {
     public partial class FieldBuilder
     {
-        private readonly Field field;
-        internal FieldBuilder(Field field) { this.field = field; }
-        public FieldBuilder SetDocumentation(string documentation) { field.Documentation = documentation; return this; }
-        public FieldBuilder SetUnitType(UnitType unitType) { field.UnitType = unitType; return this; }
-        public FieldBuilder SetSubSchemaGUID(Guid guid) { field.SubSchemaGUID = guid; return this; }
-        public bool NeedsUnits() => field.HasUnits;
+        internal FieldBuilder() { }
     }
 }

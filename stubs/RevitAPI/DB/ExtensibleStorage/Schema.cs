@@ -14,11 +14,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public Guid GUID { get; }
         public string SchemaName { get; internal set; } = "";
-        public string Documentation { get; internal set; } = "";
-        public string VendorId { get; internal set; } = "";
-        public Guid ApplicationGUID { get; internal set; }
-        public AccessLevel ReadAccessLevel { get; internal set; } = AccessLevel.Public;
-        public AccessLevel WriteAccessLevel { get; internal set; } = AccessLevel.Public;
         public bool IsValidObject => true;
 
         public static Schema Lookup(Guid guid) { lock (registry) return registry.TryGetValue(guid, out Schema s) ? s : null; }
@@ -27,8 +22,5 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         /// <summary>The field of that name, or null.</summary>
         public Field GetField(string name) => Fields.FirstOrDefault(f => f.FieldName == name);
-        public IList<Field> ListFields() => Fields.ToList();
-        public bool ReadAccessGranted() => true;
-        public bool WriteAccessGranted() => true;
     }
 }

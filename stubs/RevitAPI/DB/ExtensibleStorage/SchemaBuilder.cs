@@ -18,7 +18,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         }
 
         public static bool AcceptableName(string name) => name != null && Regex.IsMatch(name, "^[A-Za-z][A-Za-z0-9_]{0,254}$");
-        public static bool GUIDIsValid(Guid guid) => Schema.Lookup(guid) == null;
         public bool Ready() => schema != null && schema.SchemaName.Length > 0;
 
         private Schema Open() => schema ?? throw new Autodesk.Revit.Exceptions.InvalidOperationException("The schema has already been finished.");
@@ -28,11 +27,10 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             if (!AcceptableName(name)) throw new Autodesk.Revit.Exceptions.ArgumentException("The schema name '" + name + "' is not acceptable.");
             Open().SchemaName = name; return this;
         }
-        public SchemaBuilder SetDocumentation(string documentation) { Open().Documentation = documentation; return this; }
-        public SchemaBuilder SetVendorId(string vendorId) { Open().VendorId = vendorId; return this; }
-        public SchemaBuilder SetApplicationGUID(Guid guid) { Open().ApplicationGUID = guid; return this; }
-        public SchemaBuilder SetReadAccessLevel(AccessLevel level) { Open().ReadAccessLevel = level; return this; }
-        public SchemaBuilder SetWriteAccessLevel(AccessLevel level) { Open().WriteAccessLevel = level; return this; }
+        // the stand-in keeps no documentation and grants every access
+        public SchemaBuilder SetDocumentation(string documentation) { Open(); return this; }
+        public SchemaBuilder SetReadAccessLevel(AccessLevel level) { Open(); return this; }
+        public SchemaBuilder SetWriteAccessLevel(AccessLevel level) { Open(); return this; }
 
         public FieldBuilder AddSimpleField(string fieldName, Type fieldType) => Add(fieldName, ContainerType.Simple, null, fieldType);
         public FieldBuilder AddArrayField(string fieldName, Type fieldType) => Add(fieldName, ContainerType.Array, null, fieldType);
@@ -47,7 +45,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             if (keyType != null && !keyTypes.Contains(keyType)) throw new Autodesk.Revit.Exceptions.ArgumentException("Map keys of type " + keyType + " are not supported.");
             Field f = new Field(name, container, keyType, valueType) { Schema = s };
             s.Fields.Add(f);
-            return new FieldBuilder(f);
+            return new FieldBuilder();
         }
 
         public Schema Finish()

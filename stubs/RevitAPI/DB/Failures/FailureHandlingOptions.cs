@@ -3,14 +3,7 @@ namespace Autodesk.Revit.DB
 {
     public partial class FailureHandlingOptions
     {
-        internal IFailuresPreprocessor Preprocessor;
-        public FailureHandlingOptions SetFailuresPreprocessor(IFailuresPreprocessor preprocessor) { Preprocessor = preprocessor; return this; }
-        public IFailuresPreprocessor GetFailuresPreprocessor() => Preprocessor;
-        public FailureHandlingOptions SetClearAfterRollback(bool clear) { ClearAfterRollback = clear; return this; }
-        public bool GetClearAfterRollback() => ClearAfterRollback;
-        public FailureHandlingOptions SetForcedModalHandling(bool forced) { ForcedModalHandling = forced; return this; }
-        public bool GetForcedModalHandling() => ForcedModalHandling;
-        public FailureHandlingOptions SetDelayedMiniWarnings(bool delayed) => this;
-        internal bool ClearAfterRollback, ForcedModalHandling = true;
+        /// <summary>The stand-in's transactions report no failures: the preprocessor is never asked.</summary>
+        public FailureHandlingOptions SetFailuresPreprocessor(IFailuresPreprocessor preprocessor) => this;
     }
 }

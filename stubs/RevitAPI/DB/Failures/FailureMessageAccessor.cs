@@ -3,9 +3,8 @@ namespace Autodesk.Revit.DB
 {
     public partial class FailureMessageAccessor
     {
-        internal FailureMessageAccessor(FailureSeverity severity, string text) { severity_ = severity; text_ = text; }
-        private readonly FailureSeverity severity_; private readonly string text_;
+        internal FailureMessageAccessor(FailureSeverity severity) { severity_ = severity; }
+        private readonly FailureSeverity severity_;
         public FailureSeverity GetSeverity() => severity_;
-        public string GetDescriptionText() => text_;
     }
 }

@@ -11,7 +11,5 @@ namespace Autodesk.Revit.DB
         public IList<FailureMessageAccessor> GetFailureMessages() => new List<FailureMessageAccessor>(Messages);
         public FailureSeverity GetSeverity() => Messages.Count == 0 ? FailureSeverity.None : FailureSeverity.Warning;
         public void DeleteWarning(FailureMessageAccessor failure) => Messages.Remove(failure);
-        public void DeleteAllWarnings() => Messages.Clear();
-        public void ResolveFailure(FailureMessageAccessor failure) => Messages.Remove(failure);
     }
 }

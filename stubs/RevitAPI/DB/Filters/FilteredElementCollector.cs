@@ -22,17 +22,12 @@ namespace Autodesk.Revit.DB
 
         public FilteredElementCollector OfClass(Type type) => Where(type.IsInstanceOfType);
         public FilteredElementCollector OfCategory(BuiltInCategory category) => Where(e => e.Category != null && e.Category.BuiltInCategory == category);
-        public FilteredElementCollector OfCategoryId(ElementId categoryId) => Where(e => e.Category != null && e.Category.Id == categoryId);
-        public FilteredElementCollector WhereElementIsElementType() => Where(e => e is ElementType);
         public FilteredElementCollector WhereElementIsNotElementType() => Where(e => !(e is ElementType));
         public FilteredElementCollector WherePasses(ElementFilter filter) => Where(filter.PassesFilter);
-        public FilteredElementCollector Excluding(ICollection<ElementId> idsToExclude) => Where(e => !idsToExclude.Contains(e.Id));
         public FilteredElementCollector UnionWith(FilteredElementCollector other) { query = query.Union(other.query).ToList(); return this; }
-        public FilteredElementCollector IntersectWith(FilteredElementCollector other) { query = query.Intersect(other.query).ToList(); return this; }
 
         public IList<Element> ToElements() => query.ToList();
         public ICollection<ElementId> ToElementIds() => query.Select(e => e.Id).ToList();
-        public Element FirstElement() => query.FirstOrDefault();
         public ElementId FirstElementId() => query.FirstOrDefault()?.Id ?? ElementId.InvalidElementId;
         public int GetElementCount() => query.Count();
 

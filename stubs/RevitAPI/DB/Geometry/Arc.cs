@@ -20,7 +20,6 @@ namespace Autodesk.Revit.DB
         public XYZ YDirection => yDir;
         public XYZ Normal => xDir.CrossProduct(yDir);
         public override bool IsCyclic => true;
-        public override double Period => 2 * Math.PI;
 
         public static Arc Create(XYZ center, double radius, double startAngle, double endAngle, XYZ xAxis, XYZ yAxis)
         {

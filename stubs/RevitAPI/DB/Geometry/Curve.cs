@@ -12,7 +12,6 @@ namespace Autodesk.Revit.DB
 
         public bool IsBound => bound;
         public virtual bool IsCyclic => false;
-        public virtual double Period => 0;
         public Reference Reference { get; set; }
 
         /// <summary>The point at a raw parameter (sub-classes compute it).</summary>
@@ -44,7 +43,6 @@ namespace Autodesk.Revit.DB
 
         public Reference GetEndPointReference(int index) => new Reference(GetEndPoint(index));
 
-        public double ComputeNormalizedParameter(double raw) => (raw - start) / (end - start);
         public double ComputeRawParameter(double normalized) => start + normalized * (end - start);
         public XYZ Evaluate(double parameter, bool normalized) => At(normalized ? ComputeRawParameter(parameter) : parameter);
 
@@ -77,12 +75,6 @@ namespace Autodesk.Revit.DB
         }
 
         public double Distance(XYZ point) => Project(point).Distance;
-
-        public void MakeBound(double startParameter, double endParameter)
-        {
-            if (endParameter <= startParameter) throw new Autodesk.Revit.Exceptions.ArgumentException("endParameter must be greater than startParameter.");
-            SetBounds(startParameter, endParameter, true);
-        }
 
         public abstract void MakeUnbound();
 

@@ -29,9 +29,7 @@ namespace Autodesk.Revit.DB
             curves.Add(curve);
         }
 
-        public int NumberOfCurves() => curves.Count;
         public bool IsOpen() => curves.Count == 0 || !curves[curves.Count - 1].GetEndPoint(1).IsAlmostEqualTo(curves[0].GetEndPoint(0), 1e-6);
-        public double GetExactLength() => curves.Sum(c => c.Length);
 
         public void Transform(Transform transform) => curves = curves.Select(c => c.CreateTransformed(transform)).ToList();
 
@@ -58,22 +56,9 @@ namespace Autodesk.Revit.DB
 
         public bool IsCounterclockwise(XYZ normal) => AreaVector().DotProduct(normal) > 0;
 
-        public bool HasPlane() => !AreaVector().IsZeroLength();
         public Plane GetPlane() => new Plane(AreaVector().Normalize(), curves[0].GetEndPoint(0));
 
         public IEnumerator<Curve> GetEnumerator() => curves.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => curves.GetEnumerator();
-        public CurveLoopIterator GetCurveLoopIterator() => new CurveLoopIterator(curves);
-    }
-
-    public partial class CurveLoopIterator : IEnumerator<Curve>
-    {
-        private readonly List<Curve> curves; private int index = -1;
-        internal CurveLoopIterator(List<Curve> curves) { this.curves = curves; }
-        public Curve Current => curves[index];
-        object IEnumerator.Current => Current;
-        public bool MoveNext() => ++index < curves.Count;
-        public void Reset() => index = -1;
-        public void Dispose() { }
     }
 }

@@ -6,17 +6,11 @@ namespace Autodesk.Revit.DB
 {
     public partial class GeometryElement
     {
-        /// <summary>The box around its solids and curves; null when it holds none.</summary>
-        public BoundingBoxXYZ GetBoundingBox()
-        {
-            List<XYZ> points = new List<XYZ>();
-            foreach (GeometryObject o in Objects)
-            {
-                BoundingBoxXYZ box = (o as Solid)?.GetBoundingBox();
-                if (box != null) points.AddRange(new[] { box.Min, box.Max });
-                if (o is Curve c) points.AddRange(c.Tessellate());
-            }
-            return BoundingBoxXYZ.Of(points);
-        }
+        /// <summary>The box around its curves, solids and instances; null when it holds none.</summary>
+        public BoundingBoxXYZ GetBoundingBox() => BoundingBoxXYZ.Of(Points());
+
+        /// <summary>The points of its curves and solid edges, instances' geometry included (tessellated).</summary>
+        internal IEnumerable<XYZ> Points() => Objects.SelectMany(o => o is Curve c ? c.Tessellate()
+            : o is Solid s ? s.EdgeCurves.SelectMany(e => e.Tessellate()) : o is GeometryInstance gi ? gi.GetInstanceGeometry().Points() : Enumerable.Empty<XYZ>());
     }
 }

@@ -6,8 +6,6 @@ namespace Autodesk.Revit.DB
         public GeometryInstance(GeometryElement symbolGeometry, Transform transform) { SymbolGeometry = symbolGeometry; Transform = transform; }
         public GeometryElement SymbolGeometry { get; }
         public Transform Transform { get; }
-        public GeometryElement GetSymbolGeometry() => SymbolGeometry;
         public GeometryElement GetInstanceGeometry() => SymbolGeometry.GetTransformed(Transform);
-        public GeometryElement GetInstanceGeometry(Transform transform) => SymbolGeometry.GetTransformed(transform * Transform);
     }
 }

@@ -4,7 +4,6 @@ namespace Autodesk.Revit.DB
     public abstract partial class GeometryObject
     {
         public ElementId GraphicsStyleId { get; set; } = ElementId.InvalidElementId;
-        public bool IsElementGeometry => true;
         public int Id { get; set; }
     }
 }

@@ -7,7 +7,5 @@ namespace Autodesk.Revit.DB
         public UV UVPoint { get; set; }
         public double Parameter { get; set; }
         public double Distance { get; set; }
-        public Edge EdgeObject { get; set; }
-        public double EdgeParameter { get; set; }
     }
 }

@@ -7,7 +7,6 @@ namespace Autodesk.Revit.DB
     {
         internal readonly List<XYZ> VertexList = new List<XYZ>();
         internal readonly List<int[]> Triangles = new List<int[]>();
-        public IList<XYZ> Vertices => VertexList;
         public int NumTriangles => Triangles.Count;
         public MeshTriangle get_Triangle(int index) => new MeshTriangle(this, Triangles[index]);
     }

@@ -6,6 +6,5 @@ namespace Autodesk.Revit.DB
         private readonly Mesh mesh; private readonly int[] corners;
         internal MeshTriangle(Mesh mesh, int[] corners) { this.mesh = mesh; this.corners = corners; }
         public XYZ get_Vertex(int index) => mesh.VertexList[corners[index]];
-        public int get_Index(int index) => corners[index];
     }
 }

@@ -4,7 +4,6 @@ namespace Autodesk.Revit.DB
     public partial class Options
     {
         public bool ComputeReferences { get; set; }
-        public bool IncludeNonVisibleObjects { get; set; }
         public ViewDetailLevel DetailLevel { get; set; } = ViewDetailLevel.Medium;
         public View View { get; set; }
     }

@@ -33,8 +33,6 @@ namespace Autodesk.Revit.DB
             return new Plane(x, n.Normalize().CrossProduct(x), point1);
         }
 
-        /// <summary>Signed distance of the point from the plane along its normal.</summary>
-        public double SignedDistanceTo(XYZ point) => point.Subtract(Origin).DotProduct(Normal);
 
         public IntersectionResult Project(XYZ point)
         {

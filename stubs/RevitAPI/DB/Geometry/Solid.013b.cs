@@ -1,4 +1,4 @@
-// Stand-in for Revit's Autodesk.Revit.DB.Solid: the graphics style and material a solid was created with.
+// Stand-in for Revit's Autodesk.Revit.DB.Solid: the material a solid was created with (its graphics style is GeometryObject's).
 namespace Autodesk.Revit.DB
 {
     public partial class Solid

@@ -12,7 +12,6 @@ namespace Autodesk.Revit.DB
         internal XYZ centroid = XYZ.Zero;
 
         public double Volume => volume;
-        public double SurfaceArea => FaceList.Sum(f => f.Area);
 
         public FaceArray Faces { get { FaceArray a = new FaceArray(); foreach (Face f in FaceList) a.Append(f); return a; } }
         public EdgeArray Edges { get { EdgeArray a = new EdgeArray(); foreach (Curve c in EdgeCurves) a.Append(new Edge(c)); return a; } }

@@ -32,33 +32,15 @@ namespace Autodesk.Revit.DB
             return r;
         }
 
-        public static Transform CreateReflection(Plane plane)
-        {
-            XYZ n = plane.Normal.Normalize();
-            Func<XYZ, XYZ> refl = v => v.Subtract(n.Multiply(2 * v.DotProduct(n)));
-            Transform t = new Transform { BasisX = refl(XYZ.BasisX), BasisY = refl(XYZ.BasisY), BasisZ = refl(XYZ.BasisZ) };
-            t.Origin = plane.Origin.Subtract(t.OfVector(plane.Origin));
-            return t;
-        }
-
         public XYZ OfVector(XYZ v) => BasisX.Multiply(v.X).Add(BasisY.Multiply(v.Y)).Add(BasisZ.Multiply(v.Z));
         public XYZ OfPoint(XYZ p) => Origin.Add(OfVector(p));
 
         public double Determinant => BasisX.TripleProduct(BasisY, BasisZ);
-        public bool HasReflection => Determinant < 0;
         public double Scale => BasisX.GetLength();
-        public bool IsIdentity => AlmostEqual(Identity);
-        public bool IsTranslation => BasisX.IsAlmostEqualTo(XYZ.BasisX) && BasisY.IsAlmostEqualTo(XYZ.BasisY) && BasisZ.IsAlmostEqualTo(XYZ.BasisZ);
-        public bool IsConformal => Math.Abs(BasisX.DotProduct(BasisY)) < 1e-9 && Math.Abs(BasisY.DotProduct(BasisZ)) < 1e-9 && Math.Abs(BasisX.DotProduct(BasisZ)) < 1e-9;
-
-        public bool AlmostEqual(Transform right) => Origin.IsAlmostEqualTo(right.Origin) && BasisX.IsAlmostEqualTo(right.BasisX) && BasisY.IsAlmostEqualTo(right.BasisY) && BasisZ.IsAlmostEqualTo(right.BasisZ);
 
         /// <summary>this * right: right is applied first.</summary>
         public Transform Multiply(Transform right) => new Transform { Origin = OfPoint(right.Origin), BasisX = OfVector(right.BasisX), BasisY = OfVector(right.BasisY), BasisZ = OfVector(right.BasisZ) };
         public static Transform operator *(Transform left, Transform right) => left.Multiply(right);
-
-        public Transform ScaleBasis(double scale) => new Transform { Origin = Origin, BasisX = BasisX.Multiply(scale), BasisY = BasisY.Multiply(scale), BasisZ = BasisZ.Multiply(scale) };
-        public Transform ScaleBasisAndOrigin(double scale) => new Transform { Origin = Origin.Multiply(scale), BasisX = BasisX.Multiply(scale), BasisY = BasisY.Multiply(scale), BasisZ = BasisZ.Multiply(scale) };
 
         public Transform Inverse
         {
@@ -73,7 +55,5 @@ namespace Autodesk.Revit.DB
                 return t;
             }
         }
-
-        public Transform GetInverse() => Inverse;
     }
 }

@@ -12,8 +12,6 @@ namespace Autodesk.Revit.DB
         public UV(double u, double v) { U = u; V = v; }
 
         public static UV Zero => new UV(0, 0);
-        public static UV BasisU => new UV(1, 0);
-        public static UV BasisV => new UV(0, 1);
 
         public double this[int index] => index == 0 ? U : index == 1 ? V : throw new ArgumentOutOfRangeException(nameof(index));
 

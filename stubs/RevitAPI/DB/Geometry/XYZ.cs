@@ -31,7 +31,6 @@ namespace Autodesk.Revit.DB
         public double GetLength() => Math.Sqrt(X * X + Y * Y + Z * Z);
         public double DistanceTo(XYZ p) => Subtract(p).GetLength();
         public bool IsZeroLength() => GetLength() < Tolerance;
-        public bool IsUnitLength() => Math.Abs(GetLength() - 1) < Tolerance;
 
         public XYZ Normalize()
         {

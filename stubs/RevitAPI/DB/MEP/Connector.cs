@@ -49,12 +49,5 @@ namespace Autodesk.Revit.DB
             if (!connector.Links.Contains(this)) connector.Links.Add(this);
             Owner.Touch(); connector.Owner.Touch();
         }
-
-        public void DisconnectFrom(Connector connector)
-        {
-            Owner.Document?.CheckModifiable();
-            Links.Remove(connector); connector.Links.Remove(this);
-            Owner.Touch(); connector.Owner.Touch();
-        }
     }
 }

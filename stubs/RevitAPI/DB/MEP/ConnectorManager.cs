@@ -11,7 +11,6 @@ namespace Autodesk.Revit.DB
 
         public Element Owner { get; }
         public ConnectorSet Connectors { get { ConnectorSet s = new ConnectorSet(); foreach (Connector c in List) s.Insert(c); return s; } }
-        public ConnectorSet UnusedConnectors { get { ConnectorSet s = new ConnectorSet(); foreach (Connector c in List.Where(c => !c.IsConnected)) s.Insert(c); return s; } }
         public Connector Lookup(int index) => List.FirstOrDefault(c => c.Id == index);
 
         internal Connector Add(XYZ origin, XYZ direction)

@@ -25,10 +25,9 @@ namespace Autodesk.Revit.DB
             if (!(key is ExternalDefinition def)) throw new Autodesk.Revit.Exceptions.ArgumentException("Only shared parameter definitions can be bound here.");
             if (Contains(key)) return false;
             Items.Add(new KeyValuePair<Definition, Binding>(key, item));
-            StorageType storage = def.DataType == "TEXT" || def.DataType == "URL" ? StorageType.String : def.DataType == "INTEGER" || def.DataType == "YESNO" ? StorageType.Integer : StorageType.Double;
-            foreach (Element e in document.Elements.Where(e => e.Category != null && ((ElementBinding)item).Categories.Cast<Category>().Any(c => c.Id == e.Category.Id)).ToList())
+            foreach (Element e in document.Elements.Where(e => Binds(item, e)).ToList())
             {
-                e.ParameterList.Add(new Parameter(e, def.Name, BuiltInParameter.INVALID, storage, null) { GUID = def.GUID });
+                e.ParameterList.Add(NewParameter(e, def));
                 e.Touch();
             }
             return true;

@@ -16,7 +16,7 @@ namespace Autodesk.Revit.DB
             {
                 if (w[0] == "GROUP" && w.Length > 2) Groups.Add(new DefinitionGroup(this, int.Parse(w[1]), w[2]));
                 if (w[0] == "PARAM" && w.Length > 5)
-                    Groups.FirstOrDefault(g => g.Id == int.Parse(w[5]))?.Definitions.Add(new ExternalDefinition(Guid.Parse(w[1]), w[2], w[3]) { OwnerGroup = Groups.First(g => g.Id == int.Parse(w[5])) });
+                    Groups.FirstOrDefault(g => g.Id == int.Parse(w[5]))?.Definitions.Add(new ExternalDefinition(Guid.Parse(w[1]), w[2], w[3]));
             }
         }
 

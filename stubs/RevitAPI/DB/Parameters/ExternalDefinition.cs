@@ -7,6 +7,5 @@ namespace Autodesk.Revit.DB
         internal readonly string DataType;
         internal ExternalDefinition(Guid guid, string name, string dataType) { GUID = guid; Name = name; DataType = dataType; }
         public Guid GUID { get; }
-        public DefinitionGroup OwnerGroup { get; internal set; }
     }
 }

@@ -6,7 +6,5 @@ namespace Autodesk.Revit.DB
         public FormatOptions() { }
         public FormatOptions(DisplayUnitType displayUnits) { DisplayUnits = displayUnits; }
         public DisplayUnitType DisplayUnits { get; set; } = DisplayUnitType.DUT_MILLIMETERS;
-        public double Accuracy { get; set; } = 1;
-        public bool UseDefault { get; set; }
     }
 }

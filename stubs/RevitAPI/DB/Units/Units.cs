@@ -9,6 +9,5 @@ namespace Autodesk.Revit.DB
         public Units() { }
         public FormatOptions GetFormatOptions(UnitType unitType) =>
             options.TryGetValue(unitType, out FormatOptions o) ? o : new FormatOptions(unitType == UnitType.UT_Angle ? DisplayUnitType.DUT_DECIMAL_DEGREES : unitType == UnitType.UT_Area ? DisplayUnitType.DUT_SQUARE_METERS : unitType == UnitType.UT_Volume ? DisplayUnitType.DUT_CUBIC_METERS : unitType == UnitType.UT_Length ? DisplayUnitType.DUT_MILLIMETERS : DisplayUnitType.DUT_GENERAL);
-        public void SetFormatOptions(UnitType unitType, FormatOptions formatOptions) => options[unitType] = formatOptions;
     }
 }

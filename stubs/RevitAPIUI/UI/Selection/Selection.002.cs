@@ -7,6 +7,5 @@ namespace Autodesk.Revit.UI.Selection
     {
         /// <summary>The picked point, as given (the snaps apply while the user points).</summary>
         public XYZ PickPoint(ObjectSnapTypes snapSettings) => PickPoint("");
-        public XYZ PickPoint(ObjectSnapTypes snapSettings, string statusPrompt) => PickPoint(statusPrompt);
     }
 }

@@ -19,7 +19,6 @@ namespace Autodesk.Revit.UI.Selection
 
         public ElementSet Elements { get { ElementSet s = new ElementSet(); foreach (ElementId id in selected) s.Insert(document.GetElement(id)); return s; } }
 
-        public Reference PickObject(ObjectType objectType) => PickObject(objectType, null, "");
         public Reference PickObject(ObjectType objectType, string statusPrompt) => PickObject(objectType, null, statusPrompt);
         public Reference PickObject(ObjectType objectType, ISelectionFilter selectionFilter) => PickObject(objectType, selectionFilter, "");
 
@@ -30,7 +29,6 @@ namespace Autodesk.Revit.UI.Selection
             return r;
         }
 
-        public IList<Reference> PickObjects(ObjectType objectType) => PickObjects(objectType, null, "");
         public IList<Reference> PickObjects(ObjectType objectType, string statusPrompt) => PickObjects(objectType, null, statusPrompt);
         public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter) => PickObjects(objectType, selectionFilter, "");
 
@@ -42,13 +40,6 @@ namespace Autodesk.Revit.UI.Selection
             while ((r = Next(selectionFilter, statusPrompt, true)) != null) refs.Add(r);
             return refs;
         }
-
-        public IList<Element> PickElementsByRectangle() => PickElementsByRectangle(null, "");
-        public IList<Element> PickElementsByRectangle(string statusPrompt) => PickElementsByRectangle(null, statusPrompt);
-        public IList<Element> PickElementsByRectangle(ISelectionFilter selectionFilter, string statusPrompt) =>
-            PickObjects(ObjectType.Element, selectionFilter, statusPrompt).Select(r => document.GetElement(r)).ToList();
-
-        public XYZ PickPoint() => PickPoint("");
 
         public XYZ PickPoint(string statusPrompt)
         {
