@@ -115,12 +115,7 @@ public class CreateBricksTests
 
 public class CreateBricksPreviewTests
 {
-    private static string Data(string name)
-    {
-        string dir = System.AppDomain.CurrentDomain.BaseDirectory;
-        while (!System.IO.Directory.Exists(System.IO.Path.Combine(dir, "tests", "data"))) dir = System.IO.Path.GetDirectoryName(dir);
-        return System.IO.Path.Combine(dir, "tests", "data", "011", name);
-    }
+    private static string Data(string name) => TestData.File("011", name);
 
     [Fact]
     public void LayBricks_DrawsRegionsDimensionAndLabelsInDraftingView()

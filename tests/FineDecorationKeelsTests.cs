@@ -15,12 +15,7 @@ public class FineDecorationKeelsTests
 {
     private const double Mm = 1 / 304.8;
 
-    private static string Keels(string file)
-    {
-        string dir = AppDomain.CurrentDomain.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "tests", "data"))) dir = Path.GetDirectoryName(dir);
-        return Path.Combine(dir, "tests", "data", "013", "keels", file);
-    }
+    private static string Keels(string file) => TestData.File("013", "keels", file);
 
     // runs the command through the add-in's manifest; each form it shows is accepted (OK) as a user would
     private static Result Run(string model, string command, out Document doc, params string[] picks)

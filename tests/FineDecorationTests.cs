@@ -7,14 +7,7 @@ using Xunit;
 
 public class FineDecorationTests
 {
-    private static readonly string Data = FindData();
-
-    private static string FindData()
-    {
-        string dir = AppDomain.CurrentDomain.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "tests", "data"))) dir = Path.GetDirectoryName(dir);
-        return Path.Combine(dir, "tests", "data", "013");
-    }
+    private static readonly string Data = TestData.File("013");
 
     // the model opened by the host stand-in with the picks, the command found through the add-in's manifest
     private static Result Run(string model, string command, out Document doc, params string[] picks)

@@ -12,14 +12,7 @@ using Xunit;
 
 public class FineDecorationTilesTests
 {
-    private static readonly string Data = FindData();
-
-    private static string FindData()
-    {
-        string dir = AppDomain.CurrentDomain.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "tests", "data"))) dir = Path.GetDirectoryName(dir);
-        return Path.Combine(dir, "tests", "data", "013", "tiles");
-    }
+    private static readonly string Data = TestData.File("013", "tiles");
 
     private static Result Run(string model, string command, out Document doc, params string[] picks) => Run(model, command, "", out doc, picks);
 

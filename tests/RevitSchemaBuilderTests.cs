@@ -11,14 +11,7 @@ public class RevitSchemaBuilderTests
 {
     // the caller's part: a model opened by the host stand-in, a schema built the way an add-in builds it
     private static Document Open() =>
-        RevitHost.ModelFile.Load(Path.Combine(FindData(), "020", "model.txt"), new Autodesk.Revit.ApplicationServices.Application());
-
-    private static string FindData()
-    {
-        string dir = AppDomain.CurrentDomain.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "tests", "data"))) dir = Path.GetDirectoryName(dir);
-        return Path.Combine(dir, "tests", "data");
-    }
+        RevitHost.ModelFile.Load(TestData.File("020", "model.txt"), new Autodesk.Revit.ApplicationServices.Application());
 
     private static Schema Build(Document doc, string guid) => SchemaBuilderFactory.CreateSchema(doc, guid, "TchSchema", new List<SchemaField>
     {

@@ -12,11 +12,9 @@ public class SampleTests
 {
     private static UIApplication Open(params string[] picks)
     {
-        string dir = AppDomain.CurrentDomain.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "tests", "data", "017"))) dir = Path.GetDirectoryName(dir);
         string picksFile = Path.GetTempFileName();
         File.WriteAllLines(picksFile, picks);
-        return RevitHost.Program.Open(Path.Combine(dir, "tests", "data", "017", "model.txt"), picksFile);
+        return RevitHost.Program.Open(TestData.File("017", "model.txt"), picksFile);
     }
 
     private static List<T> All<T>(Document doc) where T : Element => new FilteredElementCollector(doc).OfClass(typeof(T)).Cast<T>().ToList();

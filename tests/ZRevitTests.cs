@@ -12,12 +12,7 @@ using Xunit;
 
 public class ZRevitTests
 {
-    private static string Data(string name)
-    {
-        string dir = AppDomain.CurrentDomain.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "tests", "data"))) dir = Path.GetDirectoryName(dir);
-        return Path.Combine(dir, "tests", "data", "016", name);
-    }
+    private static string Data(string name) => TestData.File("016", name);
 
     /// <summary>
     /// Runs the command as the host does; once its form shows, drive gets it (message boxes it
