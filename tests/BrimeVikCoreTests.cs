@@ -5,9 +5,12 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
+using BrimeVik.Core.Aop;
 using BrimeVik.Core.Config;
 using BrimeVik.Core.DependencyInjection;
 using BrimeVik.Core.Manifest;
+using BrimeVik.Tools.Aop;
+using BrimeVik.Tools.Aop.Definitions;
 using BrimeVik.Tools.Logger;
 using BrimeVik.Tools.Network;
 using BrimeVik.Tools.Network.Detectors;
@@ -46,6 +49,7 @@ public class BrimeVikCoreTests
             var id = c.Request.Url.Segments.Last();
             var body = c.Request.Url.AbsolutePath.StartsWith("/items/") ? $"{{\"id\":{id},\"hits\":{Interlocked.Increment(ref Hits)}}}" : "Microsoft NCSI";
             var bytes = System.Text.Encoding.UTF8.GetBytes(body);
+            c.Response.ContentLength64 = bytes.Length;
             c.Response.OutputStream.Write(bytes, 0, bytes.Length);
             c.Response.Close();
         }
@@ -142,15 +146,31 @@ public class BrimeVikCoreTests
     {
         var restored = new ManualResetEventSlim();
         var lost = new ManualResetEventSlim();
+        var online = new CountdownEvent(5);
         var endpoint = new Endpoint();
         var indicator = new NetworkConnectivityIndicator { Detector = new NetworkRequestingDataDetector(endpoint.Url + "ncsi.txt", "Microsoft NCSI"), DetectionInterval = 100 };
         indicator.NetworkRestored += (s, e) => restored.Set();
         indicator.NetworkLost += (s, e) => lost.Set();
+        indicator.IndicatorDoWork += (s, e) => { if (e.DetectionResult == NetworkStatus.Online && !online.IsSet) online.Signal(); };
         indicator.Start();
         Assert.True(restored.Wait(5000));
+        Assert.True(online.Wait(5000));
         endpoint.Dispose();
         Assert.True(lost.Wait(15000));
         indicator.Stop();
+    }
+
+    [Fact]
+    public void LogAspectGetsTheCallData()
+    {
+        AopHandler.RegisterInterceptor(new LogAttribute());
+        AopMethodDefinition logged = null;
+        LogBroadcaster.Broadcaster.LogGenerated += (s, e) => logged = e.Body as AopMethodDefinition ?? logged;
+        var shelf = new Shelf();
+        shelf.Put("door", 2);
+        Assert.Equal(5, shelf.Put("window", 3));
+        Assert.Equal("Put", logged.Name);
+        Assert.Equal(new[] { ("family", typeof(string), (object)"window"), ("count", typeof(int), 3) }, logged.Params.Select(p => (p.Name, p.ParamType, p.ParamValue)));
     }
 
     [Fact]

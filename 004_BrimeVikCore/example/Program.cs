@@ -6,10 +6,13 @@ using System.Net;
 using System.Text;
 using System.Threading;
 using BrimeVik.Core;
+using BrimeVik.Core.Aop;
 using BrimeVik.Core.Config;
 using BrimeVik.Core.DependencyInjection;
 using BrimeVik.Core.Entities;
 using BrimeVik.Core.Manifest;
+using BrimeVik.Tools.Aop;
+using BrimeVik.Tools.Aop.Definitions;
 using BrimeVik.Tools.Logger;
 using BrimeVik.Tools.Network;
 using BrimeVik.Tools.Network.Detectors;
@@ -23,7 +26,7 @@ namespace BrimeVikExample
 {
     /// <summary>
     /// Runs the jobs of BrimeVik.Tools and BrimeVik.Core and prints what they did.
-    /// Usage: BrimeVikExample.exe [log|config|rest|network|machine|manifest|di|all]
+    /// Usage: BrimeVikExample.exe [log|config|rest|network|machine|manifest|di|aop|all]
     /// </summary>
     public static class Program
     {
@@ -44,6 +47,7 @@ namespace BrimeVikExample
             if (job == "machine" || job == "all") MachineJob();
             if (job == "manifest" || job == "all") ManifestJob();
             if (job == "di" || job == "all") Console.WriteLine("== 7. dependency injection\n" + BrimeVikDependency.CreateDefaultInstance<IGreeter>().Greet());
+            if (job == "aop" || job == "all") AopJob();
             return 0;
         }
 
@@ -59,6 +63,7 @@ namespace BrimeVikExample
                     var body = path == "/ncsi.txt" ? "Microsoft NCSI"
                         : $"{{\"id\":{path.Split('/').Last()},\"name\":\"item {path.Split('/').Last()}\",\"hits\":{Interlocked.Increment(ref _hits)}}}";
                     var bytes = Encoding.UTF8.GetBytes(body);
+                    context.Response.ContentLength64 = bytes.Length;
                     context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                     context.Response.Close();
                 }
@@ -114,8 +119,11 @@ namespace BrimeVikExample
             Console.WriteLine("== 4. network status");
             var indicator = new NetworkConnectivityIndicator { Detector = new NetworkRequestingDataDetector(url, "Microsoft NCSI"), DetectionInterval = 200 };
             indicator.NetworkStatusChanged += (s, e) => Console.WriteLine("network " + e.CurrentNetworkStatus);
+            var online = 0;
+            indicator.IndicatorDoWork += (s, e) => { if (e.DetectionResult == NetworkStatus.Online) online++; };
             indicator.Start();
-            Thread.Sleep(1000);
+            Thread.Sleep(3000);
+            Console.WriteLine($"{online} checks online, then the endpoint stops");
             listener.Stop();
             Thread.Sleep(1500);
             indicator.Stop();
@@ -142,6 +150,20 @@ namespace BrimeVikExample
             new BrimeVikManifest { Files = new[] { new BrimeVikFile { FileName = "BrimeVik.Tools.dll", Digest = "cd34" } } }.SaveAs(dir);
             var manifest = JsonHelper.Helper.DeserializeFromFile<BrimeVikManifest>(Path.Combine(dir, BrimeVikManifest.ManifestName));
             Console.WriteLine($"BrimeVikManifest: {manifest.Files.Count} file, {manifest.Files[0].FileName} {manifest.Files[0].Digest}");
+        }
+
+        private static void AopJob()
+        {
+            Console.WriteLine("== 8. aspects");
+            AopHandler.RegisterInterceptor(new LogAttribute());
+            LogBroadcaster.Broadcaster.LogGenerated += (s, e) =>
+            {
+                if (e.Body is AopMethodDefinition call)
+                    Console.WriteLine($"[Log] {call.Name}({string.Join(", ", call.Params.Select(p => $"{p.ParamType.Name} {p.Name} = {p.ParamValue}"))})");
+            };
+            var shelf = new Shelf();
+            shelf.Put("door", 2);
+            Console.WriteLine("Put returned " + shelf.Put("window", 3));
         }
 
         private static BrimeVik.Core.Folders.UsersFolder UsersFolder() => BrimeVik.Core.Folders.UsersFolder.Default;
@@ -176,6 +198,16 @@ namespace BrimeVikExample
     public class JsonHandler : IResponseHandler
     {
         public T HandleResponse<T>(RequestData request, object content) => JsonHelper.Helper.Deserialize<T>((string)content);
+    }
+
+    /// <summary>A class whose calls pass through the aspects: Put is logged by [Log].</summary>
+    [Aop]
+    public class Shelf : ContextBoundObject
+    {
+        private int _count;
+
+        [Log]
+        public int Put(string family, int count) => _count += count;
     }
 
     public interface IGreeter

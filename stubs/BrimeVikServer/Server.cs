@@ -75,7 +75,7 @@ namespace BrimeVikServer
                 if (path.StartsWith("files/") && req.HttpMethod == "GET")
                 {
                     reply = ServeFile(Uri.UnescapeDataString(path.Substring(6)));
-                    if (reply == null) status = 404;
+                    if (reply == null) throw new KeyNotFoundException("No file " + path);
                 }
                 else if (path == "oss/upload" && req.HttpMethod == "POST")
                 {

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
 
 namespace BrimeVik.Tools.Aop.Definitions
 {
@@ -26,7 +29,14 @@ namespace BrimeVik.Tools.Aop.Definitions
         }
         internal static AopDefinition Parse(System.Runtime.Remoting.Messaging.IMessage message)
         {
-            return null;
+            var method = (IMethodMessage)message;
+            var parameters = method.MethodBase.GetParameters()
+                .Select(p => new AopParameterDefinition(p.Name, p.ParameterType, method.GetArg(p.Position))).ToList();
+            // Mono's call message is also an IMethodReturnMessage: only a reply carries the return value.
+            var returnParameter = message is IMethodReturnMessage result && !(message is IMethodCallMessage)
+                ? new AopParameterDefinition(null, ((MethodInfo)method.MethodBase).ReturnType, result.ReturnValue)
+                : null;
+            return new AopMethodDefinition(method.MethodName, parameters, returnParameter);
         }
     }
     /// <summary>

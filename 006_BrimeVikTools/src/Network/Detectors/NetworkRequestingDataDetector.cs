@@ -28,8 +28,8 @@ namespace BrimeVik.Tools.Network.Detectors
                 // This hook lets callers set headers before the request is sent.
                 SetHeaderAction?.Invoke(request);
                 var startTime =DateTime.Now;
-                // The response and stream are not disposed here.
-                var stream = request.GetResponse().GetResponseStream();
+                using var response = request.GetResponse();
+                using var stream = response.GetResponseStream();
                 var endTime = DateTime.Now;
                 Console.WriteLine($"Network Availability:{(endTime - startTime).TotalMilliseconds}ms");
                 // The whole body is decoded as UTF-8 and must equal the expected text exactly,
