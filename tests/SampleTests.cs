@@ -73,18 +73,21 @@ public class SampleTests
         // grid 1 clipped to the box's plan extent, laid at the box bottom plus 304.8 mm (1 ft)
         Assert.Contains(lines, l => l.GetEndPoint(0).IsAlmostEqualTo(new XYZ(5, 0, 3)) && l.GetEndPoint(1).IsAlmostEqualTo(new XYZ(5, 20, 3)));
         Assert.Contains(lines, l => l.GetEndPoint(0).IsAlmostEqualTo(new XYZ(0, 10, 3)) && l.GetEndPoint(1).IsAlmostEqualTo(new XYZ(30, 10, 3)));
-        List<FamilyInstance> tags = All<FamilyInstance>(doc).Where(f => f.Symbol.FamilyName == m_Context.FlatGridFamily).ToList();
-        Assert.Equal(new[] { "1", "1", "2", "2", "A", "A" }, tags.Select(f => f.LookupParameter("轴号名称").AsString()).OrderBy(n => n));
-        Assert.Contains(tags, f => ((LocationPoint)f.Location).Point.IsAlmostEqualTo(new XYZ(5, 2, 3)));
-        Assert.All(tags, f => Assert.Equal(2, f.LookupParameter("文字尺寸").AsDouble()));
+        Func<List<FamilyInstance>> tags = () => All<FamilyInstance>(doc).Where(f => f.Symbol.FamilyName == m_Context.FlatGridFamily).ToList();
+        Assert.Equal(new[] { "1", "1", "2", "2", "A", "A" }, tags().Select(f => f.LookupParameter("轴号名称").AsString()).OrderBy(n => n));
+        Assert.Contains(tags(), f => ((LocationPoint)f.Location).Point.IsAlmostEqualTo(new XYZ(5, 2, 3)));
+        Assert.All(tags(), f => Assert.Equal(2, f.LookupParameter("文字尺寸").AsDouble()));
 
-        // each later change raises the redraw's external events
-        var raised = new List<string>();
-        HalfDYNThreeDStaticGrid_Modified.Getinstance.exehelper.Executed += (s, e) => raised.Add(e.Name);
+        // the section box shrunk: the change's create event redraws the grids in it with the stored numbers (grid 2 now misses it)
+        Answering(() => { using (var t = new Transaction(doc, "box")) { t.Start(); view.SetSectionBox(new BoundingBoxXYZ { Min = new XYZ(0, 0, 2), Max = new XYZ(20, 20, 12) }); t.Commit(); } });
+        lines = All<ModelCurve>(doc).Select(m => (Line)m.GeometryCurve).ToList();
+        Assert.Equal(2, lines.Count);
+        Assert.Contains(lines, l => l.GetEndPoint(0).IsAlmostEqualTo(new XYZ(0, 10, 3)) && l.GetEndPoint(1).IsAlmostEqualTo(new XYZ(20, 10, 3)));
+        Assert.Equal(new[] { "1", "1", "A", "A" }, tags().Select(f => f.LookupParameter("轴号名称").AsString()).OrderBy(n => n));
+        Assert.All(tags(), f => Assert.Equal(2, f.LookupParameter("文字尺寸").AsDouble()));
         Assert.Equal(Result.Succeeded, RevitHost.Program.Execute(new HalfDYNThreeDStaticGrid_Modified_Clear(), uiapp, out _));
         Assert.Empty(All<ModelCurve>(doc));
-        Assert.DoesNotContain(All<FamilyInstance>(doc), f => f.Symbol.FamilyName == m_Context.FlatGridFamily);
-        Assert.Contains("Revit_机电工具集.HalfDYNThreeDStaticGrid_Modified.创建半动态Result", raised);
+        Assert.Empty(tags());
         // switched off, the next change drops the redraw
         RevitHost.Program.Execute(new HalfDYNThreeDStaticGrid_Modified_Switch(), uiapp, out _);
         using (var t = new Transaction(doc, "change")) { t.Start(); doc.Delete(new ElementId(14)); t.Commit(); }

@@ -237,6 +237,38 @@ namespace Revit_机电工具集
 
             BoundingBoxXYZ box = ((View3D) _view).GetSectionBox();
 
+            if (DrawGrids(doc, box) == Result.Cancelled)
+                return Result.Cancelled;
+
+            //动态控制
+            if (DynamicFlag == true && instance == null)
+            {
+
+                instance = new HalfDYNThreeDStaticGrid_Modified();
+                // The helper gets the three aliases from GetInvkeList. A nonzero Count is what
+                // lets OnDocumentChanged raise it.
+                instance.exehelper = new BriveTro.ExternalEventHelper(instance.GetInvkeList(this.GetType(), null));
+                instance.exehelper.Executed += instance.OnExecuted;
+
+                instance.lastbox = box;
+
+                uiApp.Application.DocumentChanged += new EventHandler<Autodesk.Revit.DB.Events.DocumentChangedEventArgs>(
+                    instance.OnDocumentChanged);
+                registerCount++;
+
+
+
+            }
+
+
+            return Result.Succeeded;
+        }
+
+        /// <summary>
+        /// 生成轴线与轴号: each 3D grid clipped to the box, at the box bottom plus Offset, tagged at both ends
+        /// </summary>
+        private Result DrawGrids(Document doc, BoundingBoxXYZ box)
+        {
             FilteredElementCollector fec = new FilteredElementCollector(doc);
 
             fec.OfCategory(BuiltInCategory.OST_Grids).OfClass(typeof(Grid));
@@ -354,26 +386,6 @@ namespace Revit_机电工具集
 
 
 
-            //动态控制
-            if (DynamicFlag == true && instance == null)
-            {
-
-                instance = new HalfDYNThreeDStaticGrid_Modified();
-                // The helper gets the three aliases from GetInvkeList. A nonzero Count is what
-                // lets OnDocumentChanged raise it.
-                instance.exehelper = new BriveTro.ExternalEventHelper(instance.GetInvkeList(this.GetType(), null));
-
-                lastbox = box;
-
-                uiApp.Application.DocumentChanged += new EventHandler<Autodesk.Revit.DB.Events.DocumentChangedEventArgs>(
-                    instance.OnDocumentChanged);
-                registerCount++;
-
-
-
-            }
-
-
             return Result.Succeeded;
 
         }
@@ -401,6 +413,22 @@ namespace Revit_机电工具集
 
             }
 
+        }
+
+        // 创建半动态: once the view's section box differs from lastbox, the lines and tags are cleared
+        // and drawn again with the stored text size, depth and offset
+        private void OnExecuted(object sender, BriveTro.ExternalEventArg e)
+        {
+            View3D view = e.App.ActiveUIDocument.ActiveView as View3D;
+            if (e.Name != GetType().GenerateClassAliasWithResultSuffix("创建半动态") || !DynamicFlag || view == null || !view.IsSectionBoxActive)
+                return;
+            BoundingBoxXYZ box = view.GetSectionBox();
+            if (box.Transform.OfPoint(box.Min).IsAlmostEqualTo(lastbox.Transform.OfPoint(lastbox.Min))
+                && box.Transform.OfPoint(box.Max).IsAlmostEqualTo(lastbox.Transform.OfPoint(lastbox.Max)))
+                return;
+            lastbox = box;
+            HalfDYNThreeDStaticGrid_Modified_Clear.Clear(e.App.ActiveUIDocument.Document);
+            DrawGrids(e.App.ActiveUIDocument.Document, box);
         }
 
         /// <summary>
@@ -558,20 +586,26 @@ namespace Revit_机电工具集
     {
         public Result Execute(Autodesk.Revit.UI.ExternalCommandData commandData, ref string message, Autodesk.Revit.DB.ElementSet elements)
         {
+            Clear(commandData.Application.ActiveUIDocument.Document);
+            return Result.Succeeded;
+        }
+
+        public static void Clear(Document doc)
+        {
 
             // The lists are static, so only lines and tags created in this session are known here.
             // Items from earlier sessions stay in the model.
             if (HalfDYNThreeDStaticGrid_Modified.mdCur.Count > 0 )
             {
-                TransactionGroup tg = new TransactionGroup(commandData.Application.ActiveUIDocument.Document, "清除动态线");
+                TransactionGroup tg = new TransactionGroup(doc, "清除动态线");
                 tg.Start();
                 {
                     foreach (var ele in HalfDYNThreeDStaticGrid_Modified.mdCur)
                     {
-                        Transaction t = new Transaction(commandData.Application.ActiveUIDocument.Document, "清除动态线");
+                        Transaction t = new Transaction(doc, "清除动态线");
                         t.Start();
                         {
-                            commandData.Application.ActiveUIDocument.Document.Delete(ele.Id);
+                            doc.Delete(ele.Id);
                         }
                         t.Commit();
                     }
@@ -584,15 +618,15 @@ namespace Revit_机电工具集
 
              if (HalfDYNThreeDStaticGrid_Modified.eles.Count > 0)
             {
-                TransactionGroup tg = new TransactionGroup(commandData.Application.ActiveUIDocument.Document, "清除动态轴号");
+                TransactionGroup tg = new TransactionGroup(doc, "清除动态轴号");
                 tg.Start();
                 {
                     foreach (var ele in HalfDYNThreeDStaticGrid_Modified.eles)
                     {
-                        Transaction t = new Transaction(commandData.Application.ActiveUIDocument.Document, "清除动态轴号");
+                        Transaction t = new Transaction(doc, "清除动态轴号");
                         t.Start();
                         {
-                            commandData.Application.ActiveUIDocument.Document.Delete(ele.Id);
+                            doc.Delete(ele.Id);
                         }
                         t.Commit();
                     }
@@ -601,9 +635,6 @@ namespace Revit_机电工具集
                 }
                 tg.Assimilate();
             }
-
-
-			return Result.Succeeded;
 
 
 
