@@ -89,10 +89,10 @@ public class ComponentStaticsTests
         Assert.Equal(new[] { 50.0, 50.0, 100.0 }, crossing.Select(r => Math.Round(BLLGeoTools.getareabypoints(r), 6)).OrderBy(a => a));
         Assert.Equal(100.0, BLLGeoTools.getareabypoints(outer), 6);
         Assert.DoesNotContain(outer, p => p.Y < 1 || p.Y > 11);
-        // the same cut by a line that only touches top and bottom
-        var touching = Regions(out outer, 1, 1, 11, 1, 11, 1, 11, 11, 11, 11, 1, 11, 1, 11, 1, 1, 6, 1, 6, 11);
+        // the same with a corner at the origin, cut by a line that only touches top and bottom
+        var touching = Regions(out outer, 0, 0, 10, 0, 10, 0, 10, 10, 10, 10, 0, 10, 0, 10, 0, 0, 5, 0, 5, 10);
         Assert.Equal(3, touching.Count);
-        Assert.Contains(touching, r => r.Count == 4 && Math.Abs(BLLGeoTools.getareabypoints(r) - 50) < 1e-6 && r.Any(p => p.IsAlmostEqualTo(P(1, 11))));
+        Assert.Contains(touching, r => r.Count == 4 && Math.Abs(BLLGeoTools.getareabypoints(r) - 50) < 1e-6 && r.Any(p => p.IsAlmostEqualTo(P(0, 10))));
         Assert.Equal(6, outer.Count);
     }
 

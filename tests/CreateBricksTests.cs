@@ -40,10 +40,12 @@ public class CreateBricksTests
     [Fact]
     public void Courses_FillRegionWithBricksClippedToIt()
     {
-        var even = new MidSRegion(Rect(0, 6300, 100000, 11600), Mid()) { LeftX = 0, RightX = 100000, SjDataList = new List<SJData>() }.createBrickList();
-        Assert.Equal(new long[] { 0, 24000, 48000, 72000, 96000 }, even.Select(b => b.Location.X));
+        // a joint 100 mm left of the course: a 20 mm end piece, whole bricks, the rest; each outline starts where the last ends
+        var joint = new List<SJData> { new SJData(new JoinData(XYZ.Zero, 0, true)) { X = -10000 } };
+        var even = new MidSRegion(Rect(0, 6300, 100000, 11600), Mid()) { LeftX = 0, RightX = 100000, SjDataList = joint }.createBrickList();
+        Assert.Equal(new long[] { 0, 2000, 2000, 26000, 26000, 50000, 50000, 74000, 74000, 98000, 98000, 100000 }, even.SelectMany(b => new[] { b.Points.Min(pt => pt.X), b.Points.Max(pt => pt.X) }));
         Assert.Equal(GeoBrick.EType.Type4, even.Last().Type);
-        Assert.Equal(4000, even.Last().CutLength);
+        Assert.Equal(2000, even.Last().CutLength);
         // the next course starts half a brick in: its first brick is cut to the region
         var odd = new MidSRegion(Rect(12000, 12600, 100000, 17900), Mid()) { LeftX = 0, RightX = 100000, SjDataList = new List<SJData>() }.createBrickList();
         Assert.Equal(12000, odd.First(b => b.Points.Count > 0).Points.Min(pt => pt.X));
@@ -125,15 +127,15 @@ public class CreateBricksPreviewTests
         Assert.True(result == Autodesk.Revit.UI.Result.Succeeded, message);
         var doc = uiapp.ActiveUIDocument.Document;
         var regions = new FilteredElementCollector(doc, new ElementId(30)).OfClass(typeof(FilledRegion)).Cast<FilledRegion>().ToList();
-        Assert.Equal(80, regions.Count);
+        Assert.Equal(92, regions.Count);
         // each region has its own type with the brick pattern, and its colour in the view
         Assert.All(regions, r => Assert.Equal(32, ((FilledRegionType)doc.GetElement(r.GetTypeId())).BackgroundPatternId.IntegerValue));
         Assert.NotNull(((Autodesk.Revit.DB.View)doc.GetElement(new ElementId(30))).GetElementOverrides(regions[0].Id).ProjectionFillColor);
         Assert.Equal(2, new FilteredElementCollector(doc).OfClass(typeof(Dimension)).GetElementCount());
         var notes = new FilteredElementCollector(doc, new ElementId(30)).OfClass(typeof(TextNote)).Cast<TextNote>().Select(n => n.Text).ToList();
         Assert.Contains(notes, n => n.EndsWith("m²") && n.StartsWith("0."));
-        // the cut bricks' sizes with their counts, then the total
-        Assert.Contains("0.50(16)", notes);
-        Assert.Contains("8.0(16)", notes);
+        // the cut bricks' sizes with their counts (the 20 mm end pieces at the joint), then the total
+        Assert.Contains(notes, n => n.StartsWith("0.08(4)\n"));
+        Assert.Contains("8.6(20)", notes);
     }
 }

@@ -44,21 +44,30 @@ namespace CreateBricksExample
                 // the regions lay their courses from their outline's first point: its lowest, leftmost one
                 int first = profile[0].IndexOf(profile[0].Min());
                 profile[0] = profile[0].Skip(first).Concat(profile[0].Take(first)).ToList();
-                var region = new MidSRegion(profile, info) { LeftX = profile[0].Min(p => p.X), RightX = profile[0].Max(p => p.X), Index = index++ };
+                // on alternate courses the laying runs half a brick past each end, so MidSRegion takes its odd layout
+                long row = profile[0].Min(p => p.Y) / info.fullRowHeight, half = row % 2 * info.Length / 2;
+                var region = new MidSRegion(profile, info) { LeftX = profile[0].Min(p => p.X) - half, RightX = profile[0].Max(p => p.X) + half, Index = index++ };
                 region.SjDataList = joins.Select(j => new SJData(j)).ToList();
-                long row = profile[0].Min(p => p.Y) / info.fullRowHeight;
                 if (profile[0].Max(p => p.Y) - profile[0].Min(p => p.Y) < info.midBrickHeight)
                     continue; // the mortar band between two courses
                 foreach (GeoBrick brick in (region.createBrickList() ?? new List<GeoBrick>()).Where(b => b.Points.Count > 2))
                 {
                     brick.Width = info.Width;
                     brick.Std = "";
-                    plan["Y" + row + "_" + (region.LeftX == 0 ? "L" : "R") + "_" + plan.Count] = brick;
+                    plan["Y" + row + "_" + (profile[0][0].X == 0 ? "L" : "R") + "_" + plan.Count] = brick;
                 }
             }
             var data = new PreDataControl(plan);
             var report = new StringBuilder();
             report.AppendLine("Wall " + wall.Name + ": " + joins.Count + " joint(s), " + profiles.Count + " profile pieces, " + plan.Count + " bricks");
+            if (plan.Count == 0)
+            {
+                TaskDialog.Show("Brick plan", report + "The wall holds no brick.");
+                return Result.Cancelled;
+            }
+            // each course's bricks from left to right, from-to in mm
+            foreach (var course in plan.Values.GroupBy(b => b.Points.Min(p => p.Y)))
+                report.AppendLine("course at " + course.Key / 100 + " mm: " + string.Join(" ", course.OrderBy(b => b.Points.Min(p => p.X)).Select(b => b.Points.Min(p => p.X) / 100 + "-" + b.Points.Max(p => p.X) / 100)));
             foreach (var pair in data.IndexToStdKey)
                 report.AppendLine(pair.Key + "  " + pair.Value + "  ×" + data.StdToKeys[pair.Value].Count);
             TaskDialog.Show("Brick plan", report.ToString());

@@ -14,8 +14,9 @@ namespace CreateBricks
         /// <summary>
         /// Lays step courses from tempY up, each from LeftX to RightX: the left end piece
         /// (end.Length long) first, then whole bricks while they fit before the right end piece
-        /// (start.Length long, when shorter than a brick), then the rest up to RightX. Each brick
-        /// is cut to the region.
+        /// (start.Length long, when shorter than a brick), then the rest up to RightX. Each piece
+        /// is a whole brick cut to the region: the brick of a left end piece that stops short of
+        /// RightX ends where the piece ends, so LeftX cuts it to the piece.
         /// </summary>
         private void put(ref List<GeoBrick> bricks, long length, long width, long height, long tempY, EndBrick start, EndBrick end, long step)
         {
@@ -37,7 +38,7 @@ namespace CreateBricks
                     lengths.Add(RightX - sum);
                 foreach (long l in lengths)
                 {
-                    GeoBrick brick = createBrick(x, y, l);
+                    GeoBrick brick = createBrick(x == LeftX && x + l < RightX ? x + l - length : x, y, l);
                     brick.Width = width;
                     brick.Height = height;
                     brick.Name = m_BrickInfo.Name + Index;

@@ -41,11 +41,11 @@ namespace ComponentStatics
       // 按所在直线分组
       var lines0 = lines.GroupBy(l =>
       {
-        // Every line lying on one infinite line has the same foot of perpendicular from the
-        // origin, so that point is the group key. The clone keeps the input line bound.
+        // The infinite line is the group key, so only lines lying on one infinite line share a
+        // group. The clone keeps the input line bound.
         var pL = l.Clone() as Line; pL.MakeUnbound();
-        return pL.Project(XYZ.Zero).XYZPoint;
-      }, new XYZEqCompare()).ToList();
+        return pL;
+      }, new InfiniteLineEqCompare()).ToList();
       for (int i = 0; i < lines0.Count; i++)
       {
         List<Line> lis = lines0[i].ToList();

@@ -80,6 +80,23 @@ namespace ComponentStatics
     }
   }
 
+  /// <summary>
+  /// Unbound lines are equal when they are one infinite line: y's origin and the point one unit
+  /// along y both lie on x.
+  /// </summary>
+  internal class InfiniteLineEqCompare : IEqualityComparer<Line>
+  {
+    public bool Equals(Line x, Line y)
+    {
+      return x.Distance(y.Origin).isAlmostEqualTo(0) && x.Distance(y.Origin + y.Direction).isAlmostEqualTo(0);
+    }
+
+    public int GetHashCode(Line obj)
+    {
+      return 0;
+    }
+  }
+
   internal class XYZEqCompare : IEqualityComparer<XYZ>
   {
     public bool Equals(XYZ x, XYZ y)
