@@ -103,36 +103,33 @@ public class ZRevitTests
     }
 
     [Fact]
-    public void CreatButton_InItsDeleteState_DeletesSupportAndFamily()
+    public void SelectedSupport_CreatDeletesItAndSelectPlacesAgain()
     {
-        MgrCreatHS hs = Run("picks.txt", form =>
+        MgrCreatHS hs = Run("picks-support.txt", form =>
         {
-            Click(form, "button_select");
-            // nothing in the form puts the button in this state: the test sets its caption
-            Control<Button>(form, "button_Creat").Text = "删除管道、支架";
+            Assert.Equal("删除管道、支架", Control<Button>(form, "button_Creat").Text);
             Click(form, "button_Creat");
             Assert.Equal("创建支架", Control<Button>(form, "button_Creat").Text);
             Assert.Null(Control<PropertyGrid>(form, "propertyGrid1").SelectedObject);
+            Assert.Null(form.creatHS.m_doc.GetElement(new ElementId(40)));
+            Click(form, "button_select");
+            Click(form, "button_OK");
         }, out Document doc);
-        Assert.Null(doc.GetElement(hs.fi.Id));
-        Assert.Null(doc.GetElement(new ElementId(30)));
-        Assert.Null(doc.GetElement(new ElementId(31)));
+        Assert.Equal(31, doc.GetElement(hs.fi.Id).GetTypeId().IntegerValue);
     }
 
     [Fact]
-    public void CatalogueEdit_WritesTheXmlAndRebuilds()
+    public void SelectedSupport_DatabaseEdit_WritesTheXmlAndRebuilds()
     {
-        MgrCreatHS hs = Run("picks.txt", form =>
+        MgrCreatHS hs = Run("picks-support.txt", form =>
         {
-            Click(form, "button_select");
             Click(form, "button_viewFront");
-            // the database grid shown (nothing in the form shows it: the test selects it)
-            Control<PropertyGrid>(form, "propertyGrid1").SelectedObject = form.creatHS.hsParaValue.dbPropertyManageCls;
             Edit(form, "吊板厚度", 20.0);
         }, out Document doc);
+        Assert.Equal(40, hs.fi.Id.IntegerValue);
         Assert.Contains("<吊板厚度 Value=\"20\" />", hs.dbParaxml);
         Assert.Equal(20, Param(hs.fi, "吊板厚度"));
-        Assert.Equal(150, Param(hs.fi, "支管支架偏移值"));
+        Assert.Equal(200, Param(hs.fi, "支管支架偏移值"));
         Assert.Single(new FilteredElementCollector(doc).OfClass(typeof(Dimension)));
     }
 
@@ -160,6 +157,6 @@ public class ZRevitTests
             Assert.True(form.Visible);
         }, out Document doc);
         Assert.Null(hs.fi);
-        Assert.Empty(new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)));
+        Assert.Single(new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)));
     }
 }

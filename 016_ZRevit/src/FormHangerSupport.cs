@@ -74,7 +74,12 @@ namespace Z_Revit_支架
 
         private void FormHangerSupport_Load(object sender, EventArgs e)
         {
-
+            // Started on one of the tool's supports: the form works on it (delete, database values).
+            if (this.creatHS.OpenSelected())
+            {
+                this.button_Creat.Text = "删除管道、支架";
+                this.propertyGrid1.Refresh();
+            }
         }
 
         private void button_view3d_Click(object sender, EventArgs e)
@@ -203,7 +208,7 @@ namespace Z_Revit_支架
 
 
 
-            // Deletes the support instance and the face-based family inside a single transaction.
+            // Deletes the support instance in a transaction; its family stays for the next 选择.
             // The grid is cleared first so it no longer points at deleted elements. Failures are
             // ignored, and the caption is reset even if the deletion fails.
             if (this.button_Creat.Text.Equals("删除管道、支架"))
@@ -217,7 +222,6 @@ namespace Z_Revit_支架
                     {
                         ts.Start();
                         creatHS.m_doc.Delete(this.creatHS.fi.Id);
-                        creatHS.m_doc.Delete(this.creatHS.faceBasedSupportFamily.Id);
                         ts.Commit();
                     }
                 }

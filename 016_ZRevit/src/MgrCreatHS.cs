@@ -31,7 +31,6 @@ namespace Z_Revit_支架
         public MgrHSParaValue hsParaValue;
         public MgrPropertyGrid mgrPropertyGrid;
         public FamilyInstance fi;
-        public Family faceBasedSupportFamily;
         public bool IsReCreatHSDim;
 
         /// <summary>The catalogue shipped beside the add-in.</summary>
@@ -65,10 +64,7 @@ namespace Z_Revit_支架
             MEPCurve pipe = m_doc.GetElement(pipeRef) as MEPCurve;
             if (floor?.Category?.BuiltInCategory != BuiltInCategory.OST_Floors || pipe == null) return;
 
-            hsParaValue?.Dispose();
-            hsParaValue = new MgrHSParaValue(m_doc, new List<MEPCurve> { pipe }, pipeRef.GlobalPoint, pipeRef);
-            mgrPropertyGrid.hsParaValue = hsParaValue;
-            hsParaValue.Measure(floor, support);
+            Measure(pipe, pipeRef.GlobalPoint, pipeRef);
             fi = null;
             PlaceSupport();
             created?.Invoke(fi);
@@ -77,6 +73,32 @@ namespace Z_Revit_支架
                 TargetBaseView = "Front";
                 CreatHSView();
             }
+        }
+
+        /// <summary>
+        /// Takes the catalogue's support selected when the command starts, measured over the pipe
+        /// nearest to it, and shows its database grid (CreatDBPropertyGrid selects it emptied,
+        /// CreatDBIns fills it); false when none is selected.
+        /// </summary>
+        public bool OpenSelected()
+        {
+            fi = m_uidoc.Selection.GetElementIds().Select(id => m_doc.GetElement(id)).OfType<FamilyInstance>().FirstOrDefault(s => s.Name == support.Attribute("Name").Value);
+            if (fi == null) return false;
+            XYZ at = ((LocationPoint)fi.Location).Point;
+            MEPCurve pipe = new FilteredElementCollector(m_doc).OfClass(typeof(MEPCurve)).Cast<MEPCurve>().OrderBy(p => ((LocationCurve)p.Location).Curve.Distance(at)).First();
+            floor = fi.Host;
+            Measure(pipe, at, new Reference(pipe));
+            mgrPropertyGrid.CreatDBPropertyGrid(support.Attribute("Database").Value, null, fi, false);
+            CreatDBIns();
+            return true;
+        }
+
+        private void Measure(MEPCurve pipe, XYZ point, Reference pipeRef)
+        {
+            hsParaValue?.Dispose();
+            hsParaValue = new MgrHSParaValue(m_doc, new List<MEPCurve> { pipe }, point, pipeRef);
+            mgrPropertyGrid.hsParaValue = hsParaValue;
+            hsParaValue.Measure(floor, support);
         }
 
         /// <summary>
@@ -106,7 +128,6 @@ namespace Z_Revit_支架
             using (Transaction t = new Transaction(m_doc, "创建支架"))
             {
                 t.Start();
-                faceBasedSupportFamily = symbol.Family;
                 fi = m_doc.Create.NewFamilyInstance(new Reference(floor), hsParaValue.SupportPoint, new XYZ(along.X, along.Y, 0).Normalize(), symbol);
                 t.Commit();
             }
