@@ -55,7 +55,7 @@ public class BrimeVikUITests : IClassFixture<BrimeVikUIFixture>
     public BrimeVikUITests(BrimeVikUIFixture ui) { this.ui = ui; }
 
     [Fact] public void LoginGivesTheUserTokenAndCompany() => ui.Run(nameof(Login));
-    [Fact] public void PublicCategoriesSearchTreeAndVersionTags() => ui.Run(nameof(PublicLibrary));
+    [Fact] public void PublicCategoriesListingSearchAndVersionTags() => ui.Run(nameof(PublicLibrary));
     [Fact] public void PagerKeepsThePageInRangeAndFoldsPages() => ui.Run(nameof(Pager));
     [Fact] public void CompanyTreeOfModelTypesOrgsAndSuppliers() => ui.Run(nameof(CompanyTree));
     [Fact] public void PlaceDownloadsTheFamilyOrSaysThePointsAreShort() => ui.Run(nameof(PlaceFamily));
@@ -79,6 +79,18 @@ public class BrimeVikUITests : IClassFixture<BrimeVikUIFixture>
         Assert.Equal("b@x", TypeAdapter.ToUserEntity(JObject.Parse("{id:'s',user:{email:'b@x'}}")).Nickname);
     }
 
+    /// <summary>
+    /// A page of families as PublicViewModel lists it, for the where-clause it builds (the view model's WPF facades don't
+    /// load under Mono); the count of the where-clause alone is the same.
+    /// </summary>
+    static async Task<List<RfaFileEntity>> PublicFamilies(JObject where)
+    {
+        var filter = JObject.FromObject(new { Skip = 0, Limit = 30, Include = new[] { "tag" }, Sort = "heatCount DESC", Where = where });
+        var files = (await CRUDInterface<PmModelFile>.Find(filter.ToString())).Select(f => f.ToRfaFileEntity()).ToList();
+        Assert.Equal(files.Count, await CRUDInterface<PmModelFile>.Count(where.ToString()));
+        return files;
+    }
+
     static async Task PublicLibrary()
     {
         await SignIn("alice@example.com", "alice123");
@@ -86,12 +98,18 @@ public class BrimeVikUITests : IClassFixture<BrimeVikUIFixture>
         Assert.Equal(new[] { "Doors", "Windows", "Furniture" }, roots.Select(r => r.NameZh));
         Assert.Equal("A0101", roots[0].Children.Single().Code);
         Assert.Null(roots[0].Children[0].Children);
-        var found = await PmCategories.getCatByMfFilter(JObject.FromObject(new { where = new { categoryCode = "A0101" } }).ToString());
+        var compatible = await BimServer.Instance.GetCompatibleVersionTags(2019);
+        Assert.Equal(new[] { "t1" }, compatible);
+        var all = await BimServer.Instance.GetCompatibleVersionTags(null);
+        Assert.Equal(new[] { "t1", "t2" }, all);
+        // the Doors tab, compatible models only: its code is a prefix of its sub-category's
+        var doors = await PublicFamilies(JObject.FromObject(new { IsDeleted = 2, Status = 4, Type = 1, TypeExt = "rfa", Tag = new { like = roots[0].Code }, CompatibleVersionTags = new { inq = compatible } }));
+        Assert.Equal(("Single door", 2019), (doors.Single().Name, doors.Single().Version));
+        var search = JObject.FromObject(new { IsDeleted = new { neq = 0 }, Status = 4, Type = 1, TypeExt = "rfa", Name = new { like = "DOOR", options = "i" }, CompatibleVersionTags = new { inq = all } });
+        var found = await PmCategories.getCatByMfFilter(JObject.FromObject(new { Where = search }).ToString());
         var tree = JsonConvert.DeserializeObject<IList<PmCategory>>(found).ToCategoryTreeNodeEntitiesFromNested();
         Assert.Equal("Wooden doors", tree.Single(c => c.NameZh == "Doors").Children.Single().NameZh);
-        Assert.Equal(new[] { "t1" }, await BimServer.Instance.GetCompatibleVersionTags(2019));
-        Assert.Equal(new[] { "t1", "t2" }, await BimServer.Instance.GetCompatibleVersionTags(null));
-        Assert.Equal(2020, new PmModelFile { id = "x", tag = new PmTag { type = "version", name = "2020" } }.ToRfaFileEntity().Version);
+        Assert.Equal(new[] { ("Single door", 2019), ("Double door", 2020) }, (await PublicFamilies(search)).Select(f => (f.Name, f.Version)));
     }
 
     static void Pager()
@@ -124,6 +142,12 @@ public class BrimeVikUITests : IClassFixture<BrimeVikUIFixture>
         var applies = await PmCompanySuppliers.getSupplierApply(new { enable = true, status = 1, applierId = "c1" });
         var apply = TypeAdapter.SupplierApplyToCategoryTreeNodeEntity((JObject)applies.Value<JArray>("data").Single());
         Assert.Equal(("c2", "g1", "Contoso Glass", CategoryTreeType.COMPANY), (apply.CategoryId, apply.ParentId, apply.NameZh, apply.Type));
+        // the library's families as CompanyViewModel asks for them: the whole library, then the supplier's
+        var q = JObject.FromObject(new { companyInfoId = "c1", del = new { inq = new[] { 3, 4, 6 } }, status = new { neq = 0 }, enable = 1, fileType = "rfa", tag = new { inq = await BimServer.Instance.GetCompatibleVersionTags(2019) } });
+        Assert.Equal(2, await CRUDInterface<PmModelFile>.Count(q.ToString()));
+        q.Add("uploadeByCompanyId", apply.CategoryId);
+        var files = await CRUDInterface<PmModelFile>.Find(JObject.FromObject(new { skip = 0, limit = 30, fields = new[] { "tag" }, order = "uploadDate DESC", where = q }).ToString());
+        Assert.Equal("Casement window", files.Single().ToRfaFileEntity().Name);
     }
 
     /// <summary>PlaceFamily as a facade's PlaceCommand calls it; the callback ends the placing.</summary>

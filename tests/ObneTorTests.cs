@@ -68,7 +68,7 @@ public class ObneTorTests
         Assert.Equal(3, await CRUDInterface<PmModelFile>.Count(where.ToString()));
         var files = await CRUDInterface<PmModelFile>.Find(new JObject { ["where"] = where, ["order"] = "heatCount DESC", ["limit"] = 2, ["include"] = "tag" }.ToString());
         Assert.Equal(new[] { "m3", "m1" }, files.Select(f => f.id));
-        Assert.Equal("Revit 2019", files[0].tag.name);
+        Assert.Equal("2019", files[0].tag.name);
         var tree = JsonConvert.DeserializeObject<PmCategory[]>(await PmCategories.getCatByMfFilter(new JObject { ["Where"] = where }.ToString()));
         Assert.Equal("Wooden doors", tree.Single(c => c.id == "cat1").children.Single().name);
         Assert.EndsWith("files/models/single-door.rfa", await ObneTorEx.GetDownLoadUrl("m1", alice));
@@ -105,7 +105,7 @@ public class ObneTorTests
         Assert.Equal("900", types[1].Parameters.Single(p => p.Name == "Width").DisplayValue);
         var local = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".rfa");
         Assert.True(await ObneTorEx.DownloadUrlFileTask(fixture.Server.Prefix + "files/models/double-door.rfa", local));
-        Assert.StartsWith("placeholder family file", File.ReadAllText(local));
+        Assert.Contains("type 1800 x 2100", File.ReadAllText(local));
         File.Delete(local);
     }
 

@@ -36,6 +36,24 @@ public class UpgraderTests
         Directory.Delete(dir, true);
     }
 
+    /// <summary>The rule MainWindow upgrades by (the server's latest against the plugin, a file against the installed one).</summary>
+    [Fact]
+    public void NewerVersionIsComparedPartByPart()
+    {
+        // in an AppDomain of its own: the Upgrader's WPF types don't load under Mono, and BrimeVikDependency reads
+        // every loaded BrimeVik assembly's types
+        var domain = AppDomain.CreateDomain("BrimeVik.Upgrader", null, AppDomain.CurrentDomain.SetupInformation);
+        try { domain.DoCallBack(CompareVersions); }
+        finally { AppDomain.Unload(domain); }
+    }
+
+    static void CompareVersions()
+    {
+        Assert.True(BrimeVik.Upgrader.Versions.IsNewer("1.10.0", "1.9.5"));
+        Assert.False(BrimeVik.Upgrader.Versions.IsNewer("1.9.5", "1.10.0"));
+        Assert.False(BrimeVik.Upgrader.Versions.IsNewer("2.4.1", "2.4.1"));
+    }
+
     [Fact]
     public void UpgradeFromPackUnzipsOverTheLastPack()
     {

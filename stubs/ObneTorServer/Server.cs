@@ -42,6 +42,9 @@ namespace ObneTorServer
             filesDir = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(dataFile)), "files");
             Prefix = "http://127.0.0.1:" + port + "/";
             listener.Prefixes.Add(Prefix);
+            // a company's logos are files under files/: they are given as this server's addresses
+            foreach (var logo in store.Get("PmCompanies").SelectMany(c => c.Properties()).Where(p => p.Name == "logoImg" || p.Name.StartsWith("tailorLog")).ToList())
+                logo.Value = Prefix + "files/" + (string)logo.Value;
         }
 
         public void Start()

@@ -119,9 +119,20 @@ namespace ObneTorServer
                 {
                     if (!cond.Value.Children<JObject>().Any(w => Matches(record, w))) return false;
                 }
-                else if (!Test(Field(record, cond.Name), cond.Value)) return false;
+                else if (!Test(Field(record, cond.Name) ?? Derived(record, cond.Name), cond.Value)) return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// What the libraries filter model files on that the records don't hold (a "Tag" field would clash with the
+        /// included tag): a file's tags are its category code and its tag id; its compatible version tags, its tag id.
+        /// </summary>
+        static JToken Derived(JObject record, string name)
+        {
+            if (name.Equals("tag", StringComparison.OrdinalIgnoreCase))
+                return new JArray(Field(record, "categoryCode"), Field(record, "pmTagId"));
+            return name.Equals("CompatibleVersionTags", StringComparison.OrdinalIgnoreCase) ? Field(record, "pmTagId") : null;
         }
 
         static bool Test(JToken value, JToken cond)
@@ -148,7 +159,7 @@ namespace ObneTorServer
                     case "nlike":
                         var opts = (string)Field(ops, "options") ?? "";
                         var rx = new Regex(LikePattern((string)arg), opts.Contains("i") ? RegexOptions.IgnoreCase : RegexOptions.None);
-                        ok = value != null && rx.IsMatch(value.ToString()) == (op.Name.ToLowerInvariant() == "like");
+                        ok = value != null && (value as JArray ?? new JArray(value)).Any(v => rx.IsMatch(v.ToString())) == (op.Name.ToLowerInvariant() == "like");
                         break;
                     default: ok = Equal(value, ops); break;
                 }

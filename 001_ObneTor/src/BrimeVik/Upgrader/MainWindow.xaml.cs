@@ -63,7 +63,7 @@ namespace BrimeVik.Upgrader {
           CURRENT_PLATFORM = new PlatformInfo("revit", revitVersion, pluginVersion);
           LATEST_VERSION_INFO = await Gateway.CheckVersion(CURRENT_PLATFORM);
 
-          if (String.Compare(LATEST_VERSION_INFO.versionNumber, pluginVersion) <= 0)
+          if (!Versions.IsNewer(LATEST_VERSION_INFO.versionNumber, pluginVersion))
             Environment.Exit((int)Errors.NotNeedRevit);
         }
       } catch (Exception) { Environment.Exit((int)Errors.Success); }
@@ -103,7 +103,7 @@ namespace BrimeVik.Upgrader {
         var remoteVersion = remoteVersionInfo.versionNumber;
         String unzipFolder = AssemblyOperations.GetAssemblyPath + "\\UpdateFiles";
         if (string.IsNullOrWhiteSpace(LATEST_VERSION_INFO.versionNumber)) return;
-        if (String.Compare(LATEST_VERSION_INFO.versionNumber, CURRENT_PLATFORM.PluginVersion) > 0) {
+        if (Versions.IsNewer(LATEST_VERSION_INFO.versionNumber, CURRENT_PLATFORM.PluginVersion)) {
           RunPreExe(curVersion, AssemblyOperations.GetAssemblyPath, remoteVersion);
           var upgradeResult = UpdatePlugins(curVersion, unzipFolder, remoteVersionInfo);
           RunPostExe(curVersion, AssemblyOperations.GetAssemblyPath, remoteVersion);
@@ -339,7 +339,7 @@ namespace BrimeVik.Upgrader {
       var desV = FileVersionInfo.GetVersionInfo(desFile);
 
       if (srcV?.FileVersion != null && desV?.FileVersion != null)
-        return (String.Compare(srcV.FileVersion, desV.FileVersion) > 0);
+        return Versions.IsNewer(srcV.FileVersion, desV.FileVersion);
 
       if (srcV?.FileVersion == null && desV?.FileVersion == null)
         return true;
@@ -409,5 +409,10 @@ namespace BrimeVik.Upgrader {
         HandleException(ex);
       }
     }
+  }
+
+  /// <summary>Version numbers ("1.10.0") compared part by part; outside the window, so that it loads without WPF.</summary>
+  public static class Versions {
+    public static bool IsNewer(string version, string than) => new Version(version) > new Version(than);
   }
 }
