@@ -39,7 +39,8 @@ public class FineDecorationKeelsTests
         File.Copy(Keels("FamilyRecord.xml"), Path.Combine(Directory.GetCurrentDirectory(), "FamilyRecord.xml"), true);
         Assert.Equal(Result.Succeeded, Run(Keels("ceil.txt"), "PutCeilTiles", out Document doc, File.ReadAllLines(Keels("ceil-picks.txt"))));
         var counts = new[] { "吊顶板", "吊顶主龙骨", "吊顶挂件", "吊顶吊杆", "吊顶副龙骨", "吊顶吊件", "吊顶插件", "吊顶横撑龙骨", "吊顶边龙骨" }.Select(n => Count(doc, n));
-        Assert.Equal(new[] { 6, 1, 4, 4, 21, 21, 4, 0, 4 }, counts);
+        // one minor keel on each of the 3 hanger lines (7 hangers each), one cross keel between the 2 inserts of each line
+        Assert.Equal(new[] { 6, 1, 4, 4, 3, 21, 4, 2, 4 }, counts);
     }
 
     [Fact]

@@ -84,6 +84,7 @@ public class FineDecorationTilesTests
         double whole = 600 * 600 * 20 / Math.Pow(304.8, 3);
         DirectShape[] wholeTiles = tiles.Where(t => Math.Abs(SolidOf(t).Volume - whole) < whole * 1e-4).ToArray();
         Assert.NotEmpty(wholeTiles);
+        Assert.All(tiles, t => Assert.Equal(60, SolidOf(t).MaterialId.IntegerValue));
         // a whole tile turned 45 degrees spans its diagonal across in plan
         Assert.All(wholeTiles, t => Assert.Equal(600 * Math.Sqrt(2) / 304.8, Box(t).Max.X - Box(t).Min.X, 3));
         double volume = tiles.Sum(t => SolidOf(t).Volume) + Shapes(doc, FineComponentType.FloorTileGap).Sum(g => SolidOf(g).Volume);
@@ -134,8 +135,8 @@ public class FineDecorationTilesTests
             var sheet = new XSSFWorkbook(stream).GetSheetAt(0);
             var rows = Enumerable.Range(1, sheet.LastRowNum).Select(r => sheet.GetRow(r)).Select(r =>
                 r.GetCell(0).StringCellValue + "|" + r.GetCell(1).StringCellValue + "|" + r.GetCell(3).NumericCellValue).ToArray();
-            // the two whole tiles share a row; the cut one has its own
-            Assert.Equal(new[] { "Level 1|客厅|2", "Level 1|客厅|1" }, rows);
+            // the two whole tiles share a row; the cut one has its own; the one on Level 2 is above the room
+            Assert.Equal(new[] { "Level 1|客厅|2", "Level 1|客厅|1", "Level 2||1" }, rows);
         }
     }
 }

@@ -24,6 +24,7 @@
 //     style <id>                          a curve element's line style (a GraphicsStyle element of the model)
 //     link <file>                         a RevitLinkInstance's linked model (a model file beside this one)
 //     sketch <id>                         a curve element's or a view's sketch plane (a SketchPlane element of the model)
+//     plane <x> <y> <z> <nx> <ny> <nz>    a SketchPlane's plane (origin, normal)
 //     boundary <x1> <y1> <z1> <x2> <y2> <z2> ...   a room's boundary loop, a closed polygon (the outer loop first)
 //   subcategory <OST_...> <name>          a subcategory of a built-in category (a line style)
 //   active-view <id>                      the document's active view
@@ -91,6 +92,7 @@ namespace RevitHost
                         case "connector": AddConnector(e, w); break;
                         case "link": { Document linked = Load(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(path)), rest), application); linked.IsLinked = true; ((RevitLinkInstance)e).LinkDocument = linked; break; }
                         case "sketch": { SketchPlane sp = (SketchPlane)doc.GetElement(new ElementId(int.Parse(w[1]))); if (e is View v) v.SketchPlane = sp; else ((CurveElement)e).SketchPlane = sp; break; }
+                        case "plane": ((SketchPlane)e).plane = Plane.CreateByNormalAndOrigin(P(w, 4), P(w, 1)); break;
                         case "style": ((CurveElement)e).LineStyle = doc.GetElement(new ElementId(int.Parse(w[1]))); break;
                         case "boundary": ((SpatialElement)e).BoundaryLoops.Add(Enumerable.Range(0, (w.Length - 1) / 3).Select(i => (Curve)Line.CreateBound(P(w, 1 + 3 * i), P(w, 1 + 3 * ((i + 1) % ((w.Length - 1) / 3))))).ToList()); break;
                         case "subcategory": { Category parent = doc.GetCategory((BuiltInCategory)Enum.Parse(typeof(BuiltInCategory), w[1])); string sub = rest.Substring(w[1].Length).Trim(); parent.SubCategories.Insert(sub, new Category(doc, BuiltInCategory.INVALID, sub) { Parent = parent }); break; }

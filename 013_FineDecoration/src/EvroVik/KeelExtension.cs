@@ -56,8 +56,6 @@ namespace EvroVik
             return instance;
         }
 
-        public static double GetPositionZ(this FamilyInstance instance) => ((LocationPoint)instance.Location).Point.Z;
-
         /// <summary>
         /// Turns the instance about Z so that its family direction familyDir points along dir, and
         /// moves it in plan to center; its height stays.

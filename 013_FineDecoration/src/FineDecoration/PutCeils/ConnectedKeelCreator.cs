@@ -24,8 +24,8 @@ namespace FineDecoration.PutCeils
 
         /// <summary>
         /// Creates the keels for one keel data. Insert-based data gets one keel per pair of
-        /// neighbouring points on each line; other data gets one keel per connection point laid
-        /// along the whole line.
+        /// neighbouring points on each line; other data gets one keel along each line that holds
+        /// connection points.
         /// </summary>
         protected void CreateSingleKeels(ConnectedKeelData itemKeelData)
         {
@@ -55,18 +55,19 @@ namespace FineDecoration.PutCeils
                 }
                 else
                 {
-                    foreach (var itemConnctData in itemKeelData.ConnectedKeelPointDatas)
-                    {
-                        // Each connection point gets its own keel along the full line, raised to
-                        // that point's elevation plus the data offset.
-                        var keel = doc.Create.NewFamilyInstance(itemLine, keelSymbol, keelCreateData.Level, StructuralType.NonStructural);
-                        new ElementUnPinner(keel).UnPinIt().SetHeight(itemConnctData.Elevation + itemKeelData.Offset).SetOffset(itemKeelData.Offset);
-                        keel.GetParamValue(BuiltInParameter.SCHEDULE_LEVEL_PARAM).SetValue(keelCreateData.Level.Id);
+                    var connctDatas = itemKeelData.ConnectedKeelPointDatas.Where(p => p.LocPoint.IsInLine(itemLine, 0.001)).ToList();
+                    if (!connctDatas.Any()) continue;
 
-                        // Back-links the point to its keel so later steps can find which keel
-                        // holds it.
+                    // One keel along the full line, raised to its first point's elevation plus the
+                    // data offset.
+                    var keel = doc.Create.NewFamilyInstance(itemLine, keelSymbol, keelCreateData.Level, StructuralType.NonStructural);
+                    new ElementUnPinner(keel).UnPinIt().SetHeight(connctDatas[0].Elevation + itemKeelData.Offset).SetOffset(itemKeelData.Offset);
+                    keel.GetParamValue(BuiltInParameter.SCHEDULE_LEVEL_PARAM).SetValue(keelCreateData.Level.Id);
+
+                    // Back-links each point of the line to the keel so later steps can find which
+                    // keel holds it.
+                    foreach (var itemConnctData in connctDatas)
                         itemConnctData.RefKeel = keel;
-                    }
                 }
             }
         }

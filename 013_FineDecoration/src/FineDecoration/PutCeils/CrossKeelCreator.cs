@@ -68,10 +68,6 @@ namespace FineDecoration.PutCeils
                     var refIndex = insert.GetParamValueStringOrDefault(BRIRODORKeel.RefConnectedKeelIndexString);
                     insert.GetParamValue(BRIRODORKeel.RefConnectedKeelIndexString).SetValueString(refIndex);
 
-                    // The insert is already placed at this point; only its point record is dropped
-                    // when its height matches one already recorded.
-                    if (result.Any(m => Math.Abs(m.Elevation - insert.GetPositionZ()) < 0.001)) continue;
-
                     result.Add(new InKeelPointData()
                     {
                         LocPoint = p,

@@ -29,7 +29,7 @@ namespace FineDecoration.PutTilesOnFloor
                 // The profiles are moved up in place by the thickness before they are extruded.
                 // Calling this method twice raises them twice.
                 Profiles.Translate(XYZ.BasisZ, floorThick);
-                return ExtrusionDataProvider.GetSolidByFaceLoop(Profiles, floorThick);
+                return ExtrusionDataProvider.GetSolidByFaceLoop(Profiles, floorThick, optDatas.MaterialId);
             }               
             else
                 return solid;

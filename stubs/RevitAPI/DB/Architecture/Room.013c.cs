@@ -5,10 +5,12 @@ namespace Autodesk.Revit.DB.Architecture
 {
     public partial class Room
     {
-        /// <summary>In plan: inside the outer boundary loop and outside the others (a crossing count).</summary>
+        /// <summary>In plan: inside the outer boundary loop and outside the others (a crossing count); in height: from the
+        /// room's level up by its Unbounded Height (8 ft, Revit's default limit offset, when it has none).</summary>
         public bool IsPointInRoom(XYZ point)
         {
-            if (BoundaryLoops.Count == 0) return false;
+            double bottom = (Document?.GetElement(LevelId) as Level)?.Elevation ?? 0, height = LookupParameter("Unbounded Height")?.AsDouble() ?? 8;
+            if (BoundaryLoops.Count == 0 || point.Z < bottom - 1e-6 || point.Z > bottom + height + 1e-6) return false;
             return BoundaryLoops.Select((loop, i) => Inside(loop.Select(c => c.GetEndPoint(0)).ToList(), point) == (i == 0)).All(b => b);
         }
 
