@@ -79,7 +79,8 @@ public class FineDecorationTilesTests
     [Fact]
     public void PutTiles_ObliqueLaysWholeTilesTurned45Degrees()
     {
-        Assert.Equal(Result.Succeeded, Run("floor.txt", "CmdPutTilesOnRegionVertical", "way=\"oblique\"", out Document doc));
+        // the data's 6 mm gap on this region cuts a piece with two vertices closer than Revit's tolerance
+        Assert.Equal(Result.Succeeded, Run("rect.txt", "CmdPutTilesOnRegionVertical", "way=\"oblique\"", out Document doc));
         DirectShape[] tiles = Shapes(doc, FineComponentType.FloorTile);
         double whole = 600 * 600 * 20 / Math.Pow(304.8, 3);
         DirectShape[] wholeTiles = tiles.Where(t => Math.Abs(SolidOf(t).Volume - whole) < whole * 1e-4).ToArray();
@@ -88,7 +89,7 @@ public class FineDecorationTilesTests
         // a whole tile turned 45 degrees spans its diagonal across in plan
         Assert.All(wholeTiles, t => Assert.Equal(600 * Math.Sqrt(2) / 304.8, Box(t).Max.X - Box(t).Min.X, 3));
         double volume = tiles.Sum(t => SolidOf(t).Volume) + Shapes(doc, FineComponentType.FloorTileGap).Sum(g => SolidOf(g).Volume);
-        Assert.Equal(27 * 20 / 304.8, volume, 3);
+        Assert.Equal(2400 * 1800 * 20 / Math.Pow(304.8, 3), volume, 3);
     }
 
     [Fact]

@@ -30,6 +30,15 @@ namespace FineDecoration
             int firstCol = (int)Math.Floor(all.Min(p => (p - start).DotProduct(ex)) / (u + gap)), lastCol = (int)Math.Ceiling(all.Max(p => (p - start).DotProduct(ex)) / (u + gap));
             int firstRow = (int)Math.Floor(all.Min(p => (p - start).DotProduct(ey)) / (v + gap)), lastRow = (int)Math.Ceiling(all.Max(p => (p - start).DotProduct(ey)) / (v + gap));
             List<List<IntPoint>> region = loops.ConvertXyzPathsToIntPtahs(true);
+            // a cut loop less each vertex closer than Revit's short-curve tolerance to the one kept before it (the last, to the first)
+            Func<List<XYZ>, List<XYZ>> spaced = loop =>
+            {
+                List<XYZ> kept = new List<XYZ>();
+                foreach (XYZ p in loop)
+                    if (kept.Count == 0 || !p.IsAlmostEqualWithFeet(kept[kept.Count - 1])) kept.Add(p);
+                if (kept.Count > 1 && kept[kept.Count - 1].IsAlmostEqualWithFeet(kept[0])) kept.RemoveAt(kept.Count - 1);
+                return kept;
+            };
 
             List<TileData> tiles = new List<TileData>();
             int index = 0;
@@ -43,10 +52,12 @@ namespace FineDecoration
                     clipper.AddPath(whole.GetTileProfiles()[0].ConvertXyzPathToIntPath(true), PolyType.ptClip, true);
                     PolyTree cut = new PolyTree();
                     clipper.Execute(ClipType.ctIntersection, cut, PolyFillType.pftEvenOdd);
-                    foreach (List<List<IntPoint>> piece in cut.GetFaceList().Where(f => Math.Abs(Clipper.Area(f[0])) > 1))
+                    // a loop left with fewer than three points is dropped, and the piece with its outer loop
+                    foreach (List<List<XYZ>> piece in cut.GetFaceList().Where(f => Math.Abs(Clipper.Area(f[0])) > 1)
+                        .Select(f => f.ConvertIntPathsToXyzPtahs(z, true).Select(spaced).ToList()).Where(f => f[0].Count > 2))
                     {
                         TileData tile = new PutTilesOnFloor.FloorTileData(index++, corner, ex, ey, u, v);
-                        tile.Profiles = new FaceProfileList(piece.ConvertIntPathsToXyzPtahs(z, true));
+                        tile.Profiles = new FaceProfileList(piece.Where(l => l.Count > 2).ToList());
                         tiles.Add(tile);
                     }
                 }
