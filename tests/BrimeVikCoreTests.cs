@@ -164,13 +164,19 @@ public class BrimeVikCoreTests
     public void LogAspectGetsTheCallData()
     {
         AopHandler.RegisterInterceptor(new LogAttribute());
+        AopHandler.RegisterInterceptor(new PerformanceAttribute());
         AopMethodDefinition logged = null;
-        LogBroadcaster.Broadcaster.LogGenerated += (s, e) => logged = e.Body as AopMethodDefinition ?? logged;
+        var times = 0;
+        LogBroadcaster.Broadcaster.LogGenerated += (s, e) => { logged = e.Body as AopMethodDefinition ?? logged; if ((e.Body as string)?.StartsWith("Time:") == true) times++; };
         var shelf = new Shelf();
         shelf.Put("door", 2);
         Assert.Equal(5, shelf.Put("window", 3));
         Assert.Equal("Put", logged.Name);
         Assert.Equal(new[] { ("family", typeof(string), (object)"window"), ("count", typeof(int), 3) }, logged.Params.Select(p => (p.Name, p.ParamType, p.ParamValue)));
+        // [Performance] times each call: its Before and After share the call's definition
+        Assert.Equal(5, shelf.Count());
+        Assert.Equal(5, shelf.Count());
+        Assert.Equal(2, times);
     }
 
     [Fact]

@@ -156,14 +156,19 @@ namespace BrimeVikExample
         {
             Console.WriteLine("== 8. aspects");
             AopHandler.RegisterInterceptor(new LogAttribute());
+            AopHandler.RegisterInterceptor(new PerformanceAttribute());
             LogBroadcaster.Broadcaster.LogGenerated += (s, e) =>
             {
                 if (e.Body is AopMethodDefinition call)
                     Console.WriteLine($"[Log] {call.Name}({string.Join(", ", call.Params.Select(p => $"{p.ParamType.Name} {p.Name} = {p.ParamValue}"))})");
+                else if (e.Body is string text && text.StartsWith("Time:"))
+                    Console.WriteLine("[Performance] " + text);
             };
             var shelf = new Shelf();
             shelf.Put("door", 2);
             Console.WriteLine("Put returned " + shelf.Put("window", 3));
+            Console.WriteLine("Count returned " + shelf.Count());
+            Console.WriteLine("Count returned " + shelf.Count());
         }
 
         private static BrimeVik.Core.Folders.UsersFolder UsersFolder() => BrimeVik.Core.Folders.UsersFolder.Default;
@@ -200,7 +205,7 @@ namespace BrimeVikExample
         public T HandleResponse<T>(RequestData request, object content) => JsonHelper.Helper.Deserialize<T>((string)content);
     }
 
-    /// <summary>A class whose calls pass through the aspects: Put is logged by [Log].</summary>
+    /// <summary>A class whose calls pass through the aspects: Put is logged by [Log], Count timed by [Performance].</summary>
     [Aop]
     public class Shelf : ContextBoundObject
     {
@@ -208,6 +213,9 @@ namespace BrimeVikExample
 
         [Log]
         public int Put(string family, int count) => _count += count;
+
+        [Performance]
+        public int Count() => _count;
     }
 
     public interface IGreeter

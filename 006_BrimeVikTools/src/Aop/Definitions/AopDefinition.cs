@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.Remoting.Messaging;
 
 namespace BrimeVik.Tools.Aop.Definitions
@@ -27,7 +28,18 @@ namespace BrimeVik.Tools.Aop.Definitions
             // Ids.
             Id = Guid.NewGuid();
         }
+
+        /// <summary>
+        /// One definition per call message, so the Before and After of one call share its Id.
+        /// </summary>
+        private static readonly ConditionalWeakTable<IMessage, AopDefinition> Definitions = new ConditionalWeakTable<IMessage, AopDefinition>();
+
         internal static AopDefinition Parse(System.Runtime.Remoting.Messaging.IMessage message)
+        {
+            return Definitions.GetValue(message, Create);
+        }
+
+        private static AopDefinition Create(IMessage message)
         {
             var method = (IMethodMessage)message;
             var parameters = method.MethodBase.GetParameters()
