@@ -221,7 +221,7 @@ namespace BrimeVik.Core.Config
                 try
                 {
                     // If the folder cannot be created, nothing is written.
-                    System.IO.Directory.CreateDirectory(Path.GetDirectoryName(path));
+                    System.IO.Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
                 }
                 catch (Exception)
                 {

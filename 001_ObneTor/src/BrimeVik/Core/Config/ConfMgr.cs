@@ -79,7 +79,7 @@ namespace BrimeVik.Core.Config
 							Formatting = Formatting.Indented,
 							NullValueHandling = NullValueHandling.Ignore
 						};
-						_confs = JsonConvert.DeserializeObject<Conf[]>(content, setting);
+						_confs = JsonConvert.DeserializeObject<Conf[]>(content, setting) ?? new Conf[0];
 
 						var defaultConf = Conf.Default;
 
@@ -184,7 +184,7 @@ namespace BrimeVik.Core.Config
 				// caller.
 				try
 				{
-					Directory.CreateDirectory(Path.GetDirectoryName(savePath));
+					Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(savePath)));
 				}
 				catch (Exception)
 				{
