@@ -48,9 +48,9 @@ namespace ObneTor.Service
       IDictionary<string, string> parameters = new Dictionary<string, string>();
       string body = ""; // 请求体 
       parameters.Add("modelId", modelId != null ? modelId.ToString() : null);
-      // score is formatted with the current culture's ToString, so a decimal separator may vary by
+      // score is formatted with the invariant culture, so the decimal separator does not vary by
       // locale.
-      parameters.Add("score", score.ToString());
+      parameters.Add("score", score.ToString(System.Globalization.CultureInfo.InvariantCulture));
       // The first property of the reply is returned as a JObject and must be an object.
       return JObject.Parse((await Gateway.PerformRequest<System.Object>(path, body, "POST", parameters).ConfigureAwait(false)).ToString()).First.First.ToObject<JObject>();
     }
