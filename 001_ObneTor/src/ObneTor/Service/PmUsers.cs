@@ -700,9 +700,9 @@ namespace ObneTor.Service
             string  _url = "PmUsers/getByOrgIds";
             IDictionary<string,string> _headers = new Dictionary<string,string>();
             string _body = "";
-            // Array.ToString() returns the type name, not the elements. For example, a string[]
-            // becomes "System.String[]".
-            _headers.Add("ids", ids == null ? null : ids.ToString());
+            // The array is sent as JSON text, so its elements reach the server. For example, a
+            // string[] becomes ["a","b"].
+            _headers.Add("ids", ids == null ? null : JsonConvert.SerializeObject(ids));
             return await Gateway.PerformRequest<System.String[]>(_url, _body, "POST", _headers).ConfigureAwait(false);
         }
         /// <summary>
