@@ -35,9 +35,9 @@ namespace BriveTro {
             iterator.Reset();
             while (iterator.MoveNext()) {
                 Connector target = iterator.Current as Connector;
-                // Scanning stops at the first ref that is not an end or curve connector, so refs
-                // after it are never checked.
-                if (target.ConnectorType != ConnectorType.End && target.ConnectorType != ConnectorType.Curve) break;
+                // Refs that are not end or curve connectors are skipped, and the scan goes on
+                // with the next ref.
+                if (target.ConnectorType != ConnectorType.End && target.ConnectorType != ConnectorType.Curve) continue;
                 if (target.IsConnected && target.Origin.IsAlmostEqualTo(con.Origin)) conR = target;
             }
             return conR;
@@ -88,7 +88,7 @@ namespace BriveTro {
             List<Connector> conR = null;
             if (con.IsConnected) {
                 if (!list.Contains(con.Owner)) list.Add(con.Owner);
-                conR = ReturnConnectedCon(con).ReturnBackCons();
+                conR = ReturnConnectedCon(con)?.ReturnBackCons() ?? new List<Connector>();
             } else {
                 if (!list.Contains(con.Owner)) list.Add(con.Owner);
                 return;
@@ -109,7 +109,7 @@ namespace BriveTro {
             List<Connector> conR = new List<Connector>();
             if (con.IsConnected) {
                 if (!list.Contains(con.Owner)) list.Add(con.Owner);
-                conR = ReturnConnectedCon(con).ReturnBackCons();
+                conR = ReturnConnectedCon(con)?.ReturnBackCons() ?? new List<Connector>();
             } else {
                 if (!list.Contains(con.Owner)) list.Add(con.Owner);
                 return;
