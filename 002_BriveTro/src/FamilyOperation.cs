@@ -55,7 +55,10 @@ namespace BriveTro
              // familySymbol is null and this line throws.
              if (familyName != familySymbol.Family.Name)
              {
-                doc.LoadFamily(path);
+                if (!doc.LoadFamily(path))
+                {
+                    return null;
+                }
             }
 
               // The document is collected again after the possible load, so types from a newly
@@ -138,7 +141,11 @@ namespace BriveTro
 
                 if (familyName != familySymbol.Family.Name)
                 {
-                    doc.LoadFamily(path);
+                    if (!doc.LoadFamily(path))
+                    {
+                        transaction.RollBack();
+                        return null;
+                    }
                 }
 
                 FilteredElementCollector collector1 = new FilteredElementCollector(doc);
@@ -180,6 +187,7 @@ namespace BriveTro
             {
                 TaskDialog.Show("revit", e.ToString());
                 transaction.RollBack();
+                familySymbol = null;
             }
             return familySymbol;
         } 
