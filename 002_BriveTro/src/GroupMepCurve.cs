@@ -238,6 +238,8 @@ namespace BriveTro
             // The first element's centre is both the starting candidate and the fixed point
             // measured from. An empty list throws here.
             refer = mcSeries.ElementAt(0).intersec.position;
+            mcSeries0 = mcSeries.ElementAt(0);
+            mcSeries1 = mcSeries.ElementAt(0);
             foreach (mepCurveSeries mcS in mcSeries)
             {
                 // The candidate is replaced only on a strictly greater distance, so on a tie the
@@ -261,8 +263,8 @@ namespace BriveTro
             // The midpoint between the two extreme centres decides which side of each extreme
             // section faces outward.
             bymost = (weakest + strongest) / 2;
-            // Whichever branch runs, only one of left or right is set from this section. The other
-            // comes from the second test below.
+            // This section's own side decides whether its outer edge is left or right. The other
+            // section's outer edge takes the other one in the second test below.
             if (bymost.DistanceTo_Horizontal(mcSeries1.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
                 left = mcSeries1.intersec.left;
@@ -271,13 +273,14 @@ namespace BriveTro
             {
                 right = mcSeries1.intersec.right;
             }
-            if (bymost.DistanceTo_Horizontal(mcSeries0.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries0.intersec.right))
+            XYZ strongestOuter = bymost.DistanceTo_Horizontal(mcSeries0.intersec.left) >= bymost.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
+            if (bymost.DistanceTo_Horizontal(mcSeries1.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
-                left = mcSeries0.intersec.left;
+                right = strongestOuter;
             }
             else
             {
-                right = mcSeries0.intersec.right;
+                left = strongestOuter;
             }
             outerRange.Add(left);
             outerRange.Add(right);
@@ -304,6 +307,8 @@ namespace BriveTro
                 mcSeries.Add(mepcv.MepCVSectionInfo(pn));
             }
             refer = mcSeries.ElementAt(0).intersec.position;
+            mcSeries0 = mcSeries.ElementAt(0);
+            mcSeries1 = mcSeries.ElementAt(0);
             foreach (mepCurveSeries mcS in mcSeries)
             {
                 if (refer.DistanceTo_Horizontal(mcSeries.ElementAt(0).intersec.position) < mcSeries.ElementAt(0).intersec.position.DistanceTo_Horizontal(mcS.intersec.position))
@@ -331,13 +336,14 @@ namespace BriveTro
             {
                 right = mcSeries1.intersec.right;
             }
-            if (bymost.DistanceTo_Horizontal(mcSeries0.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries0.intersec.right))
+            XYZ strongestOuter = bymost.DistanceTo_Horizontal(mcSeries0.intersec.left) >= bymost.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
+            if (bymost.DistanceTo_Horizontal(mcSeries1.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
-                left = mcSeries0.intersec.left;
+                right = strongestOuter;
             }
             else
             {
-                right = mcSeries0.intersec.right;
+                left = strongestOuter;
             }
             outerRange.Add(left);
             outerRange.Add(right);
@@ -621,6 +627,8 @@ namespace BriveTro
                 mcSeries.Add(mepcv.MepCVSectionInfo(pn));
             }
             refer = mcSeries.ElementAt(0).intersec.position;
+            mcSeries0 = mcSeries.ElementAt(0);
+            mcSeries1 = mcSeries.ElementAt(0);
             foreach (mepCurveSeries mcS in mcSeries)
             {
                 if (refer.DistanceTo_Horizontal(mcSeries.ElementAt(0).intersec.position) < mcSeries.ElementAt(0).intersec.position.DistanceTo_Horizontal(mcS.intersec.position))
@@ -648,13 +656,14 @@ namespace BriveTro
             {
                 right = mcSeries1.intersec.right;
             }
-            if (bymost.DistanceTo_Horizontal(mcSeries0.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries0.intersec.right))
+            XYZ strongestOuter = bymost.DistanceTo_Horizontal(mcSeries0.intersec.left) >= bymost.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
+            if (bymost.DistanceTo_Horizontal(mcSeries1.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
-                left = mcSeries0.intersec.left;
+                right = strongestOuter;
             }
             else
             {
-                right = mcSeries0.intersec.right;
+                left = strongestOuter;
             }
             outerRange.Add(left);
             outerRange.Add(right);
@@ -681,6 +690,8 @@ namespace BriveTro
                 mcSeries.Add(mepcv.MepCVSectionInfo(po));
             }
             refer = mcSeries.ElementAt(0).intersec.position;
+            mcSeries0 = mcSeries.ElementAt(0);
+            mcSeries1 = mcSeries.ElementAt(0);
             foreach (mepCurveSeries mcS in mcSeries)
             {
                 if (refer.DistanceTo_Horizontal(mcSeries.ElementAt(0).intersec.position) < mcSeries.ElementAt(0).intersec.position.DistanceTo_Horizontal(mcS.intersec.position))
@@ -710,13 +721,14 @@ namespace BriveTro
             {
                 right = mcSeries1.intersec.right;
             }
-            if (bymost.DistanceTo_Horizontal(mcSeries0.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries0.intersec.right))
+            XYZ strongestOuter = bymost.DistanceTo_Horizontal(mcSeries0.intersec.left) >= bymost.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
+            if (bymost.DistanceTo_Horizontal(mcSeries1.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
-                left = mcSeries0.intersec.left;
+                right = strongestOuter;
             }
             else
             {
-                right = mcSeries0.intersec.right;
+                left = strongestOuter;
             }
             outerRange.Add(left);
             outerRange.Add(right);
