@@ -269,6 +269,7 @@ namespace BriveTro
             // First pass: find the section centre farthest from the first pipe's centre. That pipe
             // becomes one end.
             startPoint = pipeinfoList.ElementAt(0).intersec.position;
+            pi_SorceIPoint = pipeinfoList.ElementAt(0);
 
             foreach (pipeSeries pi in pipeinfoList)
             {
@@ -282,6 +283,7 @@ namespace BriveTro
             }
             // Second pass: find the centre farthest from that end. It becomes the other end.
             toPoint = startPoint;
+            pi_toIPoint = pi_SorceIPoint;
 
             foreach (pipeSeries pi in pipeinfoList)
             {
@@ -305,14 +307,15 @@ namespace BriveTro
             {
                 pointR = pi_toIPoint.intersec.right;
             }
-            if (midPoint.DistanceTo(pi_SorceIPoint.intersec.left) > midPoint.DistanceTo(pi_SorceIPoint.intersec.right))
+            XYZ sourceOuter = midPoint.DistanceTo(pi_SorceIPoint.intersec.left) >= midPoint.DistanceTo(pi_SorceIPoint.intersec.right) ? pi_SorceIPoint.intersec.left : pi_SorceIPoint.intersec.right;
+            if (midPoint.DistanceTo(pi_toIPoint.intersec.left) > midPoint.DistanceTo(pi_toIPoint.intersec.right))
             {
-                pointL = pi_SorceIPoint.intersec.left;
+                pointR = sourceOuter;
 
             }
             else
             {
-                pointR = pi_SorceIPoint.intersec.right;
+                pointL = sourceOuter;
             }
 
             pointLR.Add(pointL);
@@ -343,6 +346,7 @@ namespace BriveTro
             if (pipeinfoList.Count > 1)
             {
                 startPoint = pipeinfoList.ElementAt(0).intersec.position;
+                pi_SorceIPoint = pipeinfoList.ElementAt(0);
 
                 foreach (pipeSeries pi in pipeinfoList)
                 {
@@ -355,6 +359,7 @@ namespace BriveTro
 
                 }
                 toPoint = startPoint;
+                pi_toIPoint = pi_SorceIPoint;
 
                 foreach (pipeSeries pi in pipeinfoList)
                 {
@@ -376,14 +381,15 @@ namespace BriveTro
                 {
                     pointR = pi_toIPoint.intersec.right;
                 }
-                if (midPoint.DistanceTo(pi_SorceIPoint.intersec.left) > midPoint.DistanceTo(pi_SorceIPoint.intersec.right))
+                XYZ sourceOuter = midPoint.DistanceTo(pi_SorceIPoint.intersec.left) >= midPoint.DistanceTo(pi_SorceIPoint.intersec.right) ? pi_SorceIPoint.intersec.left : pi_SorceIPoint.intersec.right;
+                if (midPoint.DistanceTo(pi_toIPoint.intersec.left) > midPoint.DistanceTo(pi_toIPoint.intersec.right))
                 {
-                    pointL = pi_SorceIPoint.intersec.left;
+                    pointR = sourceOuter;
 
                 }
                 else
                 {
-                    pointR = pi_SorceIPoint.intersec.right;
+                    pointL = sourceOuter;
                 }
 
                 pointLR.Add(pointL);
@@ -424,6 +430,7 @@ namespace BriveTro
             if (pipeinfoList.Count > 1)
             {
                 StartPoint = pipeinfoList.ElementAt(0).intersec.position;
+                pi_SorceIPoint = pipeinfoList.ElementAt(0);
 
                 foreach (pipeSeries pi in pipeinfoList)
                 {
@@ -436,6 +443,7 @@ namespace BriveTro
 
                 }
                 toPoint = StartPoint;
+                pi_toIPoint = pi_SorceIPoint;
 
                 foreach (pipeSeries pi in pipeinfoList)
                 {
@@ -457,14 +465,15 @@ namespace BriveTro
                 {
                     pointR = pi_toIPoint.intersec.right;
                 }
-                if (midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.left) > midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.right))
+                XYZ sourceOuter = midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.left) >= midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.right) ? pi_SorceIPoint.intersec.left : pi_SorceIPoint.intersec.right;
+                if (midPoint.DistanceTo_Horizontal(pi_toIPoint.intersec.left) > midPoint.DistanceTo_Horizontal(pi_toIPoint.intersec.right))
                 {
-                    pointL = pi_SorceIPoint.intersec.left;
+                    pointR = sourceOuter;
 
                 }
                 else
                 {
-                    pointR = pi_SorceIPoint.intersec.right;
+                    pointL = sourceOuter;
                 }
 
                 pointLR.Add(pointL);
@@ -563,6 +572,7 @@ namespace BriveTro
             }
 
             StartPoint = pipeinfoList.ElementAt(0).intersec.position;
+            pi_SorceIPoint = pipeinfoList.ElementAt(0);
 
             foreach (pipeSeries pi in pipeinfoList)
             {
@@ -575,6 +585,7 @@ namespace BriveTro
 
             }
             toPoint = StartPoint;
+            pi_toIPoint = pi_SorceIPoint;
 
             foreach (pipeSeries pi in pipeinfoList)
             {
@@ -596,14 +607,15 @@ namespace BriveTro
             {
                 pointR = pi_toIPoint.intersec.right;
             }
-            if (midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.left) > midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.right))
+            XYZ sourceOuter = midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.left) >= midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.right) ? pi_SorceIPoint.intersec.left : pi_SorceIPoint.intersec.right;
+            if (midPoint.DistanceTo_Horizontal(pi_toIPoint.intersec.left) > midPoint.DistanceTo_Horizontal(pi_toIPoint.intersec.right))
             {
-                pointL = pi_SorceIPoint.intersec.left;
+                pointR = sourceOuter;
 
             }
             else
             {
-                pointR = pi_SorceIPoint.intersec.right;
+                pointL = sourceOuter;
             }
 
             pointLR.Add(pointL);
