@@ -90,6 +90,7 @@ public class BriveTroTests
         Line run = groups[0].ExtractLineInMeps();
         Assert.Equal(19.75, run.Length, 9);
         Assert.Equal(3, groups[0].GetPointWithMepMsgConstDis(6).Count);
+        Assert.True(Ray.GetIntersectionPoint(run, Plane.CreateByNormalAndOrigin(new XYZ(1, 1, 0), new XYZ(5, 20, 0))).IsAlmostEqualTo(new XYZ(5, 20, 9)));
         // a tee where the branch meets the main: the main's two pieces and the branch join it
         using (Transaction t = new Transaction(doc, "tee"))
         {
@@ -110,5 +111,18 @@ public class BriveTroTests
         IList<Pipe> pipes = new[] { 10, 12 }.Select(i => (Pipe)M(doc, i)).ToList();
         Assert.Equal(bands, pipes.Grouped_Pipe1(tolerance).Count);
         Assert.Equal(8.85, pipes.BottomOfPipes(), 9);
+        // the outer edges at x=4, left then right as 10 runs (+X), also with 12 drawn the other way
+        Plane cut = Plane.CreateByNormalAndOrigin(XYZ.BasisX, new XYZ(4, 0, 0));
+        XYZ[] edges = { new XYZ(4, 5.125, 11), new XYZ(4, -0.125, 9) };
+        Assert.True(pipes.Cast<Element>().ToList().OuterRange_Horizontal(cut.Origin).Zip(edges, (a, b) => a.IsAlmostEqualTo(b)).All(x => x));
+        using (Transaction t = new Transaction(doc, "reverse"))
+        {
+            t.Start();
+            ((LocationCurve)pipes[1].Location).Curve = Line.CreateBound(new XYZ(8, 5, 11), new XYZ(0, 5, 11));
+            t.Commit();
+        }
+        Assert.True(pipes.OuterRange(cut).Zip(edges, (a, b) => a.IsAlmostEqualTo(b)).All(x => x));
+        Assert.True(pipes.Cast<Element>().ToList().OuterRange_Horizontal(cut.Origin).Zip(edges, (a, b) => a.IsAlmostEqualTo(b)).All(x => x));
+        Assert.True(pipes.Center_Position(cut).IsAlmostEqualTo(new XYZ(4, 2.5, 10)));
     }
 }

@@ -22,7 +22,7 @@ namespace BriveTro
         /// </summary>
         public static Line GetXLine(XYZ p1, XYZ norm)
         {
-            XYZ xyz = p1 + norm;
+            XYZ xyz = norm;
             Line line = Line.CreateUnbound(p1, xyz);
             return line;
         }
@@ -48,7 +48,9 @@ namespace BriveTro
                 {
                     XYZ from = l.GetEndPoint(0).ProjectToPlane(p);
                     XYZ to = l.GetEndPoint(1).ProjectToPlane(p);
-                    Line curve = Line.CreateUnbound(from, to);
+                    // A line square to the plane projects onto one point, the crossing itself.
+                    if (from.IsAlmostEqualTo(to)) return from;
+                    Line curve = Line.CreateUnbound(from, to - from);
                     result = curve.GetIntersection(l);
                 }
                 else
@@ -57,7 +59,8 @@ namespace BriveTro
                     // An unbound line needs a second point for projecting. Any offset along the
                     // direction works, and 3.0 is only a step size.
                     XYZ to2 = (l.Origin + l.Direction * 3.0).ProjectToPlane(p);
-                    Line curve2 = Line.CreateUnbound(from2, to2);
+                    if (from2.IsAlmostEqualTo(to2)) return from2;
+                    Line curve2 = Line.CreateUnbound(from2, to2 - from2);
                     result = curve2.GetIntersection(l);
                 }
             }
