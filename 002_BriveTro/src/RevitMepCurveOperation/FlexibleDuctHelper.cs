@@ -13,8 +13,8 @@ namespace BriveTro.RevitMepCurveOperation
     {
 
         /// <summary>
-        /// Uses whichever MechanicalSystemType and DuctType the collectors return first; the
-        /// variable names do not guarantee supply air or a flexible type. Needs an open
+        /// Uses whichever MechanicalSystemType and FlexDuctType the collectors return first; the
+        /// variable names do not guarantee supply air. Needs an open
         /// transaction.
         /// </summary>
         public static FlexDuct NewFlexDuct(Document doc , IList<XYZ> points, Level level)
@@ -25,7 +25,7 @@ namespace BriveTro.RevitMepCurveOperation
             ElementId SupplyAirSystemID = MechanicalSystemTypeCollector.ToElementIds().FirstOrDefault();
 
             FilteredElementCollector FlexDuctTypeCollector = new FilteredElementCollector(doc);
-            FlexDuctTypeCollector.OfClass(typeof(DuctType));
+            FlexDuctTypeCollector.OfClass(typeof(FlexDuctType));
             ElementId FlexDuctTypeID = FlexDuctTypeCollector.ToElementIds().FirstOrDefault();
 
             output = FlexDuct.Create(doc, SupplyAirSystemID, FlexDuctTypeID , level.Id,points);
