@@ -40,9 +40,8 @@ namespace BriveTro.RevitMepCurveOperation
             // The MEP vector runs from end point 1 toward end point 0, so swapping the end points
             // of the curve changes the angle by π.
             XYZ l1 = c.GetEndPoint(0) - c.GetEndPoint(1);
-            // The second vector runs from the MEP's end point 1 to the start of l, not along l
-            // itself, so the result depends on where l sits as well as on its direction.
-            XYZ l2 = (l as Curve).GetEndPoint(0) - c.GetEndPoint(1);
+            // The second vector runs along l itself, so only the direction of l matters.
+            XYZ l2 = l.Direction;
             // AngleOnPlaneTo measures counterclockwise about +Z and returns a value in [0, 2π).
             return (l1.AngleOnPlaneTo(l2, XYZ.BasisZ));
         }
@@ -202,7 +201,7 @@ namespace BriveTro.RevitMepCurveOperation
                                 {
                                     // Ids are compared by IntegerValue, so a match means the
                                     // neighbour across the fitting is the same element as mep.
-                                    if (oc.ReturnConnectedCon().Owner.Id.IntegerValue == mep.Id.IntegerValue)
+                                    if (oc.ReturnConnectedCon()?.Owner.Id.IntegerValue == mep.Id.IntegerValue)
                                     {
                                         result = true;
                                     }
@@ -249,10 +248,8 @@ namespace BriveTro.RevitMepCurveOperation
                         {
                             foreach (Connector oc in otherSide_connects)
                             {
-                                // Unlike the overload above, this does not check oc.IsConnected
-                                // first, so an open fitting connector reaches ReturnConnectedCon
-                                // here.
-                                if (oc.ReturnConnectedCon().Owner.Id.IntegerValue == mep.Id.IntegerValue)
+                                // As in the overload above, open fitting connectors are skipped.
+                                if (oc.IsConnected && oc.ReturnConnectedCon()?.Owner.Id.IntegerValue == mep.Id.IntegerValue)
                                 {
                                     // If several fitting connectors lead to mep, the last fitting
                                     // found is the one returned.
@@ -290,7 +287,7 @@ namespace BriveTro.RevitMepCurveOperation
             // appear twice.
             MepGroups[MepGroups.Count - 1].Add(con.Owner as MEPCurve);
 
-            if (con.IsConnected)
+            if (con.IsConnected && ConnectorHelper.ReturnConnectedCon(con) != null)
             {
                 //同方向的连接器
                 Connector con1 = null;
@@ -313,7 +310,7 @@ namespace BriveTro.RevitMepCurveOperation
                     if (c.IsConnected)
                     {
                         MEPCurve mep1 = con.Owner as MEPCurve;
-                        MEPCurve mep2 = c.ReturnConnectedCon().Owner as MEPCurve;
+                        MEPCurve mep2 = c.ReturnConnectedCon()?.Owner as MEPCurve;
                         //判断此风管和另一端的风管是否共线,若共线
                         if (mep1 != null && mep2 != null && mep1.IsOnSameLine(mep2) && mep1.IsNextNeighbour(mep2))
                         {
@@ -361,7 +358,7 @@ namespace BriveTro.RevitMepCurveOperation
                 MepGroups[MepGroups.Count - 1].Add(con.Owner as MEPCurve);
             }
 
-            if (con.IsConnected)
+            if (con.IsConnected && ConnectorHelper.ReturnConnectedCon(con) != null)
             {
                 //同方向的连接器
                 Connector con1 = null;
@@ -384,7 +381,7 @@ namespace BriveTro.RevitMepCurveOperation
                 {
                     //判断此风管和另一端的风管是否相邻（是否相连）
                     MEPCurve mep1 = con.Owner as MEPCurve;
-                    MEPCurve mep2 = con1.ReturnConnectedCon().Owner as MEPCurve;
+                    MEPCurve mep2 = con1.ReturnConnectedCon()?.Owner as MEPCurve;
                     // Same-line curves stay in the current group. Only a curve that also passes
                     // IsNextNeighbour is taken, so it must be joined through the same fitting
                     // chain.
@@ -407,7 +404,7 @@ namespace BriveTro.RevitMepCurveOperation
                     if (c.IsConnected)
                     {
                         MEPCurve mep1 = con.Owner as MEPCurve;
-                        MEPCurve mep2 = c.ReturnConnectedCon().Owner as MEPCurve;
+                        MEPCurve mep2 = c.ReturnConnectedCon()?.Owner as MEPCurve;
                         //判断此风管和另一端的风管是否共线,若不共线
                         if (mep1 != null && mep2 != null && !mep1.IsOnSameLine(mep2) && mep1.IsNextNeighbour(mep2))
                         {
