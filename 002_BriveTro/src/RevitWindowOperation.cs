@@ -33,8 +33,23 @@ namespace BriveTro
         /// </summary>
         public static IWin32Window GetRevitWindow_win32()
         {
-            // Same lookup as GetRevitWindow, so it can be null for the same reason.
-            return Control.FromHandle(GetRevitHandle()) as IWin32Window;
+            // Wraps the host main window handle so it can serve as an owner even when it is not a WinForms control.
+            return new Win32WindowHandle(GetRevitHandle());
+        }
+
+        private sealed class Win32WindowHandle : IWin32Window
+        {
+            private readonly IntPtr handle;
+
+            public Win32WindowHandle(IntPtr handle)
+            {
+                this.handle = handle;
+            }
+
+            public IntPtr Handle
+            {
+                get { return handle; }
+            }
         }
   
     }
