@@ -54,10 +54,9 @@ namespace BriveTro
             double dbx = distance * (point.X - rect.Left );
             double dby = distance *  ( rect.Bottom - point.Y);
 
-            // Directions come from the active view, not the view parameter, so the result is wrong
-            // when the two differ.
-            XYZ xyzvector = uidoc.ActiveView .UpDirection ;
-            XYZ xzvector = uidoc.ActiveView.RightDirection;
+            // Directions come from the view parameter, matching the UIView found above.
+            XYZ xyzvector = view .UpDirection ;
+            XYZ xzvector = view.RightDirection;
 
 
             res = zoomcorners[0] + dbx * xzvector + dby * xyzvector ;
@@ -84,7 +83,7 @@ namespace BriveTro
             Plane plan = null;
             UIDocument uidoc= new UIDocument ( view.Document);
 
-            UIView uiview=BrideZo.Activeuiview(uidoc);
+            UIView uiview=uidoc.GetOpenUIViews().FirstOrDefault((m) => m.ViewId == view.Id) ?? BrideZo.Activeuiview(uidoc);
 
            XYZ zoomcorner = uiview.GetZoomCorners()[0];
 
@@ -155,7 +154,7 @@ namespace BriveTro
             Plane plan = null;
             UIDocument uidoc = new UIDocument(view.Document);
 
-            UIView uiview = BrideZo.Activeuiview(uidoc);
+            UIView uiview = uidoc.GetOpenUIViews().FirstOrDefault((m) => m.ViewId == view.Id) ?? BrideZo.Activeuiview(uidoc);
 
             XYZ zoomcorner = uiview.GetZoomCorners()[0];
 
