@@ -151,6 +151,7 @@ namespace ObneTor.Service
                 {
                     LocalPath = localPath,
                     DownloadCompleteHandler = downloadCompleteHandler,
+                    DownloadFailHandler = downloadFailHandler,
                 };
 
                 WebClient wc = new WebClient();
@@ -165,6 +166,11 @@ namespace ObneTor.Service
         private static void Wc_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
             var dInfo = e.UserState as DownloadInfo;
+            if (e.Error != null || e.Cancelled)
+            {
+                dInfo.DownloadFailHandler.Invoke();
+                return;
+            }
             dInfo.DownloadCompleteHandler.Invoke(dInfo.LocalPath);
         }
 
@@ -181,6 +187,7 @@ namespace ObneTor.Service
         {
             public string LocalPath { get; set; }
             public Action<string> DownloadCompleteHandler;
+            public Action DownloadFailHandler;
         }
     }
 
