@@ -77,9 +77,9 @@ namespace ObneTor.Service
                            modelId != null ? modelId.ToString() : null
             );
             // The score is always sent, even when it was not given, as "0". It uses
-            // double.ToString under the current culture, so 4.5 can become "4,5" in some locales.
+            // double.ToString under the invariant culture, so the decimal separator is always ".".
             sendDatas.Add("score",  
-                           score.ToString()
+                           score.ToString(System.Globalization.CultureInfo.InvariantCulture)
             );
             // Returns the first property value of the response, which must be a JSON object, or
             // the conversion fails.
