@@ -729,9 +729,9 @@ namespace ObneTor.Service
 
             var _body = "";
 
-            // Array.ToString() yields the type name, not the elements, so the value sent is the
-            // same for every array of a given type.
-            _headerParams.Add("ids", ids == null ? null : ids.ToString());
+            // The elements are serialized as a JSON array, so the value sent carries the given
+            // ids.
+            _headerParams.Add("ids", ids == null ? null : Newtonsoft.Json.JsonConvert.SerializeObject(ids));
             return await Gateway.PerformRequest<String[]>(_url, _body, "POST", _headerParams).ConfigureAwait(false);
 
         }
