@@ -126,11 +126,15 @@ namespace BrimeVik.Core.Entities
         /// </summary>
         public void RemoveDocumentCache(int documentId)
         {
-            // This clears the current list, not the list of the closing document, and the closing
-            // path's cache is then dropped as well.
+            // This clears the list of the closing document, and the closing path's cache is then
+            // dropped as well.
             if (this.DocumentsClosing.ContainsKey(documentId))
             {
-                this.DocumentFamilyList.Clear();
+                IDictionary<int?, FamilySymbolData> closingList;
+                if (this.Cache.TryGetValue(this.DocumentsClosing[documentId], out closingList))
+                {
+                    closingList.Clear();
+                }
                 this.RemoveCache(this.DocumentsClosing[documentId]);
                 this.DocumentsClosing.Remove(documentId);
             }
