@@ -348,8 +348,8 @@ namespace BrimeVik.Core.Folders
     }
 
     /// <summary>
-    /// The constructor never calls Initialize, so RootPath stays empty and nothing is created until
-    /// a caller sets it up.
+    /// The constructor calls Initialize, so the default root under the temp path and its
+    /// sub-folders are created on construction.
     /// </summary>
     public sealed class TemporaryFolder : AbstractFolder
     {
@@ -376,6 +376,7 @@ namespace BrimeVik.Core.Folders
         private TemporaryFolder()
             : base("")
         {
+            this.Initialize("");
         }
 
         public string GetInstallerFile(string versionNumber)
