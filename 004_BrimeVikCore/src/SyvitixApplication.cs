@@ -147,8 +147,8 @@ namespace BrimeVik.Core
         /// </summary>
         public string CopyFileToRuntimeFolder(string fileName, bool ignoreOnFileNotFound = false)
         {
-            // A rooted path is reduced to its file name for the runtime copy, but the
-            // program-folder search below still uses the full fileName argument.
+            // A rooted path is reduced to its file name for the runtime copy and for the
+            // program-folder search below.
             string str = (Path.IsPathRooted(fileName) ? Path.GetFileName(fileName) : fileName);
             if (string.IsNullOrWhiteSpace(str))
             {
@@ -161,7 +161,7 @@ namespace BrimeVik.Core
             {
                 return fileInfo.FullName;
             }
-            FileInfo fileInfo1 = new DirectoryInfo(this.ProgramPath).EnumerateFiles(fileName, SearchOption.AllDirectories).FirstOrDefault<FileInfo>();
+            FileInfo fileInfo1 = new DirectoryInfo(this.ProgramPath).EnumerateFiles(str, SearchOption.AllDirectories).FirstOrDefault<FileInfo>();
             if (fileInfo1 == null)
             {
                 if (!ignoreOnFileNotFound)
