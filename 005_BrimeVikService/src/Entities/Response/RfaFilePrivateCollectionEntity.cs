@@ -14,7 +14,7 @@ namespace BrimeVik.Service.Entities.Response
 
         public override bool Equals(object obj)
         {
-            var other = obj as RfaFileCollectionEntity;
+            var other = obj as RfaFilePrivateCollectionEntity;
             return other != null && Equals(other);
         }
 
@@ -29,7 +29,7 @@ namespace BrimeVik.Service.Entities.Response
             }
         }
 
-        protected bool Equals(RfaFileCollectionEntity other)
+        protected bool Equals(RfaFilePrivateCollectionEntity other)
         {
             return List.Count == other.List.Count && List.Intersect(other.List).Count() == other.List.Count &&Equals(Page, other.Page);
         }
