@@ -5,6 +5,7 @@ namespace BrimeVik.Service.Exceptions
     {
         public Md5NotFoundException(string message) : base(message)
         {
+            Code = Common.Constants.Md5NotFoundCode;
             
         }
     }
