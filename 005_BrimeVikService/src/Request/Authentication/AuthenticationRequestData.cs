@@ -33,16 +33,16 @@ namespace BrimeVik.Service.Request.Authentication
 
         /// <summary>Gets a value indicating whether the request may be rebuilt once more.</summary>
         /// <value><c>true</c> if a retry is allowed; otherwise, <c>false</c>.</value>
-        internal static bool CanRetry => RetryTimes < MaxRetryTimes;
+        internal bool CanRetry => RetryTimes < MaxRetryTimes;
 
         /// <summary>Gets or sets the nonce.</summary>
         /// <value>The nonce.</value>
         [RequestDataProperty(RequestDataType = RequestDataType.Query, Alias = "nonce")]
         internal string Nonce { get; set; }
 
-        /// <summary>Gets or sets how many times requests have been rebuilt.</summary>
+        /// <summary>Gets or sets how many times this request has been rebuilt.</summary>
         /// <value>The retry times.</value>
-        private static int RetryTimes { get; set; }
+        private int RetryTimes { get; set; }
 
         /// <summary>Gets the maximum number of rebuilds.</summary>
         /// <value>The maximum retry times.</value>
@@ -51,8 +51,7 @@ namespace BrimeVik.Service.Request.Authentication
         /// <inheritdoc />
         protected override bool OnRebuilding()
         {
-            // The counter is static and never reset here, so after three rebuilds in total, no
-            // request anywhere in the process is rebuilt again.
+            // The counter belongs to this request, so each request is rebuilt at most three times.
             if (!CanRetry)
             {
                 return false;
