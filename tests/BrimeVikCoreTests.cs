@@ -60,6 +60,9 @@ public class BrimeVikCoreTests
 
     class Fixed : NetworkDetector { readonly bool r; public Fixed(bool r) { this.r = r; } public override bool DetectNetwork() => r; }
 
+    class UnregisteredAttribute : AopMethodAttribute { public UnregisteredAttribute() : base("Unregistered") { } }
+    [Aop] public class Box : ContextBoundObject { [Unregistered] public int Size() => 4; }
+
     public interface INotInBrimeVik { }
     [DefaultImplementation(typeof(INotInBrimeVik))] public class NotInBrimeVik : INotInBrimeVik { }
 
@@ -177,6 +180,9 @@ public class BrimeVikCoreTests
         Assert.Equal(5, shelf.Count());
         Assert.Equal(5, shelf.Count());
         Assert.Equal(2, times);
+        // an aspect that no interceptor is registered for is skipped
+        var box = new Box();
+        Assert.Equal(4, box.Size());
     }
 
     [Fact]

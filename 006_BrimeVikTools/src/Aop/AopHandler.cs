@@ -50,6 +50,7 @@ namespace BrimeVik.Tools.Aop
                 //根据注册的切面类名，挑选出所有相应切面处理器
                 var aspects = attributes?.Select(attr => attr.AspectName).Distinct()
                     .Select(aspectName => Interceptors.ContainsKey(aspectName) ? Interceptors[aspectName] : null)
+                    .Where(interceptor => interceptor != null)
                     .ToList();
                 // Distinct above means an aspect named by several attributes runs its hooks once
                 // per call.
