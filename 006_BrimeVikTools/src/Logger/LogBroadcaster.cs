@@ -70,9 +70,9 @@ namespace BrimeVik.Tools.Logger
 
         public void ErrorFormat(string format, params object[] args)
         {
-            // The formatted text goes through Error(object), so the sender is resolved from the
-            // stack frame of this method, not the original caller.
-            Error(string.Format(format, args));
+            // The sender is resolved from the caller's stack frame before the formatted text is logged.
+            var sender = new StackTrace().GetFrame(1).GetMethod().ReflectedType.GetFullName();
+            Error(sender, string.Format(format, args));
         }
 
         public void Info( string sender, object o)
@@ -90,8 +90,9 @@ namespace BrimeVik.Tools.Logger
 
         public void InfoFormat(string format, params object[] args)
         {
-            // As with ErrorFormat, the resolved sender is this class.
-            Info(string.Format(format, args));
+            // As with ErrorFormat, the sender is resolved from the caller's stack frame.
+            var sender = new StackTrace().GetFrame(1).GetMethod().ReflectedType.GetFullName();
+            Info(sender, string.Format(format, args));
         }
 
         private void OnLogGenerated(LogType type, string sender, object body)
