@@ -150,6 +150,7 @@ namespace BrimeVik.Tools.Network
         }
         public void Dispose()
         {
+            if (Worker.IsBusy) { Disposing = true; Stop(); return; }
             Dispose(true);
             GC.SuppressFinalize(this);
         }
