@@ -20,11 +20,10 @@ namespace BrimeVik.Tools.OS
                 if (data == null)
                     return;
 
-                // A bare file name gives an empty directory, and CreateDirectory then throws, so
-                // nothing is written.
+                // A bare file name gives an empty directory, which needs no creating.
                 var directory = Path.GetDirectoryName(fileName);
 
-                if (!Directory.Exists(directory))
+                if (!string.IsNullOrEmpty(directory) && !Directory.Exists(directory))
                     Directory.CreateDirectory(directory);
 
                 var json = JsonConvert.SerializeObject(data);
@@ -74,7 +73,7 @@ namespace BrimeVik.Tools.OS
 
                 var directory = Path.GetDirectoryName(fileName);
 
-                if (!Directory.Exists(directory))
+                if (!string.IsNullOrEmpty(directory) && !Directory.Exists(directory))
                     Directory.CreateDirectory(directory);
 
                 var json = JsonConvert.SerializeObject(data);
