@@ -75,9 +75,8 @@ namespace BrimeVik.Tools.OS
 			{
 				using (var key = root.OpenSubKey(subkey, false))
 				{
-					// When the parent key is missing this returns true, while an exception returns
-					// false.
-					return key?.GetSubKeyNames().Any(keyName => keyName == name) ?? true;
+					// When the parent key is missing this returns false, as does an exception.
+					return key?.GetSubKeyNames().Any(keyName => keyName == name) ?? false;
 				}
 			}
 			catch (Exception e)
