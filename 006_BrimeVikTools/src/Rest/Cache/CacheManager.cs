@@ -52,7 +52,13 @@ namespace BrimeVik.Tools.Rest.Cache
                                 caches.Remove(cache);
                         }
                 },
-                GetCaches = () => Caches.Values.SelectMany(caches => caches).ToList()
+                GetCaches = () => Caches.Values.SelectMany(caches =>
+                {
+                    lock (caches)
+                    {
+                        return caches.ToList();
+                    }
+                }).ToList()
             };
 
             Sweeper.Start();
@@ -118,7 +124,13 @@ namespace BrimeVik.Tools.Rest.Cache
         {
             var caches = GetCaches(request.GetType());
 
-            return caches?.Remove(new RequestCache(request, null)) ?? true;
+            if (caches == null)
+                return true;
+
+            lock (caches)
+            {
+                return caches.Remove(new RequestCache(request, null));
+            }
         }
 
         private void CacheFromQueue()
@@ -162,19 +174,23 @@ namespace BrimeVik.Tools.Rest.Cache
         {
             var caches = GetCaches(request.GetType());
 
-            return caches?.FirstOrDefault(cache => cache.Request.Equals(request));
+            if (caches == null)
+                return null;
+
+            lock (caches)
+            {
+                return caches.FirstOrDefault(cache => cache.Request.Equals(request));
+            }
         }
 
         /// <summary>
         /// Creates the set on first use, so it never returns null. The check and the add are
-        /// separate steps, and Add throws if another thread adds the same type in between.
+        /// a single atomic step, so concurrent callers share the same set.
         /// </summary>
         private HashSet<RequestCache> GetCaches(Type type)
         {
-            if (!Caches.ContainsKey(type))
-                Caches.Add(type, new HashSet<RequestCache>());
-
-            return Caches[type];
+            return ((ConcurrentDictionary<Type, HashSet<RequestCache>>)Caches)
+                .GetOrAdd(type, _ => new HashSet<RequestCache>());
         }
 
         private bool IsValidCachingRequest(RequestData request)
