@@ -91,8 +91,9 @@ namespace BrimeVik.UI.Entities
                 VerticalContentAlignment = System.Windows.VerticalAlignment.Center,
                 Margin = new System.Windows.Thickness(5)
             };
-            // IsValid is updated only for fields that must not be empty, and only after the text
-            // changes, so it starts false.
+            // Fields that may be empty are always valid; for the others IsValid is updated only
+            // after the text changes, so it starts false.
+            IsValid = AllowEmpty;
             if(!AllowEmpty)
             {
                 textbox.TextChanged += (a , b) =>
