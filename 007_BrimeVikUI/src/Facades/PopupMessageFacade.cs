@@ -84,10 +84,11 @@ namespace BrimeVik.UI.Facades
                         // and starts unloading.
                         TimeConsumed += 100;
                         OnPropertyChanged("PercentageConsumed");
-                        if (TotalTime <= TimeConsumed)
+                        if (TotalTime <= TimeConsumed && !UnLoading)
                         {
                             // Setting UnLoading starts the fade-out and hides the message 200 ms
                             // later.
+                            Timer.Dispose();
                             UnLoading = true;
                         }
                     });
