@@ -225,12 +225,17 @@ namespace BrimeVik.UI.Facades
                 window.Owner = SyvitixViewManager.Manager.MainWindow;
                 window.ShowDialog();
             });
-            // Each facade subscribes to ThemeChanged and never unsubscribes, so the theme manager
-            // keeps it alive.
+            // Each facade subscribes to ThemeChanged through a weak reference, so the theme manager
+            // does not keep it alive.
+            WeakReference<RfaFileEntityFacade> weakSelf = new WeakReference<RfaFileEntityFacade>(this);
             ThemeManager.Instance.ThemeChanged += (a, b) =>
             {
-                OnPropertyChanged("MainColorBrush");
-                OnPropertyChanged("FamilyActiveBorderBrush");
+                RfaFileEntityFacade self;
+                if (weakSelf.TryGetTarget(out self))
+                {
+                    self.OnPropertyChanged("MainColorBrush");
+                    self.OnPropertyChanged("FamilyActiveBorderBrush");
+                }
             };
         }
 
