@@ -131,7 +131,7 @@ public class BrimeVikUITests : IClassFixture<BrimeVikUIFixture>
 
     static async Task CompanyTree()
     {
-        await SignIn("alice@example.com", "alice123");
+        var user = await SignIn("alice@example.com", "alice123");
         var types = TypeAdapter.ToCategoryTreeNodeEntities(await CRUDInterface<PmCompanyModelType>.Find(JsonConvert.SerializeObject(new { where = new { companyInfoId = "c1" } })));
         Assert.Equal(("Doors and windows", CategoryTreeType.MODEL_TYPE), (types.Single().NameZh, types.Single().Type));
         Assert.Equal("Fire doors", types.Single().Children.Single().NameZh);
@@ -148,6 +148,13 @@ public class BrimeVikUITests : IClassFixture<BrimeVikUIFixture>
         q.Add("uploadeByCompanyId", apply.CategoryId);
         var files = await CRUDInterface<PmModelFile>.Find(JObject.FromObject(new { skip = 0, limit = 30, fields = new[] { "tag" }, order = "uploadDate DESC", where = q }).ToString());
         Assert.Equal("Casement window", files.Single().ToRfaFileEntity().Name);
+        // the tree CompanyViewModel builds for a company without organisations: an empty organisation root
+        var vm = new CompanyViewModel();
+        vm.OnInitialized();
+        UserManager.Manager.User = new UserEntity { Id = user.Id, AccessToken = user.AccessToken, SessionId = "c3", CompanyInfoId = "c3" };
+        for (var i = 0; i < 50 && (vm.Model == null || vm.IsLoading); i++) await Task.Delay(100);
+        Assert.Empty(vm.CategoryTree[1].Children);
+        Assert.True(vm.Model != null && !vm.IsLoading);
     }
 
     /// <summary>PlaceFamily as a facade's PlaceCommand calls it; the callback ends the placing.</summary>

@@ -31,6 +31,7 @@ namespace BrimeVik.UI.ViewModels
         private DateTime LastSearchFamilyCollectionRequestTime { get; set; } = DateTime.MinValue;
         private List<CategoryTreeFacade> _categoryTree;
         private CategoryTreeFacade _selectedCategory;
+        private int _familyRequestVersion;
 
         #region Data binding
         public List<CategoryTreeFacade> CategoryTree
@@ -298,8 +299,8 @@ namespace BrimeVik.UI.ViewModels
             });
         }
         /// <summary>
-        /// async void: the caller is not awaited, and IsLoading stays true if any service call
-        /// throws.
+        /// async void: the caller is not awaited; if any service call throws, no tree is built and
+        /// IsLoading is reset.
         /// </summary>
         private async void RefreshCategory(Action callback = null)
         {
@@ -329,56 +330,65 @@ namespace BrimeVik.UI.ViewModels
             {
                 modelTypeSub
             };
-            var typeDef = await ObneTor.Service.CRUDInterface<ObneTor.PmCompanyModelType>.Find(JsonConvert.SerializeObject(new
+            try
             {
-                where = new
+                var typeDef = await ObneTor.Service.CRUDInterface<ObneTor.PmCompanyModelType>.Find(JsonConvert.SerializeObject(new
                 {
-                    companyInfoId = UserManager.Manager.User.CompanyInfoId
-                }
-            }));
-            modelTypeSub.Children = TypeAdapter.ToCategoryTreeNodeEntities(typeDef);
+                    where = new
+                    {
+                        companyInfoId = UserManager.Manager.User.CompanyInfoId
+                    }
+                }));
+                modelTypeSub.Children = TypeAdapter.ToCategoryTreeNodeEntities(typeDef);
 
-            var orgnization = new CategoryTreeNodeEntity()
-            {
-                CategoryId = "Orgnization",
-                NameZh = "组织机构"
-            };
-            categories.Add(orgnization);
-            var orgDef = await ObneTor.Service.PmCompanyOrgs.getByCompanyId(UserManager.Manager.User.CompanyInfoId, false, false, null);
-            orgnization.Children = TypeAdapter.ToCategoryTreeNodeEntities(orgDef);
+                var orgnization = new CategoryTreeNodeEntity()
+                {
+                    CategoryId = "Orgnization",
+                    NameZh = "组织机构"
+                };
+                categories.Add(orgnization);
+                var orgDef = await ObneTor.Service.PmCompanyOrgs.getByCompanyId(UserManager.Manager.User.CompanyInfoId, false, false, null);
+                orgnization.Children = TypeAdapter.ToCategoryTreeNodeEntities(orgDef);
 
-            var supplier = new CategoryTreeNodeEntity()
-            {
-                CategoryId = "Supply",
-                NameZh = "供应商"
-            };
-            categories.Add(supplier);
-            var supplierSub = new CategoryTreeNodeEntity()
-            {
-                CategoryId = "SupplySub",
-                NameZh = "供应商分类"
-            };
-            supplier.Children = new List<CategoryTreeNodeEntity>
-            {
-                supplierSub
-            };
-            var supplierDef = await ObneTor.Service.PmCompanySuppliers.getGroups(UserManager.Manager.User.CompanyInfoId);
-            supplierSub.Children = TypeAdapter.ToCategoryTreeNodeEntities(supplierDef);
-            // Approved supplier applications are hung under the group whose id matches groupId.
-            // Applications with no matching group are skipped.
-            var supplierApply = await ObneTor.Service.PmCompanySuppliers.getSupplierApply(new { enable = true, status = 1, applierId = UserManager.Manager.User.CompanyInfoId });
-            foreach (JObject apply in supplierApply.Value<JArray>("data"))
-            {
-                var group = FindCategoryById(supplierSub.Children, apply.Value<string>("groupId"));
-                if (group == null)
+                var supplier = new CategoryTreeNodeEntity()
                 {
-                    continue;
-                }
-                if (group.Children == null)
+                    CategoryId = "Supply",
+                    NameZh = "供应商"
+                };
+                categories.Add(supplier);
+                var supplierSub = new CategoryTreeNodeEntity()
                 {
-                    group.Children = new List<CategoryTreeNodeEntity>();
+                    CategoryId = "SupplySub",
+                    NameZh = "供应商分类"
+                };
+                supplier.Children = new List<CategoryTreeNodeEntity>
+                {
+                    supplierSub
+                };
+                var supplierDef = await ObneTor.Service.PmCompanySuppliers.getGroups(UserManager.Manager.User.CompanyInfoId);
+                supplierSub.Children = TypeAdapter.ToCategoryTreeNodeEntities(supplierDef);
+                // Approved supplier applications are hung under the group whose id matches groupId.
+                // Applications with no matching group are skipped.
+                var supplierApply = await ObneTor.Service.PmCompanySuppliers.getSupplierApply(new { enable = true, status = 1, applierId = UserManager.Manager.User.CompanyInfoId });
+                foreach (JObject apply in supplierApply.Value<JArray>("data"))
+                {
+                    var group = FindCategoryById(supplierSub.Children, apply.Value<string>("groupId"));
+                    if (group == null)
+                    {
+                        continue;
+                    }
+                    if (group.Children == null)
+                    {
+                        group.Children = new List<CategoryTreeNodeEntity>();
+                    }
+                    group.Children.Add(TypeAdapter.SupplierApplyToCategoryTreeNodeEntity(apply));
                 }
-                group.Children.Add(TypeAdapter.SupplierApplyToCategoryTreeNodeEntity(apply));
+            }
+            catch (Exception)
+            {
+                // On a service error no tree is built; the next sign-in loads it again.
+                IsLoading = false;
+                return;
             }
 
             // A wrapper node with a null id is built only so that its converted children become
@@ -405,9 +415,13 @@ namespace BrimeVik.UI.ViewModels
                         c.IsSelected = false;
                     });
                 };
-                // Children[0] must exist. The model-type and supplier roots always have one; the
-                // organisation root relies on the loaded organisations being non-empty.
-                category.Children[0].IsExpanded = true;
+                // The first child is expanded when there is one; the organisation root may have
+                // none when no organisations were loaded.
+                var firstChild = category.Children?.FirstOrDefault();
+                if (firstChild != null)
+                {
+                    firstChild.IsExpanded = true;
+                }
                 // One model is added per root, in tree order, so that SwitchModel(index) finds the
                 // right one.
                 AddModel(new Models.FamilyListModel(category));
@@ -424,76 +438,94 @@ namespace BrimeVik.UI.ViewModels
                 return;
             }
             IsLoading = true;
+            var request = ++_familyRequestVersion;
             var companyInfoId = UserManager.Manager.User.CompanyInfoId;
             // Records are kept only if their del value is 3, 4 or 6, their status is non-zero and
             // enable is 1.
             var del = new { inq = new[] { 3, 4, 6 } };
             var status = new { neq = 0 };
             var bimServer = BimServer.Instance;
-            // With the compatible-only setting on, the tags are limited to those matching the
-            // running Revit version; otherwise null is passed for the version.
-            var tags = await bimServer.GetCompatibleVersionTags(SettingsManager.Instance.CompatibleModelOnly ? SyvitixRuntime.CurrentRuntime.RevitVersion : (int?)null);
-            var q = JObject.FromObject(new
+            try
             {
-                companyInfoId,
-                del,
-                status,
-                enable = 1,
-                fileType = "rfa",
-                tag = new { inq = tags }
-            });
-            // Category must be non-null here. A type not listed adds no category condition.
-            switch (Category.Model.Type)
-            {
-                case CategoryTreeType.MODEL_TYPE:
-                    q.Add("companyTypeId", Category.CategoryId);
-                    break;
-                case CategoryTreeType.ORGNIZATION:
-                    q.Add("companyOrgId", Category.CategoryId);
-                    break;
-                case CategoryTreeType.COMPANY:
-                    q.Add("uploadeByCompanyId", Category.CategoryId);
-                    break;
-                case CategoryTreeType.SUPPLY_GROUP:
-                    // For a supplier group, every company beneath it at any depth is collected
-                    // into one inq list.
-                    q.Add("uploadeByCompanyId", new JObject() { { "inq", GetSuppliers(Category.Model) } });
-                    break;
-            }
-            if (!string.IsNullOrWhiteSpace(Keyword))
-            {
-                // The keyword is sent as a like condition on fileName.
-                q.Add("and", new JArray() {
-                    new JObject()
-                    {
+                // With the compatible-only setting on, the tags are limited to those matching the
+                // running Revit version; otherwise null is passed for the version.
+                var tags = await bimServer.GetCompatibleVersionTags(SettingsManager.Instance.CompatibleModelOnly ? SyvitixRuntime.CurrentRuntime.RevitVersion : (int?)null);
+                var q = JObject.FromObject(new
+                {
+                    companyInfoId,
+                    del,
+                    status,
+                    enable = 1,
+                    fileType = "rfa",
+                    tag = new { inq = tags }
+                });
+                // No selected category, or a type not listed, adds no category condition.
+                switch (Category?.Model.Type)
+                {
+                    case CategoryTreeType.MODEL_TYPE:
+                        q.Add("companyTypeId", Category.CategoryId);
+                        break;
+                    case CategoryTreeType.ORGNIZATION:
+                        q.Add("companyOrgId", Category.CategoryId);
+                        break;
+                    case CategoryTreeType.COMPANY:
+                        q.Add("uploadeByCompanyId", Category.CategoryId);
+                        break;
+                    case CategoryTreeType.SUPPLY_GROUP:
+                        // For a supplier group, every company beneath it at any depth is collected
+                        // into one inq list.
+                        q.Add("uploadeByCompanyId", new JObject() { { "inq", GetSuppliers(Category.Model) } });
+                        break;
+                }
+                if (!string.IsNullOrWhiteSpace(Keyword))
+                {
+                    // The keyword is sent as a like condition on fileName.
+                    q.Add("and", new JArray() {
+                        new JObject()
                         {
-                            "fileName",new JObject(){
-                                { "like", Keyword }
+                            {
+                                "fileName",new JObject(){
+                                    { "like", Keyword }
+                                }
                             }
                         }
-                    }
-                });
-            }
-            // Pages count from 1. For example, page 3 with a capacity of 20 gives skip 40 and
-            // limit 20.
-            var filter = JObject.FromObject(new
-            {
-                skip = (CurrentPage - 1) * PageCapacity,
-                limit = PageCapacity,
-                fields = new[] { "tag" },
-                order = "uploadDate DESC",
-                where = q
-            });
-            // The count uses the bare where clause, so the total ignores paging.
-            ItemsCount = await ObneTor.Service.CRUDInterface<ObneTor.PmModelFile>.Count(q.ToString());
-            var files = await ObneTor.Service.CRUDInterface<ObneTor.PmModelFile>.Find(filter.ToString());
-            // If files is null, the previous list stays on screen.
-            if (files != null)
-            {
-                FamilyCollection = files.Select(o =>
+                    });
+                }
+                // Pages count from 1. For example, page 3 with a capacity of 20 gives skip 40 and
+                // limit 20.
+                var filter = JObject.FromObject(new
                 {
-                    return RfaFileEntityFacade.Create(TypeAdapter.ToRfaFileEntity(o), RfaFileEntityFacade.Source.Company);
-                }).ToList();
+                    skip = (CurrentPage - 1) * PageCapacity,
+                    limit = PageCapacity,
+                    fields = new[] { "tag" },
+                    order = "uploadDate DESC",
+                    where = q
+                });
+                // The count uses the bare where clause, so the total ignores paging.
+                var count = await ObneTor.Service.CRUDInterface<ObneTor.PmModelFile>.Count(q.ToString());
+                var files = await ObneTor.Service.CRUDInterface<ObneTor.PmModelFile>.Find(filter.ToString());
+                // A newer request has started meanwhile; only its results are shown.
+                if (request != _familyRequestVersion)
+                {
+                    return;
+                }
+                ItemsCount = count;
+                // If files is null, the previous list stays on screen.
+                if (files != null)
+                {
+                    FamilyCollection = files.Select(o =>
+                    {
+                        return RfaFileEntityFacade.Create(TypeAdapter.ToRfaFileEntity(o), RfaFileEntityFacade.Source.Company);
+                    }).ToList();
+                }
+            }
+            catch (Exception)
+            {
+                // On a service error the previous list and count stay on screen.
+            }
+            if (request != _familyRequestVersion)
+            {
+                return;
             }
             callback?.Invoke();
             IsLoading = false;
