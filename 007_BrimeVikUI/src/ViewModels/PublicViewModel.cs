@@ -28,6 +28,7 @@ namespace BrimeVik.UI.ViewModels
 	class PublicViewModel : FilterViewModel
 	{
 		private List<CategoryTreeFacade> _categoryTree;
+		private int _familyRequestVersion;
 		public List<CategoryTreeFacade> CategoryTree
 		{
 			get { return _categoryTree; }
@@ -215,7 +216,7 @@ namespace BrimeVik.UI.ViewModels
             {
                 // An empty keyword while search results are showing leaves search. It goes back to
                 // the tab visited before, or to the first root if that was the search tab itself.
-                SelectedRootCategory = LastVisitCategory == SearchTab ? CategoryTree.FirstOrDefault() : LastVisitCategory;
+                SelectedRootCategory = (LastVisitCategory == null || LastVisitCategory == SearchTab) ? CategoryTree.FirstOrDefault() : LastVisitCategory;
                 SearchTab.Show = false;
             }
             else
@@ -291,7 +292,17 @@ namespace BrimeVik.UI.ViewModels
 			if(UserManager.Manager.User != null)
 			{
 				IsLoading = true;
-				var array = await CRUDInterface<PmCategory>.Find("");
+				IList<PmCategory> array;
+				try
+				{
+					array = await CRUDInterface<PmCategory>.Find("");
+				}
+				catch (Exception)
+				{
+					// On a service error no tree is built; the next sign-in loads it again.
+					IsLoading = false;
+					return;
+				}
 				var newCategoryTree = new CategoryTreeFacade(new CategoryTreeNodeEntity()
 				{
 					Children = array.ToCategoryTreeNodeEntities(),
@@ -342,45 +353,62 @@ namespace BrimeVik.UI.ViewModels
 			if (UserManager.Manager.User != null)
 			{
 				IsLoading = true;
-				// Lists one page of the selected category by Tag "like" its code, most popular
-				// first. Passing null for the runtime version when CompatibleModelOnly is off
-				// leaves the version set to GetCompatibleVersionTags.
-				JObject where = JObject.FromObject(new
+				var request = ++_familyRequestVersion;
+				try
 				{
-					IsDeleted = 2,
-					Status = 4,
-					Type = 1,
-					TypeExt = "rfa",
-					Tag = new
+					// Lists one page of the selected category by Tag "like" its code, most popular
+					// first. Passing null for the runtime version when CompatibleModelOnly is off
+					// leaves the version set to GetCompatibleVersionTags.
+					JObject where = JObject.FromObject(new
 					{
-						like = Category.Model.Code
-					},
-					CompatibleVersionTags = new
-					{
-						inq = await BimServer.Instance.GetCompatibleVersionTags(
-							SettingsManager.Instance.CompatibleModelOnly ? (int?)SyvitixRuntime.CurrentRuntime.RevitVersion : null)
-					},
-				});
+						IsDeleted = 2,
+						Status = 4,
+						Type = 1,
+						TypeExt = "rfa",
+						Tag = new
+						{
+							like = Category.Model.Code
+						},
+						CompatibleVersionTags = new
+						{
+							inq = await BimServer.Instance.GetCompatibleVersionTags(
+								SettingsManager.Instance.CompatibleModelOnly ? (int?)SyvitixRuntime.CurrentRuntime.RevitVersion : null)
+						},
+					});
 
-				JObject filter = JObject.FromObject(new
-				{
-					Skip = (CurrentPage - 1) * PageCapacity,
-					Limit = PageCapacity,
-					Include = new string[] { "tag" },
-					Sort = "heatCount DESC",
-					Where = where
-				});
+					JObject filter = JObject.FromObject(new
+					{
+						Skip = (CurrentPage - 1) * PageCapacity,
+						Limit = PageCapacity,
+						Include = new string[] { "tag" },
+						Sort = "heatCount DESC",
+						Where = where
+					});
                 
-                // The count uses only the where clause, so ItemsCount reflects all pages, not just
-                // this one.
-                ItemsCount = await CRUDInterface<PmModelFile>.Count(where.ToString());
-                var _modelFiles = await CRUDInterface<PmModelFile>.Find(filter.ToString());
-                // If Find returns null, the previous page's families stay on screen.
-                if (_modelFiles != null)
-                {
-                    FamilyCollection = _modelFiles.Select(o => RfaFileEntityFacade.Create(o.ToRfaFileEntity(), false)).ToList();
-                }
-
+                    // The count uses only the where clause, so ItemsCount reflects all pages, not just
+                    // this one.
+                    var count = await CRUDInterface<PmModelFile>.Count(where.ToString());
+                    var _modelFiles = await CRUDInterface<PmModelFile>.Find(filter.ToString());
+                    // A newer request has started meanwhile; only its results are shown.
+                    if (request != _familyRequestVersion)
+                    {
+                        return;
+                    }
+                    ItemsCount = count;
+                    // If Find returns null, the previous page's families stay on screen.
+                    if (_modelFiles != null)
+                    {
+                        FamilyCollection = _modelFiles.Select(o => RfaFileEntityFacade.Create(o.ToRfaFileEntity(), false)).ToList();
+                    }
+				}
+				catch (Exception)
+				{
+					// On a service error the previous list and count stay on screen.
+				}
+				if (request != _familyRequestVersion)
+				{
+					return;
+				}
                 callback?.Invoke();
 				IsLoading = false;
 				RaiseCanExecuteChanged();
@@ -390,9 +418,9 @@ namespace BrimeVik.UI.ViewModels
 		{
 			if(SearchTab.IsSelected && string.IsNullOrWhiteSpace(Keyword))
 			{
-				// This assumes LastVisitCategory was set by an earlier Search. If it is null here,
-				// the property access throws.
-				if (LastVisitCategory.CategoryId != SearchTab.CategoryId)
+				// It goes back to the tab visited before search, or to the first root if there was
+				// none or it was the search tab itself.
+				if (LastVisitCategory != null && LastVisitCategory.CategoryId != SearchTab.CategoryId)
 				{
 					SelectedRootCategory = LastVisitCategory;
 				}
@@ -405,82 +433,103 @@ namespace BrimeVik.UI.ViewModels
 			else
 			{
 				IsLoading = true;
+				var request = ++_familyRequestVersion;
 
-				JObject where = JObject.FromObject(new
-				{
-					// Search excludes IsDeleted 0 with neq, whereas the category listing requires
-					// IsDeleted equal to 2.
-					IsDeleted = new
-					{
-						neq = 0
-					},
-					Status = 4,
-					Type = 1,
-					TypeExt = "rfa",
-					Name = new
-					{
-						like = Keyword,
-						options = "i"
-					},
-					CompatibleVersionTags = new
-					{
-						inq = await BimServer.Instance.GetCompatibleVersionTags(
-							SettingsManager.Instance.CompatibleModelOnly ? (int?)SyvitixRuntime.CurrentRuntime.RevitVersion : null)
-					}
-				});
-
-				string array;
-				array = await PmCategories.getCatByMfFilter(JObject.FromObject(new
-				{
-					Where = where
-				}).ToString());
-
-				// If the category response is not valid JSON, the search tree becomes empty and
-				// the file search still runs.
-				IList <PmCategory> pmCategories = new List<PmCategory>();
 				try
 				{
-					pmCategories = JsonConvert.DeserializeObject<IList<PmCategory>>(array);
-				}
-				catch (JsonReaderException)
-				{
-				}
-
-				var component = pmCategories.ToCategoryTreeNodeEntitiesFromNested();
-				SearchTab.Children = component.Select(o => new CategoryTreeFacade(o, IconProvider)
-				{
-					Parent = SearchTab
-				}).ToList();
-				SearchTab.IsSelected = true;
-				SearchTab.Show = true;
-				// The categoryCode condition is added after the category query, so the search tree
-				// always lists every matching category, while the file list narrows to the chosen
-				// sub-category.
-				if (Category.Model.CategoryId != null)
-				{
-					where["categoryCode"] = new JObject()
+					JObject where = JObject.FromObject(new
 					{
-						["like"] = Category.Model.Code
-					};
+						// Search excludes IsDeleted 0 with neq, whereas the category listing requires
+						// IsDeleted equal to 2.
+						IsDeleted = new
+						{
+							neq = 0
+						},
+						Status = 4,
+						Type = 1,
+						TypeExt = "rfa",
+						Name = new
+						{
+							like = Keyword,
+							options = "i"
+						},
+						CompatibleVersionTags = new
+						{
+							inq = await BimServer.Instance.GetCompatibleVersionTags(
+								SettingsManager.Instance.CompatibleModelOnly ? (int?)SyvitixRuntime.CurrentRuntime.RevitVersion : null)
+						}
+					});
+
+					string array;
+					array = await PmCategories.getCatByMfFilter(JObject.FromObject(new
+					{
+						Where = where
+					}).ToString());
+					// A newer request has started meanwhile; only its results are shown.
+					if (request != _familyRequestVersion)
+					{
+						return;
+					}
+
+					// If the category response is not valid JSON, the search tree becomes empty and
+					// the file search still runs.
+					IList <PmCategory> pmCategories = new List<PmCategory>();
+					try
+					{
+						pmCategories = JsonConvert.DeserializeObject<IList<PmCategory>>(array);
+					}
+					catch (JsonReaderException)
+					{
+					}
+
+					var component = pmCategories.ToCategoryTreeNodeEntitiesFromNested();
+					SearchTab.Children = component.Select(o => new CategoryTreeFacade(o, IconProvider)
+					{
+						Parent = SearchTab
+					}).ToList();
+					SearchTab.IsSelected = true;
+					SearchTab.Show = true;
+					// The categoryCode condition is added after the category query, so the search tree
+					// always lists every matching category, while the file list narrows to the chosen
+					// sub-category.
+					if (Category.Model.CategoryId != null)
+					{
+						where["categoryCode"] = new JObject()
+						{
+							["like"] = Category.Model.Code
+						};
+					}
+
+                    //搜索结果后台按热度排序
+                    JObject filter = JObject.FromObject(new
+                    {
+                        Skip = (CurrentPage - 1) * PageCapacity,
+                        Limit = PageCapacity,
+                        Include = new string[] { "tag" },
+                        Sort = "heatCount DESC",
+                        Where = where
+                    });
+
+                    var count = await CRUDInterface<PmModelFile>.Count(where.ToString());
+                    var _modelFiles = await CRUDInterface<PmModelFile>.Find(filter.ToString());
+                    if (request != _familyRequestVersion)
+                    {
+                        return;
+                    }
+                    ItemsCount = count;
+                    if (_modelFiles != null)
+                    {
+                        FamilyCollection = _modelFiles.Select(o => RfaFileEntityFacade.Create(o.ToRfaFileEntity(), false)).ToList();
+                    }
 				}
-
-                //搜索结果后台按热度排序
-                JObject filter = JObject.FromObject(new
-                {
-                    Skip = (CurrentPage - 1) * PageCapacity,
-                    Limit = PageCapacity,
-                    Include = new string[] { "tag" },
-                    Sort = "heatCount DESC",
-                    Where = where
-                });
-
-                ItemsCount = await CRUDInterface<PmModelFile>.Count(where.ToString());
-                var _modelFiles = await CRUDInterface<PmModelFile>.Find(filter.ToString());
-                if (_modelFiles != null)
-                {
-                    FamilyCollection = _modelFiles.Select(o => RfaFileEntityFacade.Create(o.ToRfaFileEntity(), false)).ToList();
-                }
-
+				catch (Exception)
+				{
+					// On a service error the previous list and count stay on screen.
+				}
+				if (request != _familyRequestVersion)
+				{
+					return;
+				}
                 callback?.Invoke();
 				IsLoading = false;
 				RaiseCanExecuteChanged();
