@@ -20,6 +20,8 @@ namespace BrimeVik.UI.Views
         /// </summary>
         public virtual ICommand ConfirmCommand { get; }
 
+        private Key pressedKey = Key.None;
+
         protected ModalWindow()
         {
             this.TitlebarHeight = 36;
@@ -28,8 +30,9 @@ namespace BrimeVik.UI.Views
             this.ShowMinButton = false;
             this.ShowMaxRestoreButton = false;
 
-            // KeyUp is used instead of KeyDown, so the key that opened the dialog does not trigger
-            // its own Escape or Return on release.
+            // KeyUp is used instead of KeyDown, and only for a key that was also pressed in this window,
+            // so the key that opened the dialog does not trigger its own Escape or Return on release.
+            this.PreviewKeyDown += (s, e) => this.pressedKey = e.Key;
             this.KeyUp += ModalWindow_KeyUp;
 
             // Setting DialogResult closes the window; it only works when the window was opened
@@ -44,6 +47,11 @@ namespace BrimeVik.UI.Views
         private void ModalWindow_KeyUp(object sender, KeyEventArgs e)
         {
             // CanExecute is checked first, so an override can turn off keyboard cancel or confirm.
+            if (e.Key != this.pressedKey)
+            {
+                return;
+            }
+
             if (e.Key == Key.Escape && this.CancelCommand.CanExecute(null))
             {
                 this.CancelCommand.Execute(null);
