@@ -12,6 +12,8 @@ namespace BrimeVik.UI.Chrome {
         public static readonly DependencyProperty AddressProperty =
             DependencyProperty.RegisterAttached("Address", typeof (string), typeof (ChromeControl));
 
+        private bool _browserAdded;
+
         public ChromeControl() {
             InitializeComponent();
         }
@@ -39,6 +41,9 @@ namespace BrimeVik.UI.Chrome {
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e) {
+            if (_browserAdded) {
+                return;
+            }
             try {
                 // The browser type is resolved by name at run time. If any step below throws, the
                 // grid keeps only the loading image.
@@ -53,6 +58,7 @@ namespace BrimeVik.UI.Chrome {
                 var handler = Delegate.CreateDelegate(eventInfo.EventHandlerType, this, methodInfo);
                 eventInfo.AddEventHandler(browser, handler);
                 BrowserContainer.Children.Add(browser);
+                _browserAdded = true;
             }
             catch {
             }
