@@ -138,6 +138,7 @@ namespace ComponentStatics
 
       if (x.Y.isAlmostEqualTo(y.Y))
       {
+        if (x.X.isAlmostEqualTo(y.X)) return 0;
         if (x.X < y.X) return 1;
         return -1;
       }
