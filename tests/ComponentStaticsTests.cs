@@ -48,10 +48,14 @@ public class ComponentStaticsTests
             Assert.Equal(1.0, (double)ws.Cells[3, 6].Value);
             Assert.Equal(150.0, (double)ws.Cells[3, 8].Value, 6);
         }
-        // an element without the level parameter: nothing is written
-        FileInfo none = ExcelWay.GetFileInfo(dir, "none");
-        ExcelWay.WriteExcel0(none, new Dictionary<Element, double> { { E(doc, 10), 1 }, { E(doc, 31), 1 } }, "Volume", "Sum");
-        Assert.False(File.Exists(none.FullName));
+        // an element without the level parameter: its level cell is left empty
+        var noLevel = new Dictionary<Element, double> { { E(doc, 10), 1 }, { E(doc, 31), 1 } };
+        FileInfo none = ExcelWay.GetFileInfo(dir, "none"), none1 = ExcelWay.GetFileInfo(dir, "none1");
+        ExcelWay.WriteExcel0(none, noLevel, "Volume", "Sum");
+        ExcelWay.WriteExcel1(none1, noLevel, "Wall", "Volume", "Sum");
+        foreach (FileInfo f in new[] { none, none1 })
+            using (var p = new ExcelPackage(f))
+                Assert.Null(p.Workbook.Worksheets.Single(w => w.Name != "Walls").Cells[2, 3].Value);
     }
 
     [Fact]
@@ -68,8 +72,18 @@ public class ComponentStaticsTests
             Assert.Equal(10.0, (double)walls.Cells[8, 4].Value, 6);
             Assert.Equal(" : Generic - 200mm", walls.Cells[8, 2].Value);
             Assert.Equal("Height:1", walls.Cells[1, 2].Value);
+            Assert.Equal("Formwork:" + walls.Cells[8, 5].Value, walls.Cells[1, 6].Value);
             Assert.Equal(1.0, (double)fl.Cells[8, 4].Value, 6);
             Assert.Equal(0, Convert.ToInt32(fl.Cells[8, 5].Value));
+        }
+        // the sheet-named layout gives the same height and M3 total
+        FileInfo f1 = ExcelWay.GetFileInfo(Temp(), "muban1");
+        ExcelWay.WriteExcelMuban1(f1, areas, heights, "Wall", "Area", "Height", "Formwork");
+        using (var p = new ExcelPackage(f1))
+        {
+            ExcelWorksheet walls = p.Workbook.Worksheets["Walls"];
+            Assert.Equal("Height:1", walls.Cells[1, 2].Value);
+            Assert.Equal(10.093, (double)walls.Cells[8, 6].Value, 3);
         }
     }
 

@@ -108,9 +108,8 @@ namespace ComponentStatics
                             worksheet.Cells[i, 1].Value = ele.Key.Id;
                             worksheet.Cells[i, 2].Value = ele.Key.Name;
                             // The level comes from a shared parameter looked up by GUID. An
-                            // element without it returns null here, the call throws, and the catch
-                            // below saves nothing and shows nothing.
-                            worksheet.Cells[i, 3].Value = ele.Key.get_Parameter(new Guid("e2119c15-40c3-46db-8aba-2d965c27034b")).AsValueString();
+                            // element without it leaves the cell empty.
+                            worksheet.Cells[i, 3].Value = ele.Key.get_Parameter(new Guid("e2119c15-40c3-46db-8aba-2d965c27034b"))?.AsValueString();
                             worksheet.Cells[i, 4].Value = ele.Value;
                             i++;
                             sum += ele.Value;
@@ -129,7 +128,7 @@ namespace ComponentStatics
             }
             catch (System.Exception ex)
             {
-
+                System.Windows.MessageBox.Show("", "Fail");
             }
         }
         /// <summary>
@@ -187,7 +186,7 @@ namespace ComponentStatics
                         {
                             worksheet.Cells[i, 1].Value = ele.Key.Id;
                             worksheet.Cells[i, 2].Value = ele.Key.Name;
-                            worksheet.Cells[i, 3].Value = ele.Key.get_Parameter(new Guid("e2119c15-40c3-46db-8aba-2d965c27034b")).AsValueString();
+                            worksheet.Cells[i, 3].Value = ele.Key.get_Parameter(new Guid("e2119c15-40c3-46db-8aba-2d965c27034b"))?.AsValueString();
                             if (sheetName == "Support")
                             {
                                 worksheet.Cells[i, 4].Value = ele.Key.get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString();
@@ -338,7 +337,7 @@ namespace ComponentStatics
                                 // FirstOrDefault takes the first element of the same category. If
                                 // none exists, the default pair contributes a Value of 0.
                                 worksheet.Cells[8, 5].Value = (ele.Value) * 0.09290 / 3.28084 + (eleDoubleDic.FirstOrDefault(delegate (KeyValuePair<Element, double> e) { return e.Key.Category.Id.IntegerValue == ele.Key.Category.Id.IntegerValue; }).Value) * 0.09290;
-                                worksheet.Cells[1, 6].Value = sumName + ":" + ((ele.Value) * 0.09290 / 3.28084 + (eleDoubleDic.FirstOrDefault(delegate (KeyValuePair<Element, double> e) { return e.Key.Category.Id.IntegerValue == ele.Key.Category.Id.IntegerValue; }).Value) * 0.09290 / (3.28084 * 3.28084));
+                                worksheet.Cells[1, 6].Value = sumName + ":" + ((ele.Value) * 0.09290 / 3.28084 + (eleDoubleDic.FirstOrDefault(delegate (KeyValuePair<Element, double> e) { return e.Key.Category.Id.IntegerValue == ele.Key.Category.Id.IntegerValue; }).Value) * 0.09290);
                             });
                         }
                         else
@@ -468,12 +467,11 @@ namespace ComponentStatics
                             }
                             eleDoubleListtwoone.ForEach(delegate (KeyValuePair<Element, double> ele)
                             {
-                                // This value is divided by 10.7639, not by 3.28084 as in
-                                // WriteExcelMuban0.
-                                worksheet.Cells[1, 2].Value = hightName + ":" + Math.Round((ele.Value) / 10.7639, 6);
+                                // Feet to metres, as in WriteExcelMuban0.
+                                worksheet.Cells[1, 2].Value = hightName + ":" + Math.Round((ele.Value) / 3.28084, 6);
                                 worksheet.Cells[7, 6].Value = "M3:";
-                                worksheet.Cells[8, 6].Value = (ele.Value) * 929.0304 / 10.7639 + (eleDoubleDic.FirstOrDefault(delegate (KeyValuePair<Element, double> e) { return e.Key.Category.Id.IntegerValue == ele.Key.Category.Id.IntegerValue; }).Value) * 929.0304 / 10000;
-                                worksheet.Cells[1, 8].Value = sumName + ":" + ((ele.Value) * 929.0304 / 10.7639 + (eleDoubleDic.FirstOrDefault(delegate (KeyValuePair<Element, double> e) { return e.Key.Category.Id.IntegerValue == ele.Key.Category.Id.IntegerValue; }).Value) * 929.0304 / 10000);
+                                worksheet.Cells[8, 6].Value = (ele.Value) * 929.0304 / 10000 / 3.28084 + (eleDoubleDic.FirstOrDefault(delegate (KeyValuePair<Element, double> e) { return e.Key.Category.Id.IntegerValue == ele.Key.Category.Id.IntegerValue; }).Value) * 929.0304 / 10000;
+                                worksheet.Cells[1, 8].Value = sumName + ":" + ((ele.Value) * 929.0304 / 10000 / 3.28084 + (eleDoubleDic.FirstOrDefault(delegate (KeyValuePair<Element, double> e) { return e.Key.Category.Id.IntegerValue == ele.Key.Category.Id.IntegerValue; }).Value) * 929.0304 / 10000);
                             });
                         }
                         else
