@@ -47,7 +47,7 @@ namespace ComponentStatics
 
         public int GetHashCode(Parameter obj)
         {
-            return obj.AsString().GetHashCode();
+            return obj.Element.Id.GetHashCode();
         }
     }
 
@@ -76,18 +76,19 @@ namespace ComponentStatics
             foreach (FailureMessageAccessor failure in failures)
             {
                 FailureDefinitionId id = failure.GetFailureDefinitionId();
-                // Severity is read from the accessor, not the message, so every message in the
-                // loop sees the same value.
-                FailureSeverity fseverity = failuresAccessor.GetSeverity();
+                // Severity is read from each message, so every message in the loop is judged
+                // on its own.
+                FailureSeverity fseverity = failure.GetSeverity();
                 if (fseverity == FailureSeverity.Warning)
                 {
                     failuresAccessor.DeleteWarning(failure);
                 }
                 else
                 {
-                    // The first non-warning stops the loop and asks for the commit to go ahead,
+                    // The first non-warning stops the loop and asks for the transaction to be rolled back,
                     // leaving later messages untouched.
-                    return FailureProcessingResult.ProceedWithCommit;
+                    isRollback = true;
+                    return FailureProcessingResult.ProceedWithRollBack;
                 }
             }
 
