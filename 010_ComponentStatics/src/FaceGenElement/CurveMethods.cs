@@ -24,16 +24,16 @@ namespace FaceGenElement
             pts = pts.Select(p => transform.Inverse.OfPoint(p)).ToList();
 
             double minX = pts.Select(p => p.X).Min();
-            double minY = pts.Select(p => p.Y).Min();
+            double minZ = pts.Select(p => p.Z).Min();
 
             double maxX = pts.Select(p => p.X).Max();
             double maxZ = pts.Select(p => p.Z).Max();
 
             var result = new List<XYZ>();
-            // Corners run min-min, max-min, max-max, min-max, with Y giving the lower value and Z
-            // the upper one.
-            result.Add(new XYZ(minX, minY, 0).ToBase(transform));
-            result.Add(new XYZ(maxX, minY, 0).ToBase(transform));
+            // Corners run min-min, max-min, max-max, min-max, with Z giving both the lower and
+            // the upper value.
+            result.Add(new XYZ(minX, minZ, 0).ToBase(transform));
+            result.Add(new XYZ(maxX, minZ, 0).ToBase(transform));
             result.Add(new XYZ(maxX, maxZ, 0).ToBase(transform));
             result.Add(new XYZ(minX, maxZ, 0).ToBase(transform));
             return result;
