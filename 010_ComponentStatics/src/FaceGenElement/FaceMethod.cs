@@ -25,7 +25,7 @@ namespace FaceGenElement
                 {
                     // Edges are appended in the order the face gives them, since Append needs each
                     // curve to start where the previous one ended.
-                    CurveLoopNew.Append(e.AsCurve());
+                    CurveLoopNew.Append(e.AsCurveFollowingFace(face));
                 }
 
                 CurveLoopList.Add(CurveLoopNew);

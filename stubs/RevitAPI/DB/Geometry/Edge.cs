@@ -8,6 +8,8 @@ namespace Autodesk.Revit.DB
         private readonly Curve curve;
         internal Edge(Curve curve) { this.curve = curve; }
         public Curve AsCurve() => curve.Clone();
+        // a stand-in face's edges are made from its loops, so they already run along them
+        public Curve AsCurveFollowingFace(Face face) => AsCurve();
         public double ApproximateLength => curve.Length;
         public IList<XYZ> Tessellate() => curve.Tessellate();
         public XYZ Evaluate(double param) => curve.Evaluate(param, true);
