@@ -29,8 +29,7 @@ namespace CreateBricks
                 tempX -= brickInfo.Length;
             }
             long tempY = 0;
-            // The rows cover 0 through Height inclusive. After the loop, tempY is one step above
-            // the last row and is used as the top of the clip strips.
+            // The rows cover 0 through Height inclusive.
             while (tempY <= brickInfo.Height)
             {
                 long length = brickInfo.Length;
@@ -56,28 +55,29 @@ namespace CreateBricks
                 {
                     GeoBrick brick = enumerator.Current;
                     List<IntPoint> clipperRegion = new List<IntPoint>();
+                    long stripTopY = brick.Location.Y + brickInfo.Height;
                     // The left edge of the strip is LeftX when the brick starts at or before
                     // LeftX, or whenever LeftX is not positive.
                     if (brick.Startx <= LeftX || LeftX <= 0)
                     {
-                        clipperRegion.Add(new IntPoint(LeftX, tempY));
+                        clipperRegion.Add(new IntPoint(LeftX, stripTopY));
                     }
                     else
                     {
-                        clipperRegion.Add(new IntPoint(brick.Startx, tempY));
+                        clipperRegion.Add(new IntPoint(brick.Startx, stripTopY));
                     }
                     if (brick.EndLocation.X >= RightX)
                     {
-                        clipperRegion.Add(new IntPoint(RightX, tempY));
+                        clipperRegion.Add(new IntPoint(RightX, stripTopY));
                     }
                     else
                     {
-                        clipperRegion.Add(new IntPoint(brick.EndLocation.X, tempY));
+                        clipperRegion.Add(new IntPoint(brick.EndLocation.X, stripTopY));
                     }
 
-                    // The lower corners reach down one Height from the final tempY.
-                    clipperRegion.Add(new IntPoint(brick.EndLocation.X, tempY - brickInfo.Height));
-                    clipperRegion.Add(new IntPoint(LeftX, tempY - brickInfo.Height));
+                    // The lower corners reach down one Height from the top of the brick's row strip.
+                    clipperRegion.Add(new IntPoint(brick.EndLocation.X, stripTopY - brickInfo.Height));
+                    clipperRegion.Add(new IntPoint(LeftX, stripTopY - brickInfo.Height));
 
                     List<List<IntPoint>> infulenceList = new List<List<IntPoint>>();
                     for (int j = 0; j < RegionProfiles.Count; j++)
