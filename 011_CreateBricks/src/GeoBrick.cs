@@ -29,7 +29,7 @@ namespace CreateBricks
         private string m_Std;
         /// <summary>
         /// Needs at least two profiles, or indexing profiles[1] throws. The list passed in is kept
-        /// by reference and may be reordered.
+        /// by reference and the point order of its profiles may be reversed.
         /// </summary>
         public GeoBrick(List<List<IntPoint>> profiles, BrickType brickType, string name)
         {
@@ -42,10 +42,11 @@ namespace CreateBricks
             foreach (var pf in profiles)
                 area += Clipper.Area(pf);
 
-            // A negative total signed area reverses the order of the profile list, not the points
-            // inside each profile, so which profile counts as the first one changes.
+            // A negative total signed area reverses the points inside each profile; the order of
+            // the profile list stays, so the first profile remains the first one.
             if (area < 0)
-                profiles.Reverse();
+                foreach (var pf in profiles)
+                    pf.Reverse();
             CreateLength = profiles[0].Max(pt => pt.X) - profiles[0].Min(pt => pt.X);
             CreateWidth = profiles[0].Max(pt => pt.Y) - profiles[0].Min(pt => pt.Y);
             CreateHeight = profiles[1].Max(pt => pt.Z) - profiles[1].Min(pt => pt.Z);
