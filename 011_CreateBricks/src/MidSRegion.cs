@@ -529,7 +529,7 @@ namespace CreateBricks
                                           select sj).First<SJData>().X - tempX - cb.Width, cb.CreateLength, cb.Location.X, cb.EndLocation.X, tempY);
                         tempX = (from sj in SjDataList
                                  where sj.X - tempX > 0L && sj.X - tempX < m_BrickInfo.Length
-                                 select sj).First<SJData>().X + cb.CreateLength - tempX;
+                                 select sj).First<SJData>().X + cb.CreateLength;
                     }
                 }
             }
