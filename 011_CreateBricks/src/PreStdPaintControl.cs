@@ -32,7 +32,9 @@ namespace CreateBricks
                     {
                         // Old elements must be deleted before new ones are added, because
                         // revitIdList is then extended with the new ids.
-                        m_Doc.Doc.ActiveView.Delete(m_Doc.Doc.GetElement(revitId).Id);
+                        Element _oldElement = m_Doc.Doc.GetElement(revitId);
+                        if (_oldElement != null)
+                            m_Doc.Doc.ActiveView.Delete(_oldElement.Id);
                     }
                     this.m_GeoBrickMap[keyValue].ClearRegion();
                     m_Doc.Doc.ActiveView.GetElement(m_GeoBrickMap[keyValue].regionId).setOverride(ColorsForRvtCON.COLOR_GREY, RevitElementTypeEN.FILLEDREGION);
@@ -270,9 +272,9 @@ namespace CreateBricks
                     ModelCurve _line2 = m_Doc.Doc.ActiveView.Document.Create.NewModelCurve(horLine2, m_Doc.Doc.GetElement(new ElementId(BuiltInCategory.OST_Lines)).View(m_Doc.Axis.RenderView));
                     this.m_GeoBrickMap[key].revitIdList.Add(_line2.Id);
                     m_IsReferenceList.Add(true);
-                    // The dimension measures between the start points of the two lines.
+                    // The dimension measures between the start point of the first line and the end point of the second.
                     _refs.Append(_line1.GeometryCurve.GetEndPointReference(0));
-                    _refs.Append(_line2.GeometryCurve.GetEndPointReference(0));
+                    _refs.Append(_line2.GeometryCurve.GetEndPointReference(1));
                     // Label height is a quarter of the way up the box. For example, with a bottom
                     // at 0 and a top at 4, Z is 1.
                     XYZ _dimensionPoint = new XYZ(0.0, 0.0, (this.m_GeoBrickMap[key].outBox.topFace.First().Z - this.m_GeoBrickMap[key].outBox.bottomFace.First().Z) * 0.25 + this.m_GeoBrickMap[key].outBox.bottomFace.First().Z);
@@ -437,8 +439,9 @@ namespace CreateBricks
                     if (info.type == typeof(SourceGrid.Cells.Button))
                     {
                         SourceGrid.Cells.Button _stdCell = ResultRequest.Result.ToCell().GetCell(info.caption) as SourceGrid.Cells.Button;
-                        // Button click handlers are attached every time this runs, so repeated
-                        // refreshes add the same handler more than once.
+                        // Button click handlers are detached before being attached, so repeated
+                        // refreshes keep a single handler.
+                        _stdCell.Click -= info.Handler;
                         _stdCell.Click += info.Handler;
                     }
                 }
@@ -473,7 +476,7 @@ namespace CreateBricks
                 // 清除标签
                 FilteredElementCollector _indollector = new FilteredElementCollector(m_Doc.Doc, m_Doc.Doc.ActiveView.Id);
                 _indollector.OfClass(typeof(TextNote));
-                foreach (var e in _indollector)
+                foreach (var e in _indollector.ToList())
                 {
                     var _ele1 = (e as TextNote).GetTypeId();
                     var _ele2 = (m_Doc.Doc.GetElement(_ele1) as TextNoteType).Id == this.m_TextNoteType;
