@@ -15,11 +15,11 @@ public class CreateBricksTests
     private static List<List<IntPoint>> Rect(long x0, long y0, long x1, long y1) =>
         new List<List<IntPoint>> { new List<IntPoint> { new IntPoint(x0, y0), new IntPoint(x1, y0), new IntPoint(x1, y1), new IntPoint(x0, y1) } };
 
-    // a wall face 2400 × 600 mm in its elevation (X along, Z up, feet), with or without a joint at 1200 mm
-    private static List<List<List<IntPoint>>> Profiles(bool joint)
+    // a wall face 2400 × 600 mm in its elevation (X along, Z up, feet), with or without a joint (at 1200 mm unless given)
+    private static List<List<List<IntPoint>>> Profiles(bool joint, double at = 1200)
     {
         var face = new List<List<XYZ>> { new List<XYZ> { XYZ.Zero, new XYZ(2400 / 304.8, 0, 0), new XYZ(2400 / 304.8, 0, 600 / 304.8), new XYZ(0, 0, 600 / 304.8) } };
-        var joins = joint ? new List<JoinData> { new JoinData(new XYZ(1200 / 304.8, 0, 0), 24000, true) } : new List<JoinData>();
+        var joins = joint ? new List<JoinData> { new JoinData(new XYZ(at / 304.8, 0, 0), 24000, true) } : new List<JoinData>();
         return new ProfileMgr(new List<List<List<XYZ>>> { face }, new List<long>(), joins, Mid()).GetWallProflies();
     }
 
@@ -35,6 +35,8 @@ public class CreateBricksTests
         Assert.Equal(38, cut.Count);
         // the 240 mm opening at the joint is left out on both sides of it
         Assert.All(cut, p => Assert.True(p[0].Max(pt => pt.X) <= 108000 || p[0].Min(pt => pt.X) >= 132000));
+        // a joint at the wall's end takes its half of the opening out of the wall and adds nothing outside it
+        Assert.All(Profiles(true, 0), p => Assert.True(p[0].Min(pt => pt.X) >= 12000));
     }
 
     [Fact]
@@ -50,10 +52,14 @@ public class CreateBricksTests
         var odd = new MidSRegion(Rect(12000, 12600, 100000, 17900), Mid()) { LeftX = 0, RightX = 100000, SjDataList = new List<SJData>() }.createBrickList();
         Assert.Equal(12000, odd.First(b => b.Points.Count > 0).Points.Min(pt => pt.X));
         Assert.All(odd.SelectMany(b => b.Points), pt => Assert.InRange(pt.X, 12000, 100000));
+        // a course laid from 10 mm in, with a joint 10 mm past its first brick, ends
+        var late = new MidSRegion(Rect(12000, 12600, 100000, 17900), Mid()) { LeftX = 1000, RightX = 100000, SjDataList = new List<SJData> { new SJData(new JoinData(XYZ.Zero, 0, true)) { X = 26000 } } };
+        Assert.True(System.Threading.Tasks.Task.Run(() => late.createBrickList()).Wait(10000));
         // the bottom region lays its bricks in the rows up to one brick height
         var down = new DownSRegion(Rect(0, 0, 60000, 10600), new DownBrickInfo(24000, 11500, 5300, 1000, 0, 1000, 0, 0, 0) { Name = "D" }) { LeftX = 0, RightX = 60000 }.createBrickList();
         Assert.Equal(Enumerable.Range(0, 8), down.Select(b => b.Num));
         Assert.All(down.SelectMany(b => b.Points), pt => Assert.True(pt.X <= 60000 && pt.Y <= 10600));
+        Assert.Equal(new long[] { 0, 0, 0, 0, 5300, 5300, 5300, 5300 }, down.Select(b => b.Points.Min(pt => pt.Y)));
     }
 
     [Fact]
@@ -132,6 +138,8 @@ public class CreateBricksPreviewTests
         Assert.All(regions, r => Assert.Equal(32, ((FilledRegionType)doc.GetElement(r.GetTypeId())).BackgroundPatternId.IntegerValue));
         Assert.NotNull(((Autodesk.Revit.DB.View)doc.GetElement(new ElementId(30))).GetElementOverrides(regions[0].Id).ProjectionFillColor);
         Assert.Equal(2, new FilteredElementCollector(doc).OfClass(typeof(Dimension)).GetElementCount());
+        // the dimension measures the brick's height, 53 mm
+        Assert.All(new FilteredElementCollector(doc).OfClass(typeof(Dimension)).Cast<Dimension>(), d => Assert.Equal(53 / 304.8, d.Value.Value, 6));
         var notes = new FilteredElementCollector(doc, new ElementId(30)).OfClass(typeof(TextNote)).Cast<TextNote>().Select(n => n.Text).ToList();
         Assert.Contains(notes, n => n.EndsWith("m²") && n.StartsWith("0."));
         // the cut bricks' sizes with their counts (the 20 mm end pieces at the joint), then the total

@@ -49,7 +49,7 @@ namespace CreateBricks
             // 创建第二个布尔计算Path
             List<List<IntPoint>> joinInsRects = new List<List<IntPoint>>();
             List<List<IntPoint>> joinUninRects = new List<List<IntPoint>>();
-            // 挖洞实际上取布尔结果集的补集，用Xor更直接，避免用交集或反向的麻烦
+            // 挖洞实际上取布尔结果集的补集，用Difference更直接，避免用交集或反向的麻烦
             // 生成挖洞的多边形
             foreach (var face in originIntFaces)
             {
@@ -76,20 +76,20 @@ namespace CreateBricks
                     }
                 }
             }
-            // Xor of the face with the opening rectangles takes each opening out of the face where
-            // the two overlap.
+            // Difference of the face and the opening rectangles takes each opening out of the face
+            // where the two overlap.
             Clipper _ce = new Clipper();
             _ce.AddPaths(faceIntPts.ToList(), PolyType.ptSubject, true);
             _ce.AddPaths(joinInsRects, PolyType.ptClip, true);
             PolyTree _pt = new PolyTree();
-            _ce.Execute(ClipType.ctXor, _pt);
+            _ce.Execute(ClipType.ctDifference, _pt);
             // 获取Jion布尔运算后留下来的面，是一个面内带空洞的PolyTree，
             joinToProfile = GetFacesbyPolyTree(_pt);
             // 证物处于一半的简洁状态，处理一下使其初步简洁
             // 首先，应该获取处理独立的接缝简洁条件（0.5/6.5/12.5/18.5）组合具体实现 以及 （-0.5/5.5/11.5/17.5）组合具体实现
             // 根据接缝线优先级原则，需要将面切分成多个PolyTree的Face
             List<List<List<List<IntPoint>>>> separatedBricks = new List<List<List<List<IntPoint>>>>();
-            // Each Xor result face is cut once by a vertical line through a seam position, so no
+            // Each result face is cut once by a vertical line through a seam position, so no
             // piece spans across a joint.
             foreach (var face in joinToProfile)
             {
@@ -156,7 +156,7 @@ namespace CreateBricks
                 }
                 separatedBricks.Add(temp);
             }
-            // The result is rebuilt from the split pieces, so the unsplit Xor faces are dropped.
+            // The result is rebuilt from the split pieces, so the unsplit faces are dropped.
             joinToProfile.Clear();
             foreach (var subFaces in separatedBricks)
             {
@@ -404,8 +404,8 @@ namespace CreateBricks
         private void GetFacebyPolyNode(PolyNode polyNode, List<List<List<IntPoint>>> faces)
         {
             List<List<IntPoint>> face = new List<List<IntPoint>>();
-            // Holes whose first and last points share a Y value get no contour, but an empty face
-            // is still added for them.
+            // Holes whose first and last points share a Y value get no contour, and no face is
+            // added for them.
             if(!(polyNode.IsHole && polyNode.Contour.Last().Y == polyNode.Contour.First().Y))
             {
                 // 添加轮廓线
@@ -426,19 +426,21 @@ namespace CreateBricks
                         face.Add(node.Contour);
                 }
             }
-            // The face is added even when the check above skipped it, so callers can receive empty
+            // The face is added only when the check above kept it, so callers receive no empty
             // faces.
-            faces.Add(face);
+            if (face.Count > 0)
+                faces.Add(face);
             // 继续处理嵌套的多边形，一个多边形是整体与孔洞的添加
             if(polyNode.ChildCount>0)
             {
-                // Walks all descendants, not only direct children, so nested nodes may be visited
-                // again through the recursion.
-                foreach(var node in polyNode.GetAllChilds())
+                // Walks the children of each hole, so each nested island is visited once and
+                // hole contours are not turned into faces.
+                foreach(var node in polyNode.Childs)
                 {
                     if (polyNode.IsOpen == false)
                     {
-                        GetFacebyPolyNode(node, faces);
+                        foreach (var island in node.Childs)
+                            GetFacebyPolyNode(island, faces);
                     }                    
                 }
             }
