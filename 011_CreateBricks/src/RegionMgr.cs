@@ -85,7 +85,7 @@ namespace CreateBricks
                         isUpdate2 = true;
                     }
                 }
-            } while (isUpdate1 || isUpdate2);
+            } while (isUpdate1);
             // Prints every level through the library's point formatter for inspection only; YList
             // is not changed here.
             for (int i = 0; i < YList.Count; i++)
