@@ -476,9 +476,8 @@ namespace CreateBricks
                 Usage = Usage.RenderTargetOutput
             };
 
-            // The Debug flag needs the Direct3D debug layer to be installed; without it device
-            // creation fails.
-            Device.CreateWithSwapChain(DriverType.Hardware, DeviceCreationFlags.Debug, desc, out device, out swapChain);
+            // No creation flags are set, so the device does not need the Direct3D debug layer.
+            Device.CreateWithSwapChain(DriverType.Hardware, DeviceCreationFlags.None, desc, out device, out swapChain);
 
             context = device.ImmediateContext;
 
@@ -580,8 +579,8 @@ namespace CreateBricks
                     //	return output;
                     //}			 
                     //                    }";
-            // Both branches of the pixel shader write zero in every channel, so every pixel comes
-            // out transparent black whatever its normal.
+            // The pixel shader returns the vertex colour; the values both branches write to
+            // target are not used.
             m_Shader = m_Shader + @" 
                         PixelShaderInput VSMain(VertexShaderInput input)
                         {
@@ -625,7 +624,7 @@ namespace CreateBricks
 	                        target.w =0;
                         }
 
-                        return target;
+                        return color;
                         }
                         ";
 
@@ -657,7 +656,7 @@ namespace CreateBricks
             context.InputAssembler.InputLayout = layout;
             context.InputAssembler.PrimitiveTopology = PrimitiveTopology.TriangleList;
             // The stride of three Vector4 values (48 bytes) matches the input layout; the render
-            // callback rebinds with a stride of 32.
+            // callback rebinds with the same stride.
             context.InputAssembler.SetVertexBuffers(0, new VertexBufferBinding(verticesBuffer, Utilities.SizeOf<Vector4>() * 3, 0));
             context.VertexShader.SetConstantBuffer(0, contantBuffer);
             context.VertexShader.Set(vertexShader);
@@ -712,7 +711,7 @@ namespace CreateBricks
                 Usage = Usage.RenderTargetOutput
             };
 
-            Device.CreateWithSwapChain(DriverType.Hardware, DeviceCreationFlags.Debug, desc, out device, out swapChain);
+            Device.CreateWithSwapChain(DriverType.Hardware, DeviceCreationFlags.None, desc, out device, out swapChain);
 
             context = device.ImmediateContext;
 
@@ -849,7 +848,7 @@ namespace CreateBricks
 	                        target.w =0;
                         }
 
-                        return target;
+                        return color;
                         }
                         ";
 
@@ -968,11 +967,9 @@ namespace CreateBricks
             // Prepare All the stages
             context.InputAssembler.InputLayout = layout;
             // The topology is reset to a strip every frame, replacing the list set during setup.
-            // Six vertices as a strip give four triangles.
             context.InputAssembler.PrimitiveTopology = PrimitiveTopology.TriangleStrip;
-            // A stride of 32 bytes differs from the 48 bytes the layout spans, so vertices overlap
-            // in the buffer; the six-element array holds only two full 48-byte vertices.
-            context.InputAssembler.SetVertexBuffers(0, new VertexBufferBinding(verticesBuffer, 32, 0));
+            // The stride of three Vector4 values (48 bytes) matches the input layout.
+            context.InputAssembler.SetVertexBuffers(0, new VertexBufferBinding(verticesBuffer, Utilities.SizeOf<Vector4>() * 3, 0));
             context.VertexShader.SetConstantBuffer(0, contantBuffer);
             context.VertexShader.Set(vertexShader);
             context.PixelShader.Set(pixelShader);
@@ -989,9 +986,8 @@ namespace CreateBricks
                     case 0:
                     case 120:
                     case -120:
-                        // Field of view is (π/8)·π/180 radians, about 0.0069 rad or 0.39°, so the
-                        // view is a very narrow zoom.
-                        ProjectionMatrix = Matrix.PerspectiveFovLH((float)((Math.PI / 8.0f) * Math.PI / 180),
+                        // Field of view is π/8 radians.
+                        ProjectionMatrix = Matrix.PerspectiveFovLH((float)(Math.PI / 8.0f),
                                                       (float)m_Form.ClientSize.Width / m_Form.ClientSize.Height, 0.1f,
                                                       1000.0f);
                         break;
@@ -1012,8 +1008,8 @@ namespace CreateBricks
 
                 }
                 // The order of writes must follow the cbuffer: View first, then Projection.
-                stream.Write(ViewMatrix);
-                stream.Write(ProjectionMatrix);
+                stream.Write(Matrix.Transpose(ViewMatrix));
+                stream.Write(Matrix.Transpose(ProjectionMatrix));
             }
             context.UnmapSubresource(contantBuffer, 0);
 
@@ -1021,9 +1017,8 @@ namespace CreateBricks
             context.ClearDepthStencilView(depthView, DepthStencilClearFlags.Depth, 1.0f, 0);
             context.ClearRenderTargetView(renderView, Color.Black);
 
-            // Draws every element of the vertex array. Since one vertex spans more than one
-            // element, the count goes past the number of whole vertices in the buffer.
-            context.Draw(virtices.Length, 0);
+            // Draws every whole vertex; one vertex spans three elements of the array.
+            context.Draw(virtices.Length / 3, 0);
             swapChain.Present(0, PresentFlags.None);
             if (userResize)
             {
@@ -1090,15 +1085,12 @@ namespace CreateBricks
                 nx = e.X;
                 ny = e.Y;
 
-                // Mapping to 1.2·(x/width) - 0.1 and casting to int gives only -0 or 1 across the
-                // window, for example x = width/2 gives 0.5 → 0, so the ArcBall sees almost no
-                // motion.
-                m_ArcBall.OnMove((int)((nx / m_Form.Width) * 1.2 - 0.1), (int)((ny / m_Form.Height) * 1.2 - 0.1));
+                // The ArcBall gets pixel coordinates, the same as in OnBegin.
+                m_ArcBall.OnMove((int)nx, (int)ny);
             }
             else if (is_Paning == true)
             {
-                // A point of (-1,-1) after a pan step also counts as an anchor, so each later move
-                // in the same drag applies another fixed pan step.
+                // After each pan step the current point becomes the new anchor.
                 if (m_PanStart.X != 0 || m_PanStart.Y != 0)
                 {
 
@@ -1109,10 +1101,9 @@ namespace CreateBricks
                     Vector3 v2 = ArcBall.ScreenToVector(m_PanEnd.X, m_PanEnd.Y, m_Form.Width, m_Form.Height);
 
 
-                    // The pan is a fixed step of 0.2 in X and Y; v1 and v2 are computed but not
-                    // used.
-                    m_ArcBall.AddTranslation(0.2f, 0.2f, 0.0f);
-                    m_PanStart = new Point(-1, -1);
+                    // The pan follows the move from the anchor to the current point.
+                    m_ArcBall.AddTranslation(v2.X - v1.X, v2.Y - v1.Y, 0.0f);
+                    m_PanStart = m_PanEnd;
 
                 }
                 else
