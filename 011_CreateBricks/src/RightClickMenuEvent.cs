@@ -68,7 +68,7 @@ namespace CreateBricks
         /// <summary>
         /// Appends a copy of the right-clicked row as a new last row. Each of the nine columns is
         /// copied as its value's text, so the new cells are plain string cells. An empty cell value
-        /// makes ToString fail.
+        /// is copied as empty text.
         /// </summary>
         private void copy_Click(object sender, EventArgs e)
         {
@@ -77,15 +77,15 @@ namespace CreateBricks
             m_PreSinPaintControl.m_RsBarGrid.Selection.SelectRow(m_RowIndex,true);
             // The grid is resized to nine columns, which the nine copies below rely on.
             m_PreSinPaintControl.m_RsBarGrid.Redim(endIndex + 1, 9);
-            m_PreSinPaintControl.m_RsBarGrid[endIndex, 0] = new Cell((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 0] as Cell).Value.ToString());
-            m_PreSinPaintControl.m_RsBarGrid[endIndex, 1] = new Cell((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 1] as Cell).Value.ToString());
-            m_PreSinPaintControl.m_RsBarGrid[endIndex, 2] = new Cell((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 2] as Cell).Value.ToString());
-            m_PreSinPaintControl.m_RsBarGrid[endIndex, 3] = new Cell((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 3] as Cell).Value.ToString());
-            m_PreSinPaintControl.m_RsBarGrid[endIndex, 4] = new Cell((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 4] as Cell).Value.ToString());
-            m_PreSinPaintControl.m_RsBarGrid[endIndex, 5] = new Cell((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 5] as Cell).Value.ToString());
-            m_PreSinPaintControl.m_RsBarGrid[endIndex, 6] = new Cell((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 6] as Cell).Value.ToString());
-            m_PreSinPaintControl.m_RsBarGrid[endIndex, 7] = new Cell((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 7] as Cell).Value.ToString());
-            m_PreSinPaintControl.m_RsBarGrid[endIndex, 8] = new Cell((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 8] as Cell).Value.ToString());
+            m_PreSinPaintControl.m_RsBarGrid[endIndex, 0] = new Cell(Convert.ToString((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 0] as Cell).Value));
+            m_PreSinPaintControl.m_RsBarGrid[endIndex, 1] = new Cell(Convert.ToString((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 1] as Cell).Value));
+            m_PreSinPaintControl.m_RsBarGrid[endIndex, 2] = new Cell(Convert.ToString((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 2] as Cell).Value));
+            m_PreSinPaintControl.m_RsBarGrid[endIndex, 3] = new Cell(Convert.ToString((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 3] as Cell).Value));
+            m_PreSinPaintControl.m_RsBarGrid[endIndex, 4] = new Cell(Convert.ToString((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 4] as Cell).Value));
+            m_PreSinPaintControl.m_RsBarGrid[endIndex, 5] = new Cell(Convert.ToString((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 5] as Cell).Value));
+            m_PreSinPaintControl.m_RsBarGrid[endIndex, 6] = new Cell(Convert.ToString((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 6] as Cell).Value));
+            m_PreSinPaintControl.m_RsBarGrid[endIndex, 7] = new Cell(Convert.ToString((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 7] as Cell).Value));
+            m_PreSinPaintControl.m_RsBarGrid[endIndex, 8] = new Cell(Convert.ToString((m_PreSinPaintControl.m_RsBarGrid[m_RowIndex, 8] as Cell).Value));
         }
         private void paste_Click(object sender, EventArgs e)
         {
