@@ -96,9 +96,9 @@ namespace BRABETRA {
         #region revised version - on the way to return to the safe version
         public static System.Drawing.Point ConvertRevitPt2ScreenPt(Document doc, UIView uiView, XYZ ptRevit) {
             double screenDPI = (double)PolygonTool.GetScreenDPI();
-            // Folds the feet-to-metre factor into the scale, e.g. Scale 100 gives 100/0.3048,
-            // about 328.08.
-            double scale = ((View)doc.GetElement(uiView.ViewId)).Scale/0.3048;
+            // Folds the feet-to-metre factor into the scale, e.g. Scale 100 gives 100*0.3048,
+            // about 30.48.
+            double scale = ((View)doc.GetElement(uiView.ViewId)).Scale*0.3048;
             double center_x = uiView.GetZoomCorners()[0].X;
             double center_y = uiView.GetZoomCorners()[0].Y;            
             XYZ ptView = BRABETRA.PolygonTool.ConvertRvtPt2ViewPt(doc, uiView, ptRevit);
@@ -113,15 +113,17 @@ namespace BRABETRA {
         }
         public static XYZ ConvertScreenPt2RevitPt(Document doc, UIView view, System.Drawing.Point ptScreen) {
             double screenDPI = (double)PolygonTool.GetScreenDPI();
-            double scale = ((View)doc.GetElement(view.ViewId)).Scale / 0.3048;
+            double scale = ((View)doc.GetElement(view.ViewId)).Scale;
             System.Drawing.Point ptScreenDPI = ConvertScreenPtPix_ScreenPtDPI(ptScreen);
+            double center_x = view.GetZoomCorners()[0].X;
+            double center_y = view.GetZoomCorners()[0].Y;
             // Z is not taken from the screen point; it comes from the stored section box centre in
             // feet.
             XYZ ptScreen_ft = new XYZ(ptScreenDPI.X / screenDPI * scale, ptScreenDPI.Y/screenDPI * scale,
                 (double)ThisApp._fdInfo.IniScreen.IniSectionBoxFt.IniSecCenter.Z);//ft                        
             // The same point is converted to metres, the Z value included, before it is mapped
             // back into model space.
-            XYZ ptScreen_m = new XYZ(ptScreen_ft.X * 0.3048, ptScreen_ft.Y * 0.3048, 
+            XYZ ptScreen_m = new XYZ(ptScreen_ft.X * 0.3048 + center_x, ptScreen_ft.Y * 0.3048 + center_y, 
                 (double)ThisApp._fdInfo.IniScreen.IniSectionBoxFt.IniSecCenter.Z*0.3048);
             XYZ ptOffsetM = PolygonTool.ConvertViewPt2RvtPt(doc, view, ptScreen_m);
                         
