@@ -28,12 +28,12 @@ namespace EvroVik
         }
 
         /// <summary>
-        /// The sum of point hashes ignores order, but points within tolerance can still hash apart,
-        /// which keeps near-equal lists from ever being compared by Equals.
+        /// Hashes on the point count only, since points within tolerance can differ in coordinates,
+        /// so near-equal lists always reach Equals.
         /// </summary>
         public int GetHashCode(List<XYZ> obj)
         {
-            return obj.Sum(a => a.GetHashCode());
+            return obj.Count;
         }
     }
 }
