@@ -18,12 +18,12 @@ namespace EvroVik
         }
 
         /// <summary>
-        /// The hash comes from the exact coordinates, so two points that Equals treats as the same
-        /// can fall into different buckets.
+        /// The hash is the same for every point, so points that Equals treats as the same
+        /// always fall into the same bucket and are compared with Equals.
         /// </summary>
         public int GetHashCode(XYZ obj)
         {
-            return new { Xs = obj.X.GetHashCode(), Ys = obj.Y.GetHashCode(), Zs = obj.Z.GetHashCode() }.GetHashCode();
+            return 0;
         }
     }
 }
