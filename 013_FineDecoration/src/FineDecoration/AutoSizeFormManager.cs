@@ -32,9 +32,10 @@ namespace FineDecoration
                 cR.Top = c.Top;
                 cR.Width = c.Width;
                 cR.Height = c.Height;
-                // Names are dictionary keys, so duplicate names, including unnamed controls, throw
-                // here.
-                mapNametoOldCtrl.Add(c.Name, cR);
+                // Names are dictionary keys, so only the first control with a given name, including
+                // unnamed controls, is recorded here.
+                if (!mapNametoOldCtrl.ContainsKey(c.Name))
+                    mapNametoOldCtrl.Add(c.Name, cR);
                 // Recursion also records nested controls, but controlAutoSize walks only the top
                 // level.
                 AddControl(c);
