@@ -84,9 +84,9 @@ namespace FineDecoration
                     {
                         dataList.Add(new TileData(columnIndex + 1, pointH, -gathX, gathV, u, v));
                         localPointH = new XYZ(localPointH.X + u * gathX.X * 2, localPointH.Y + u * gathX.Y * 2, localPointH.Z + u * gathX.Z * 2);
+                        position = UIOptimizerMethods.JudgePointPosition(localPointH, polygonCaculator.FaceProfileList);
                     }
 
-                    position = UIOptimizerMethods.JudgePointPosition(localPointH, polygonCaculator.FaceProfileList);
                     if (position != PointInPolygonPosition.Outside)
                         columnIndex += 2;
                     else
@@ -126,7 +126,6 @@ namespace FineDecoration
                             }
                         }
                     }
-                    isIncreaseU = IncreaseU;
 
                 } while (IncreaseU == isIncreaseU);  
 
@@ -152,9 +151,8 @@ namespace FineDecoration
                     {
                         dataList.Add(new TileData(columnIndex + 1, pointV, -gathX, gathV, u, v));
                         localPointV = new XYZ(localPointV.X + v * gathV.X * 2, localPointV.Y + v * gathV.Y * 2, localPointV.Z + v * gathV.Z * 2);
+                        position = UIOptimizerMethods.JudgePointPosition(localPointV, polygonCaculator.FaceProfileList);
                     }
-
-                    position = UIOptimizerMethods.JudgePointPosition(localPointV, polygonCaculator.FaceProfileList);
 
                     if (position != PointInPolygonPosition.Outside)
                         columnIndex += 2;
@@ -193,16 +191,14 @@ namespace FineDecoration
                             }
                         }
                     }
-                    isIncreaseV = IncreaseV;
 
                 } while (IncreaseV == isIncreaseV);
                 
-                // Dictionary.Add throws on a repeated key. rowIndex grows after each row, so keys
-                // run 0, 1, 2 and so on.
+                // One row is built, under key 0, the row CreateTileDataList reads.
                 rowDataListPairs.Add(rowIndex, dataList);
                 columnIndex = 0;
                 rowIndex++;
-                continue;
+                break;
             } while (true);
 
         }
