@@ -145,7 +145,7 @@ namespace FineDecoration
 
         public double GetMionrKeelLength()
         {
-            return this.minorKeelLength = this.ff(Line.CreateBound(this.GetMinorKeelStartPoint(), this.GetMainKeelVDir()));
+            return this.minorKeelLength = this.ff(Line.CreateBound(this.GetMinorKeelStartPoint(), this.GetMinorKeelStartPoint().Add(this.GetMainKeelVDir())));
         }
 
         public KeelCaculateData GetMainKeelProfileData()
