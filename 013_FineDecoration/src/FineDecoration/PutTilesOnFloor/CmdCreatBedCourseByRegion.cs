@@ -103,7 +103,7 @@ namespace FineDecoration.PutTilesOnFloor
 
                 if (item!=null)
                 {
-                   List<Element> bedChildren = (from n in new FilteredElementCollector(doc).OfClass(typeof(Element))
+                   List<Element> bedChildren = (from n in new FilteredElementCollector(doc).WherePasses(new LogicalOrFilter(new ElementIsElementTypeFilter(false), new ElementIsElementTypeFilter(true)))
                                           where item.children.Contains(n.Id.IntegerValue.ToString())
                                           select n as Element).ToList();
                    //创建原材料对象
