@@ -26,12 +26,13 @@ namespace FineDecoration.PutTilesOnFloor
         protected override void GetCurveElementCol()
         {
             var doc = uiDoc.Document;
+            var activePlaneName = uiDoc.ActiveView.SketchPlane?.Name;
             // Sketch planes are compared by name, so lines on another plane that has the same name
             // are also collected.
             curveElementCol
                 = from ce in new FilteredElementCollector(doc).OfClass(typeof(CurveElement)).Cast<CurveElement>()
                   where ce.LineStyle.Name == "GLS地砖区域线"
-                  where ce.SketchPlane.Name == uiDoc.ActiveView.SketchPlane.Name
+                  where ce.SketchPlane.Name == activePlaneName
                   select ce;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
