@@ -36,7 +36,7 @@ namespace FineDecoration
             {
                 KeelType = KeelType.Up,
                 Point = startPoint,
-                Height = points.Max(pt => pt.Y) - points.Min(pt => pt.Y),
+                Height = points.Max(pt => pt.Z) - points.Min(pt => pt.Z),
                 Dir = dir,
                 VDir = vDir
             };
