@@ -19,7 +19,6 @@ namespace BriveTro
             {
                 logpath = @"C:\Log\Log.txt";
             }
-            else
             {
                 // The file is created first so the appending writer below always opens an existing
                 // file. Its folder must already exist.
