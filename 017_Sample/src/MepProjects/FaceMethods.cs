@@ -154,8 +154,8 @@ namespace MepProjects
         }
 
         /// <summary>
-        /// Both edge vectors are flattened before the cross product, so any result is vertical. Any
-        /// exception yields BasisX.
+        /// Both edge vectors are flattened before the cross product; when they give no direction the
+        /// face normal is used. Any exception yields BasisX.
         /// </summary>
         public static XYZ GetNormal(this PlanarFace face)
         {
@@ -166,7 +166,8 @@ namespace MepProjects
                 XYZ f_3 = face.GetEdgesAsCurveLoops().First().Last().GetEndPoint(0);
 
 
-                return ((f_1 - f_2).ToZero()).CrossProduct(((f_1 - f_3).ToZero())).Normalize();
+                XYZ normal = ((f_1 - f_2).ToZero()).CrossProduct(((f_1 - f_3).ToZero()));
+                return normal.IsZeroLength() ? face.FaceNormal : normal.Normalize();
             }
             catch
             {
