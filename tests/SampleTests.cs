@@ -121,6 +121,8 @@ public class SampleTests
         Action<string> click = name => Flatten(form).OfType<Button>().SingleOrDefault(b => b.Name == name)?.PerformClick();
         try
         {
+            // Replace pressed before any search replaces nothing and leaves the form working
+            click("replaceFamily");
             click("selectFamily");
             click("tobeChangedFamily");
             click("searchFamily");
@@ -136,6 +138,22 @@ public class SampleTests
         FamilyInstance turned = fans.Single(f => ((LocationPoint)f.Location).Point.IsAlmostEqualTo(new XYZ(10, 0, 0)));
         Assert.True(turned.HandOrientation.IsAlmostEqualTo(XYZ.BasisY));
         Assert.Equal(1, turned.LevelId.IntegerValue);
+
+        // a level chosen in the level combo is the one the replacements go on
+        uiapp = Open("element 47", "element 47");
+        Assert.Equal(Result.Succeeded, RevitHost.Program.Execute(new ReplaceElements_cmd(), uiapp, out _));
+        form = Application.OpenForms.Cast<Form>().Single(f => f is ReplaceElements_F1);
+        try
+        {
+            click("selectFamily");
+            click("tobeChangedFamily");
+            Flatten(form).OfType<ComboBox>().Single(c => c.Name == "comboBox_biaogao").SelectedItem = "4.000";
+            click("searchFamily");
+            click("replaceFamily");
+        }
+        finally { form.Close(); }
+        // the fan 47 and the fixture 50 (family Fan) are replaced on level 2
+        Assert.Equal(new[] { 2, 2 }, All<FamilyInstance>(uiapp.ActiveUIDocument.Document).Where(f => f.Symbol.Name == "F1").Select(f => f.LevelId.IntegerValue));
     }
 
     [Fact]

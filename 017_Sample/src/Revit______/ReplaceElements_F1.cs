@@ -188,7 +188,7 @@ namespace Revit_机电工具集
             // selected.
             comboBox_biaogao.SelectedItem = "0.000";
             label1.Text = _doc.ProjectInformation.Title;
-            this.comboBox_biaogao.SelectedIndexChanged += new System.EventHandler(this.comboBox_tobeReplacedWith_SelectedIndexChanged);
+            this.comboBox_biaogao.SelectedIndexChanged += new System.EventHandler(this.comboBox_biaogao_SelectedIndexChanged);
             this.comboBox_tobereplaced.SelectedIndexChanged += new System.EventHandler(this.comboBox_tobereplaced_SelectedIndexChanged);
             this.comboBox_tobeReplacedWith.SelectedIndexChanged += new System.EventHandler(this.comboBox_tobeReplacedWith_SelectedIndexChanged);
             this.Autoscal();
@@ -278,6 +278,10 @@ namespace Revit_机电工具集
             UIDocument uidoc = m.ActiveUIDocument;
             Document doc = uidoc.Document;
             Selection sel = uidoc.Selection;
+            if (this.sy_tobeReplaced == null)
+            {
+                return;
+            }
             FilteredElementCollector fc = new FilteredElementCollector(doc);
             IList<Element> fis = fc.OfClass(typeof(FamilyInstance)).ToList();
             // es holds the same elements as fis, because OfClass narrows the collector itself.
@@ -314,6 +318,10 @@ namespace Revit_机电工具集
             LocationPoint lp;
             XYZ point;
             FamilySymbol fs = null;
+            if (familysToBeReplaced == null)
+            {
+                return;
+            }
             foreach (FamilyInstance FI in familysToBeReplaced)
             {
                 lp = FI.Location as LocationPoint;//族定位
@@ -371,8 +379,13 @@ namespace Revit_机电工具集
 
         private void comboBox_tobeReplacedWith_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string name = comboBox_tobeReplacedWith.SelectedItem?.ToString();
+            string name = comboBox_tobeReplacedWith.SelectedItem.ToString();
             this.sy_tobeReplacedWith = this.GetFamilySymbols(_doc).Where(m => (m.Family.Name + m.Name) == name).FirstOrDefault();
+        }
+
+        private void comboBox_biaogao_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.validLelvel = this.GetValidLevel();
         }
 
         /// <summary>
@@ -503,7 +516,7 @@ namespace Revit_机电工具集
             this.comboBox_biaogao.Name = "comboBox_biaogao";
             this.comboBox_biaogao.Size = new System.Drawing.Size(170, 20);
             this.comboBox_biaogao.TabIndex = 23;
-            this.comboBox_biaogao.SelectedIndexChanged += new System.EventHandler(this.comboBox_tobeReplacedWith_SelectedIndexChanged);
+            this.comboBox_biaogao.SelectedIndexChanged += new System.EventHandler(this.comboBox_biaogao_SelectedIndexChanged);
             // 
             // comboBox_tobereplaced
             // 
