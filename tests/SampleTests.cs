@@ -217,6 +217,10 @@ public class SampleTests
         Assert.Equal(new[] { 50 }, accepted(new Sample.Point.PlumbingFixturesSelectionFilter()));
         Assert.Equal(new[] { 45, 46, 47 }, accepted(new MechanicalEquipmentSelectionFilter()));
         Assert.Equal(new[] { 37, 45, 46, 47, 50 }, accepted(new FJInstanceSelectionFilter()));
+        Assert.Equal(new[] { 37 }, accepted(new Sample.Point.FittingInstanceSelectionFilter()));
+        // a point-placed fitting in the 3D view: not vertical for the horizontal filter, refused by the vertical one
+        Element valve = doc.GetElement(new ElementId(37));
+        Assert.True(new Sample.Point.HorMEPCurveSelectionFilter().AllowElement(valve) && !new Sample.Point.VerMEPCurveSelectionFilter().AllowElement(valve));
         // in the 3D view the vertical pipe 31 is refused by the horizontal filter and taken by the vertical one; a plan takes no vertical one
         Func<Autodesk.Revit.UI.Selection.ISelectionFilter, int[]> curves = f => All<MEPCurve>(doc).Where(f.AllowElement).Select(e => e.Id.IntegerValue).ToArray();
         Assert.Equal(new[] { 30, 32 }, curves(new Sample.Point.HorMEPCurveSelectionFilter()));

@@ -34,14 +34,13 @@ namespace Sample.Point
     public class FittingInstanceSelectionFilter : ISelectionFilter
     {
         /// <summary>
-        /// Allow selection of all MEP Curves,
-        /// Ducts, Pipes, Conduits and Cable Trays.
+        /// Allow selection of pipe fitting instances.
         /// </summary>
         public bool AllowElement(Element element)
         {
             if (null != element.Category &&
                 (element.Category.Id.IntegerValue
-                  .Equals((int)BuiltInCategory.OST_PipeCurves)))
+                  .Equals((int)BuiltInCategory.OST_PipeFitting)))
             {
                 return true;
             }
