@@ -46,7 +46,8 @@ namespace Sample.Point
                 element.Document.ActiveView.ViewType == ViewType.CeilingPlan )
                 return true;
 
-            if (Utils.IsVertical(((LocationCurve)element.Location).Curve as Line))
+            LocationCurve locationCurve = element.Location as LocationCurve;
+            if (null != locationCurve && Utils.IsVertical(locationCurve.Curve as Line))
                 return false;
             return true;
         }
