@@ -81,7 +81,7 @@ namespace Sample.Point
                     
                     if (param.HasValue)
                     {
-                        if (param.Definition.Name == "Pressure Loss")
+                        if (param.Definition.Name == "Valdalix")
                         {
                             valor = param.AsInteger();
                             if (cateDef && valor == -1 )
