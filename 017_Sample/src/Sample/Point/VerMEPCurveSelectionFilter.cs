@@ -46,7 +46,7 @@ namespace Sample.Point
                 element.Document.ActiveView.ViewType == ViewType.CeilingPlan)
                 return false;
 
-            if (Utils.IsVertical(((LocationCurve)element.Location).Curve as Line))
+            if (element.Location is LocationCurve && Utils.IsVertical(((LocationCurve)element.Location).Curve as Line))
                 return true;
             return false;
         }
