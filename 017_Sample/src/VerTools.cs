@@ -78,15 +78,27 @@ public class VerTools
     {
         // First() throws InvalidOperationException when the document has no 3D view family type.
         ViewFamilyType viewFamilyType = new FilteredElementCollector(doc).OfClass(typeof(ViewFamilyType)).Where<Element>(IsThreeDimensionalType).Select<Element, ViewFamilyType>(AsThreeDimensionalType).First();
-        return View3D.CreateIsometric(doc, viewFamilyType.Id);
+        View3D view = View3D.CreateIsometric(doc, viewFamilyType.Id);
+        XYZ forward = dir.Normalize();
+        XYZ side = forward.CrossProduct(XYZ.BasisZ);
+        if (side.IsZeroLength())
+        {
+            side = forward.CrossProduct(XYZ.BasisY);
+        }
+        XYZ up = side.CrossProduct(forward).Normalize();
+        view.SetOrientation(new ViewOrientation3D(view.GetOrientation().EyePosition, up, forward));
+        return view;
     }
     //------------------------------------
     public static ViewPlan CreateViewPlan(Document doc, string name, Level level, ViewPlanType planType)
     {
-        // First() throws InvalidOperationException when the document has no floor plan view family
-        // type.
-        ViewFamilyType viewFamilyType = new FilteredElementCollector(doc).OfClass(typeof(ViewFamilyType)).Where<Element>(IsFloorPlanType).Select<Element, ViewFamilyType>(AsFloorPlanType).First();
-        return ViewPlan.Create(doc, viewFamilyType.Id, level.Id);
+        // First() throws InvalidOperationException when the document has no view family type for
+        // the requested plan type.
+        ViewFamily family = planType == ViewPlanType.CeilingPlan ? ViewFamily.CeilingPlan : ViewFamily.FloorPlan;
+        ViewFamilyType viewFamilyType = new FilteredElementCollector(doc).OfClass(typeof(ViewFamilyType)).Where<Element>(e => (e as ViewFamilyType).ViewFamily == family).Select<Element, ViewFamilyType>(AsFloorPlanType).First();
+        ViewPlan view = ViewPlan.Create(doc, viewFamilyType.Id, level.Id);
+        view.Name = name;
+        return view;
     }
     //----------------------------------------------------- 
     public static Wall CreateWall(Document doc, Curve curve, WallType wallType, Level bottomLevel, double height, double offset, bool flip, bool structural)

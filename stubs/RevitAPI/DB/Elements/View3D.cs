@@ -9,6 +9,15 @@ namespace Autodesk.Revit.DB
         public bool IsSectionBoxActive { get => sectionBox != null; set { if (!value) sectionBox = null; } }
         public BoundingBoxXYZ GetSectionBox() => sectionBox ?? new BoundingBoxXYZ { Min = new XYZ(-1e4, -1e4, -1e4), Max = new XYZ(1e4, 1e4, 1e4) };
         public void SetSectionBox(BoundingBoxXYZ boundingBox) { Document?.CheckModifiable(); sectionBox = boundingBox; Touch(); }
+        // the view direction points from the model to the eye, against the forward direction
+        public ViewOrientation3D GetOrientation() => new ViewOrientation3D(Origin, UpDirection, ViewDirection.Negate());
+        public void SetOrientation(ViewOrientation3D orientation)
+        {
+            Document?.CheckModifiable();
+            Origin = orientation.EyePosition; UpDirection = orientation.UpDirection; ViewDirection = orientation.ForwardDirection.Negate();
+            RightDirection = UpDirection.CrossProduct(ViewDirection);
+            Touch();
+        }
 
         public static View3D CreateIsometric(Document document, ElementId viewFamilyTypeId)
         {

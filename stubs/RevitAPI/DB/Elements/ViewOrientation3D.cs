@@ -1,0 +1,14 @@
+// Stand-in for Revit's Autodesk.Revit.DB.ViewOrientation3D: a 3D view's eye position, up and forward directions.
+namespace Autodesk.Revit.DB
+{
+    public class ViewOrientation3D
+    {
+        public ViewOrientation3D(XYZ eyePosition, XYZ upDirection, XYZ forwardDirection)
+        {
+            EyePosition = eyePosition; UpDirection = upDirection; ForwardDirection = forwardDirection;
+        }
+        public XYZ EyePosition { get; }
+        public XYZ UpDirection { get; }
+        public XYZ ForwardDirection { get; }
+    }
+}
