@@ -58,5 +58,6 @@ public class PartTests
         string dll = typeof(License).Assembly.Location;
         Assert.True(new DllTool().LoadAssembly(dll, true));
         Assert.False(new DllTool().LoadAssembly(dll + ".missing"));
+        Assert.False(new DllTool().LoadAssembly(System.IO.Path.GetTempFileName()));
     }
 }

@@ -16,12 +16,19 @@ public class DllTool
     {
         if (!File.Exists(file))
             return false;
-        FileInfo fi = new FileInfo(file);
-        AssemblyName an = new AssemblyName();
-        an.CodeBase = file;
-        an.Name = fi.Name.Substring(0,fi.Name.Length-fi.Extension.Length);
-        Assembly.Load(an);
-        return true;
+        try
+        {
+            FileInfo fi = new FileInfo(file);
+            AssemblyName an = new AssemblyName();
+            an.CodeBase = file;
+            an.Name = fi.Name.Substring(0,fi.Name.Length-fi.Extension.Length);
+            Assembly.Load(an);
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
     }
 
     public bool LoadAssembly(string file, bool sameFolder)
