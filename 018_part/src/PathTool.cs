@@ -18,9 +18,8 @@ public class PathTool{
         int len=strArr.Length;
         if(len<3)
             return "";
-        strArr[len-1]=@"\(Resources)\";
-        strArr[len-2]="";
-        asseStr=string.Concat(strArr);
+        strArr[len-1]="";
+        asseStr=string.Join("\\", strArr);
         return asseStr;
     }
 }
