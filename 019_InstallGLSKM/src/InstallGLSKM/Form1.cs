@@ -82,7 +82,7 @@ namespace InstallGLSKM
 				foreach(string fromFilename in dir_year_files)
 				{
 					string fromFilename1=fromFilename.ToLower();
-					if (files_sourceFolder1_fullname_list_to_lower.Contains(fromFilename1))
+					if (files_sourceFolder1_fullname_list_to_lower.Contains(fromFilename1) || files_sourceFolder1_fullname_list_to_lower.Contains(Path.ChangeExtension(fromFilename1,null)))
 					{
 						continue;
 					}
