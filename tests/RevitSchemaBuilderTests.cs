@@ -54,6 +54,7 @@ public class RevitSchemaBuilderTests
             t.Start();
             Assert.True(SchemaBuilderFactory.SetSchemaFieldValue(schema, entity, "Origin", new XYZ(1000, 0, 304.8), pipe, DisplayUnitType.DUT_MILLIMETERS));
             Assert.True(SchemaBuilderFactory.SetSchemaFieldValue(schema, entity, "Count", 3, pipe, DisplayUnitType.DUT_MILLIMETERS));
+            Assert.True(SchemaBuilderFactory.SetSchemaFieldValue(schema, entity, "Length", 304.8, pipe, DisplayUnitType.DUT_MILLIMETERS));
             Assert.True(SchemaBuilderFactory.SetSchemaIDictionaryFieldValue(schema, entity, "Props", props, pipe));
             Assert.True(SchemaBuilderFactory.SetSchemaIListFieldValue(schema, entity, "Data", new byte[] { 1, 2, 255 }, pipe));
             Assert.True(SchemaBuilderFactory.SetSchemaIListFieldValue(schema, entity, "Names", new List<string> { "a", "b" }, pipe));
@@ -62,6 +63,8 @@ public class RevitSchemaBuilderTests
         // stored in internal units (feet), read back in the unit given
         Assert.True(((XYZ)pipe.GetEntity(schema).Get<XYZ>(schema.GetField("Origin"))).IsAlmostEqualTo(new XYZ(1000 / 304.8, 0, 1)));
         Assert.True(((XYZ)SchemaBuilderFactory.GetSchemaFieldValue(schema, pipe, "Origin", DisplayUnitType.DUT_MILLIMETERS)).IsAlmostEqualTo(new XYZ(1000, 0, 304.8), 1e-6));
+        Assert.Equal(1.0, pipe.GetEntity(schema).Get<double>(schema.GetField("Length")), 6);
+        Assert.Equal(304.8, (double)SchemaBuilderFactory.GetSchemaFieldValue(schema, pipe, "Length", DisplayUnitType.DUT_MILLIMETERS), 6);
         Assert.Equal(3, SchemaBuilderFactory.GetSchemaFieldValue(schema, pipe, "Count", DisplayUnitType.DUT_MILLIMETERS));
         Assert.Equal(props, (IDictionary<string, string>)SchemaBuilderFactory.GetSchemaIDictionaryFieldValue(schema, pipe, "Props"));
         Assert.Equal(new byte[] { 1, 2, 255 }, SchemaBuilderFactory.GetSchemaIListFieldByteValue(schema, pipe, "Data"));

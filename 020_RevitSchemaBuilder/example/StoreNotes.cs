@@ -39,7 +39,7 @@ namespace RevitSchemaBuilderExample
                 {
                     Entity entity = SchemaBuilderFactory.GetEntity(schema);
                     SchemaBuilderFactory.SetSchemaFieldValue(schema, entity, "Note", e.GetType().Name + " " + e.Id + " checked", e, DisplayUnitType.DUT_MILLIMETERS);
-                    SchemaBuilderFactory.SetSchemaFieldValue(schema, entity, "Length", (e.Location as LocationCurve)?.Curve.Length ?? 0.0, e, DisplayUnitType.DUT_MILLIMETERS);
+                    SchemaBuilderFactory.SetSchemaFieldValue(schema, entity, "Length", (e.Location as LocationCurve)?.Curve.Length ?? 0.0, e, DisplayUnitType.DUT_DECIMAL_FEET);
                     SchemaBuilderFactory.SetSchemaIListFieldValue(schema, entity, "Tags", new List<string> { "checked", e.Category?.Name ?? "no category" }, e);
                     SchemaBuilderFactory.SetSchemaIDictionaryFieldValue(schema, entity, "Props", new Dictionary<string, string> { { "id", e.Id.ToString() }, { "by", "StoreNotes" } }, e);
                 }
@@ -48,7 +48,7 @@ namespace RevitSchemaBuilderExample
 
             foreach (Element e in targets)
                 sb.AppendLine(e.GetType().Name + " " + e.Id + ": Note '" + SchemaBuilderFactory.GetSchemaFieldValue(schema, e, "Note", DisplayUnitType.DUT_MILLIMETERS)
-                    + "', Length (ft) " + SchemaBuilderFactory.GetSchemaFieldValue(schema, e, "Length", DisplayUnitType.DUT_MILLIMETERS)
+                    + "', Length (ft) " + SchemaBuilderFactory.GetSchemaFieldValue(schema, e, "Length", DisplayUnitType.DUT_DECIMAL_FEET)
                     + ", Tags [" + string.Join(", ", (string[])SchemaBuilderFactory.GetSchemaIListFieldStringValue(schema, e, "Tags")) + "]"
                     + ", Props {" + string.Join(", ", ((IDictionary<string, string>)SchemaBuilderFactory.GetSchemaIDictionaryFieldValue(schema, e, "Props")).Select(kv => kv.Key + "=" + kv.Value)) + "}");
             sb.AppendLine("schemas: " + string.Join(", ", SchemaBuilderFactory.GetAllSchemas().Select(s => s.SchemaName + " " + s.GUID)));

@@ -48,7 +48,11 @@ namespace RevitSchemaBuilder
                     }
                     else if (schemaField.FieldType != null)
                     {
-                        schemaBuilder.AddSimpleField(schemaField.FieldName, schemaField.FieldType);
+                        FieldBuilder fieldBuilder = schemaBuilder.AddSimpleField(schemaField.FieldName, schemaField.FieldType);
+                        if (schemaField.FieldType == typeof(double) || schemaField.FieldType == typeof(float) || schemaField.FieldType == typeof(XYZ))
+                        {
+                            fieldBuilder.SetUnitType(UnitType.UT_Length);
+                        }
                     }
                     else if (schemaField.DicKeyType != null && schemaField.DicValueType != null)
                     {
@@ -111,8 +115,8 @@ namespace RevitSchemaBuilder
         }
 
         /// <summary>
-        /// XYZ and ElementId fields use the unit-aware Set; every other field type falls through to
-        /// the plain setter, which ignores displayUnitType.
+        /// XYZ, double, float and ElementId fields use the unit-aware Set; every other field type
+        /// falls through to the plain setter, which ignores displayUnitType.
         /// </summary>
         public static bool SetSchemaFieldValue(Schema schema, Entity entity, string fieldName, Object value, Element elem, DisplayUnitType displayUnitType)
         {
@@ -123,6 +127,14 @@ namespace RevitSchemaBuilder
                 if (tchField.ValueType == typeof(XYZ))
                 {
                     entity.Set<XYZ>(tchField, value as XYZ, displayUnitType);
+                }
+                else if (tchField.ValueType == typeof(Double))
+                {
+                    entity.Set<Double>(tchField, (Double)value, displayUnitType);
+                }
+                else if (tchField.ValueType == typeof(float))
+                {
+                    entity.Set<float>(tchField, (float)value, displayUnitType);
                 }
                 else if (tchField.ValueType == typeof(ElementId))
                 {
@@ -241,8 +253,8 @@ namespace RevitSchemaBuilder
         }
 
         /// <summary>
-        /// Unit-aware reads cover only XYZ and ElementId; other types delegate to the plain getter,
-        /// which reads the entity again.
+        /// Unit-aware reads cover XYZ, double, float and ElementId; other types delegate to the plain
+        /// getter, which reads the entity again.
         /// </summary>
         public static Object GetSchemaFieldValue(Schema schema, Element elem, string fieldName, DisplayUnitType displayUnitType)
         {
@@ -254,6 +266,14 @@ namespace RevitSchemaBuilder
                 if (tchField.ValueType == typeof(XYZ))
                 {
                     value = entity.Get<XYZ>(tchField, displayUnitType);
+                }
+                else if (tchField.ValueType == typeof(Double))
+                {
+                    value = entity.Get<Double>(tchField, displayUnitType);
+                }
+                else if (tchField.ValueType == typeof(float))
+                {
+                    value = entity.Get<float>(tchField, displayUnitType);
                 }
                 else if (tchField.ValueType == typeof(ElementId))
                 {
