@@ -122,15 +122,15 @@ namespace ObneTor.Service
         }
 
         /// <summary>
-        /// The default sort of 0 is still sent. sort.ToString() uses the current culture, so a
-        /// fractional value such as 1.5 may be written with a comma on some systems.
+        /// The default sort of 0 is still sent. sort is formatted with the invariant culture, so a
+        /// fractional value such as 1.5 is always written with a point.
         /// </summary>
         public static async Task changeSort(double sort = 0, string id = null)
         {
             string path = "PmCompanySuppliers/changeSort";
             IDictionary<string, string> parameters = new Dictionary<string, string>();
             string __body = "";
-            parameters.Add("sort", sort.ToString());
+            parameters.Add("sort", sort.ToString(System.Globalization.CultureInfo.InvariantCulture));
             parameters.Add("id", id != null ? id+"" : null);
             // The response is requested as a string and then discarded. Callers only learn whether
             // the call completed.

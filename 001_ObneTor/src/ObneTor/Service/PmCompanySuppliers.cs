@@ -212,7 +212,7 @@ namespace ObneTor.Service
 		    
 		    // to support nullable parameter is provided or not
 		    
-		        _urlParams.Add("sort", sort.ToString());
+		        _urlParams.Add("sort", sort.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		    
 		
 		    // to support nullable parameter is provided or not
