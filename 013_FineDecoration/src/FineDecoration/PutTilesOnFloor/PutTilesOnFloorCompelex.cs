@@ -27,7 +27,7 @@ namespace FineDecoration.PutTilesOnFloor
         private bool IsTileRegionLine(Element e) =>
             e is CurveElement
             && (e as CurveElement).LineStyle.Name == "GLS地砖区域线"
-            && (e as CurveElement).SketchPlane.Name == doc.ActiveView.SketchPlane.Name;
+            && (e as CurveElement).SketchPlane.Name == doc.ActiveView.SketchPlane?.Name;
 
         /// <summary>
         /// Resolves a picked reference to its curve element in the current document.
