@@ -70,7 +70,7 @@ namespace FineDecoration
                         CurveLoop loop = new CurveLoop();
                         foreach (Edge edge in edgeArray)
                         {
-                            loop.Append(edge.AsCurve());
+                            loop.Append(edge.AsCurveFollowingFace(startFace));
                         }
                         loops.Add(loop);
                     }
