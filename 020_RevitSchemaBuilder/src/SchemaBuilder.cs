@@ -17,8 +17,8 @@ namespace RevitSchemaBuilder
         {
             // A schema already registered under this GUID is returned as is, so schemaName and
             // schemaFields are ignored for it and an existing layout is never changed.
-            Schema tchema = Schema.Lookup(new Guid(schemaBuilderGuid));
-            if (tchema == null)
+            Schema schema = Schema.Lookup(new Guid(schemaBuilderGuid));
+            if (schema == null)
             {
                 SchemaBuilder schemaBuilder = new SchemaBuilder(new Guid(schemaBuilderGuid));
                 // Read and write access are both public, so any add-in can read and overwrite
@@ -61,9 +61,9 @@ namespace RevitSchemaBuilder
                 }
 
                 // Finish registers the schema; after this the same GUID returns it from Lookup.
-                tchema = schemaBuilder.Finish();
+                schema = schemaBuilder.Finish();
             }
-            return tchema;
+            return schema;
         }
 
         /// <summary>
@@ -75,32 +75,32 @@ namespace RevitSchemaBuilder
             bool isSet = false;
             try
             {
-                Field tchField = schema.GetField(fieldName);
+                Field field = schema.GetField(fieldName);
                 // Each cast must match the field type exactly, so a boxed int passed for a double
                 // field throws and the method returns false.
-                if (tchField.ValueType == typeof(String))
+                if (field.ValueType == typeof(String))
                 {
-                    entity.Set<String>(tchField, value as string);
+                    entity.Set<String>(field, value as string);
                 }
-                else if (tchField.ValueType == typeof(Int32))
+                else if (field.ValueType == typeof(Int32))
                 {
-                    entity.Set<Int32>(tchField, (Int32)value);
+                    entity.Set<Int32>(field, (Int32)value);
                 }
-                else if (tchField.ValueType == typeof(Boolean))
+                else if (field.ValueType == typeof(Boolean))
                 {
-                    entity.Set<Boolean>(tchField, (Boolean)value);
+                    entity.Set<Boolean>(field, (Boolean)value);
                 }
-                else if (tchField.ValueType == typeof(Double))
+                else if (field.ValueType == typeof(Double))
                 {
-                    entity.Set<Double>(tchField, (Double)value);
+                    entity.Set<Double>(field, (Double)value);
                 }
-                else if (tchField.ValueType == typeof(float))
+                else if (field.ValueType == typeof(float))
                 {
-                    entity.Set<float>(tchField, (float)value);
+                    entity.Set<float>(field, (float)value);
                 }
-                else if (tchField.ValueType == typeof(ElementId))
+                else if (field.ValueType == typeof(ElementId))
                 {
-                    entity.Set<ElementId>(tchField, (ElementId)value);
+                    entity.Set<ElementId>(field, (ElementId)value);
                 }
 
                 // Changes to the entity reach the element only through SetEntity, and this must
@@ -123,22 +123,22 @@ namespace RevitSchemaBuilder
             bool isSet = false;
             try
             {
-                Field tchField = schema.GetField(fieldName);
-                if (tchField.ValueType == typeof(XYZ))
+                Field field = schema.GetField(fieldName);
+                if (field.ValueType == typeof(XYZ))
                 {
-                    entity.Set<XYZ>(tchField, value as XYZ, displayUnitType);
+                    entity.Set<XYZ>(field, value as XYZ, displayUnitType);
                 }
-                else if (tchField.ValueType == typeof(Double))
+                else if (field.ValueType == typeof(Double))
                 {
-                    entity.Set<Double>(tchField, (Double)value, displayUnitType);
+                    entity.Set<Double>(field, (Double)value, displayUnitType);
                 }
-                else if (tchField.ValueType == typeof(float))
+                else if (field.ValueType == typeof(float))
                 {
-                    entity.Set<float>(tchField, (float)value, displayUnitType);
+                    entity.Set<float>(field, (float)value, displayUnitType);
                 }
-                else if (tchField.ValueType == typeof(ElementId))
+                else if (field.ValueType == typeof(ElementId))
                 {
-                    entity.Set<ElementId>(tchField, (ElementId)value, displayUnitType);
+                    entity.Set<ElementId>(field, (ElementId)value, displayUnitType);
                 }
                 else
                 {
@@ -163,8 +163,8 @@ namespace RevitSchemaBuilder
             bool isSet = false;
             try
             {
-                Field tchField = schema.GetField(fieldName);
-                entity.Set<System.Collections.Generic.IDictionary<string, string>>(tchField, (System.Collections.Generic.IDictionary<string, string>)value);
+                Field field = schema.GetField(fieldName);
+                entity.Set<System.Collections.Generic.IDictionary<string, string>>(field, (System.Collections.Generic.IDictionary<string, string>)value);
                 elem.SetEntity(entity);
                 isSet = true;
             }
@@ -179,8 +179,8 @@ namespace RevitSchemaBuilder
             bool isSet = false;
             try
             {
-                Field tchField = schema.GetField(fieldName);
-                entity.Set<System.Collections.Generic.IList<byte>>(tchField, (System.Collections.Generic.IList<byte>)data);
+                Field field = schema.GetField(fieldName);
+                entity.Set<System.Collections.Generic.IList<byte>>(field, (System.Collections.Generic.IList<byte>)data);
                 elem.SetEntity(entity);
                 isSet = true;
             }
@@ -195,8 +195,8 @@ namespace RevitSchemaBuilder
             bool isSet = false;
             try
             {
-                Field tchField = schema.GetField(fieldName);
-                entity.Set(tchField, data);
+                Field field = schema.GetField(fieldName);
+                entity.Set(field, data);
                 elem.SetEntity(entity);
                 isSet = true;
             }
@@ -216,34 +216,34 @@ namespace RevitSchemaBuilder
             try
             {
                 Entity entity = elem.GetEntity(schema);
-                Field tchField = schema.GetField(fieldName);
-                if (tchField.ValueType == typeof(XYZ))
+                Field field = schema.GetField(fieldName);
+                if (field.ValueType == typeof(XYZ))
                 {
-                    value = entity.Get<XYZ>(tchField);
+                    value = entity.Get<XYZ>(field);
                 }
-                else if (tchField.ValueType == typeof(String))
+                else if (field.ValueType == typeof(String))
                 {
-                    value = entity.Get<String>(tchField);
+                    value = entity.Get<String>(field);
                 }
-                else if (tchField.ValueType == typeof(Int32))
+                else if (field.ValueType == typeof(Int32))
                 {
-                    value = entity.Get<Int32>(tchField);
+                    value = entity.Get<Int32>(field);
                 }
-                else if (tchField.ValueType == typeof(Boolean))
+                else if (field.ValueType == typeof(Boolean))
                 {
-                    value = entity.Get<Boolean>(tchField);
+                    value = entity.Get<Boolean>(field);
                 }
-                else if (tchField.ValueType == typeof(Double))
+                else if (field.ValueType == typeof(Double))
                 {
-                    value = entity.Get<Double>(tchField);
+                    value = entity.Get<Double>(field);
                 }
-                else if (tchField.ValueType == typeof(float))
+                else if (field.ValueType == typeof(float))
                 {
-                    value = entity.Get<float>(tchField);
+                    value = entity.Get<float>(field);
                 }
-                else if (tchField.ValueType == typeof(ElementId))
+                else if (field.ValueType == typeof(ElementId))
                 {
-                    value = entity.Get<ElementId>(tchField);
+                    value = entity.Get<ElementId>(field);
                 }
             }
             catch (Exception)
@@ -262,22 +262,22 @@ namespace RevitSchemaBuilder
             try
             {
                 Entity entity = elem.GetEntity(schema);
-                Field tchField = schema.GetField(fieldName);
-                if (tchField.ValueType == typeof(XYZ))
+                Field field = schema.GetField(fieldName);
+                if (field.ValueType == typeof(XYZ))
                 {
-                    value = entity.Get<XYZ>(tchField, displayUnitType);
+                    value = entity.Get<XYZ>(field, displayUnitType);
                 }
-                else if (tchField.ValueType == typeof(Double))
+                else if (field.ValueType == typeof(Double))
                 {
-                    value = entity.Get<Double>(tchField, displayUnitType);
+                    value = entity.Get<Double>(field, displayUnitType);
                 }
-                else if (tchField.ValueType == typeof(float))
+                else if (field.ValueType == typeof(float))
                 {
-                    value = entity.Get<float>(tchField, displayUnitType);
+                    value = entity.Get<float>(field, displayUnitType);
                 }
-                else if (tchField.ValueType == typeof(ElementId))
+                else if (field.ValueType == typeof(ElementId))
                 {
-                    value = entity.Get<ElementId>(tchField, displayUnitType);
+                    value = entity.Get<ElementId>(field, displayUnitType);
                 }
                 else
                 {
@@ -296,8 +296,8 @@ namespace RevitSchemaBuilder
             try
             {
                 Entity entity = elem.GetEntity(schema);
-                Field tchField = schema.GetField(fieldName);
-                value = entity.Get<System.Collections.Generic.IDictionary<string, string>>(tchField);
+                Field field = schema.GetField(fieldName);
+                value = entity.Get<System.Collections.Generic.IDictionary<string, string>>(field);
             }
             catch (Exception)
             {
@@ -311,10 +311,10 @@ namespace RevitSchemaBuilder
             try
             {
                 Entity entity = elem.GetEntity(schema);
-                Field tchField = schema.GetField(fieldName);
+                Field field = schema.GetField(fieldName);
                 // The stored list is copied to a byte array, so callers receive an array rather
                 // than the entity's list.
-                value = entity.Get<IList<byte>>(tchField).ToArray<byte>();
+                value = entity.Get<IList<byte>>(field).ToArray<byte>();
             }
             catch (Exception)
             {
@@ -328,10 +328,10 @@ namespace RevitSchemaBuilder
             try
             {
                 Entity entity = elem.GetEntity(schema);
-                Field tchField = schema.GetField(fieldName);
+                Field field = schema.GetField(fieldName);
                 // Copied to string[] for the same reason; the returned object must be cast back by
                 // the caller.
-                value = entity.Get<System.Collections.Generic.IList<string>>(tchField).ToArray<string>();
+                value = entity.Get<System.Collections.Generic.IList<string>>(field).ToArray<string>();
             }
             catch (Exception)
             {
@@ -345,8 +345,7 @@ namespace RevitSchemaBuilder
         /// </summary>
         public static Entity GetEntity(Schema schema)
         {
-            Entity tchEntity = new Entity(schema);
-            return tchEntity;
+            return new Entity(schema);
         }
 
         /// <summary>
@@ -354,8 +353,7 @@ namespace RevitSchemaBuilder
         /// </summary>
         public static IList<Schema> GetAllSchemas()
         {
-            IList<Schema> schemas = Schema.ListSchemas();
-            return schemas;
+            return Schema.ListSchemas();
         }
 
         public static Dictionary<string, Schema> GetAllDicSchemas()
