@@ -121,8 +121,7 @@ namespace ComponentStatics
                         worksheet.Cells[3, 6].Value = sum;
 
                     }
-                    FileInfo excelFile = newFile;
-                    package.SaveAs(excelFile);
+                    package.SaveAs(newFile);
 
                 }
             }
@@ -228,8 +227,7 @@ namespace ComponentStatics
                             worksheet.Cells[3, 7].Value = sum;
                         }
                     }
-                    FileInfo excelFile = newFile;
-                    package.SaveAs(excelFile);
+                    package.SaveAs(newFile);
 
                 }
             }
@@ -353,18 +351,16 @@ namespace ComponentStatics
                         sumcount += 7;
                         while (i < sumcount)
                         {
-                            int k = i;
-                            worksheet.Cells[k, 1].Value = "";
-                            worksheet.Cells[k, 2].Value = "";
-                            worksheet.Cells[k, 3].Value = "";
-                            worksheet.Cells[k, 4].Value = "";
-                            worksheet.Cells[k, 5].Value = "";
+                            worksheet.Cells[i, 1].Value = "";
+                            worksheet.Cells[i, 2].Value = "";
+                            worksheet.Cells[i, 3].Value = "";
+                            worksheet.Cells[i, 4].Value = "";
+                            worksheet.Cells[i, 5].Value = "";
                             i++;
                         }
 
                     }
-                    FileInfo excelFile = newFile;
-                    package.SaveAs(excelFile);
+                    package.SaveAs(newFile);
 
                 }
             }
@@ -487,18 +483,16 @@ namespace ComponentStatics
                         sumcount += 7;
                         while (i < sumcount)
                         {
-                            int k = i;
-                            worksheet.Cells[k, 1].Value = "";
-                            worksheet.Cells[k, 2].Value = "";
-                            worksheet.Cells[k, 3].Value = "";
-                            worksheet.Cells[k, 4].Value = "";
-                            worksheet.Cells[k, 5].Value = "";
+                            worksheet.Cells[i, 1].Value = "";
+                            worksheet.Cells[i, 2].Value = "";
+                            worksheet.Cells[i, 3].Value = "";
+                            worksheet.Cells[i, 4].Value = "";
+                            worksheet.Cells[i, 5].Value = "";
                             i++;
                         }
 
                     }
-                    FileInfo excelFile = newFile;
-                    package.SaveAs(excelFile);
+                    package.SaveAs(newFile);
 
                 }
             }
