@@ -44,11 +44,9 @@ namespace CreateBricks
         /// </summary>
         internal virtual void modifyYList() {
             bool isUpdate1 = false;
-            bool isUpdate2 = false;
             do
             {
                 isUpdate1 = false;
-                isUpdate2 = false;
                 for (int i = 0; i < YList.Count; i++)
                 {
                     for (int j = i + 1; j < YList.Count; j++)
@@ -82,7 +80,6 @@ namespace CreateBricks
                             YList[i] = YList[i + 2];
                             YList[i + 2] = temp;
                         }
-                        isUpdate2 = true;
                     }
                 }
             } while (isUpdate1);
