@@ -12,8 +12,7 @@ namespace CreateBricks
             // returns null, not an empty list, so callers must handle null.
             if (RegionProfile[0].X == 0)
             {
-                List<GeoBrick> bricks = theCreateBricks();
-                return bricks;
+                return theCreateBricks();
             }
             return null;
         }
@@ -119,8 +118,7 @@ namespace CreateBricks
                     }
                     // Full-length cuts and bricks that start left of LeftX become Type6;
                     // everything else becomes Type5.
-                    bool flag5 = brick.CutLength >= brickInfo.Length || LeftX > brick.Location.X;
-                    if (flag5)
+                    if (brick.CutLength >= brickInfo.Length || LeftX > brick.Location.X)
                     {
                         brick.Type = GeoBrick.EType.Type6;
                     }
@@ -139,8 +137,7 @@ namespace CreateBricks
                     GeoBrick brick2 = enumerator.Current;
                     // Drops bricks whose clipped outline has fewer than two points. These are
                     // bricks that missed the region.
-                    bool flag6 = brick2.Points.Count >= 2;
-                    if (flag6)
+                    if (brick2.Points.Count >= 2)
                     {
                         list2.Add(brick2);
                     }

@@ -19,8 +19,7 @@ namespace CreateBricks
             int index = 0;
             if (leftMostIndex == 0)
             {
-                bool flag = path[leftMostIndex + 1].Y > path[path.Count() - 1].Y;
-                if (flag)
+                if (path[leftMostIndex + 1].Y > path[path.Count() - 1].Y)
                 {
                     index = leftMostIndex + 1;
                 }
@@ -31,11 +30,9 @@ namespace CreateBricks
             }
             else
             {
-                bool flag2 = leftMostIndex != path.Count() - 1;
-                if (flag2)
+                if (leftMostIndex != path.Count() - 1)
                 {
-                    bool flag3 = path[leftMostIndex + 1].Y > path[leftMostIndex - 1].Y;
-                    if (flag3)
+                    if (path[leftMostIndex + 1].Y > path[leftMostIndex - 1].Y)
                     {
                         index = leftMostIndex + 1;
                     }
@@ -55,8 +52,7 @@ namespace CreateBricks
             // The sign of this cross product between the leftmost vertex and the chosen edge gives
             // the winding direction.
             long r = (cur.X - init.X) * (init.Y - next.Y) + (cur.Y - init.Y) * (next.X - init.X);
-            bool flag4 = r > 0L;
-            if (flag4)
+            if (r > 0L)
             {
                 path.Reverse();
             }
