@@ -84,7 +84,7 @@ namespace BRABETRA {
         }
         public static System.Drawing.Point ConvertRevitLenToScreenLenBACK(Document doc, UIView view, XYZ ptRevit) {
             double mToFt = Convert.FTtoM;
-	        double screenDPI = (double)PolygonTool.GetScreenDPI();
+	        double screenDPI = PolygonTool.GetScreenDPI();
 	        // Model length covered by one pixel, for the same scale on both axes.
 	        double mYPerPixel = ((View)doc.GetElement(view.ViewId)).Scale*mToFt / screenDPI;
 	        double mXPerPixel = mYPerPixel;
@@ -95,24 +95,23 @@ namespace BRABETRA {
         #endregion
         #region revised version - on the way to return to the safe version
         public static System.Drawing.Point ConvertRevitPt2ScreenPt(Document doc, UIView uiView, XYZ ptRevit) {
-            double screenDPI = (double)PolygonTool.GetScreenDPI();
+            double screenDPI = PolygonTool.GetScreenDPI();
             // Folds the feet-to-metre factor into the scale, e.g. Scale 100 gives 100*0.3048,
             // about 30.48.
-            double scale = ((View)doc.GetElement(uiView.ViewId)).Scale*0.3048;
+            double scale = ((View)doc.GetElement(uiView.ViewId)).Scale*Convert.FTtoM;
             double center_x = uiView.GetZoomCorners()[0].X;
             double center_y = uiView.GetZoomCorners()[0].Y;            
             XYZ ptView = BRABETRA.PolygonTool.ConvertRvtPt2ViewPt(doc, uiView, ptRevit);
-            XYZ ptView_m = new XYZ(ptView.X, ptView.Y, ptView.Z);
             // The offset from the first zoom corner is divided by that combined scale, so it is
             // measured in screen feet.
-            XYZ pt_screen_ft = new XYZ((ptView_m.X - center_x)/scale, (ptView_m.Y - center_y)/scale,0);
+            XYZ pt_screen_ft = new XYZ((ptView.X - center_x)/scale, (ptView.Y - center_y)/scale,0);
             XYZ pt_screen_dpi = pt_screen_ft * screenDPI;
             // Truncated to whole DPI units before the conversion to pixels.
             System.Drawing.Point screenPt = ConvertScreenPtDPI_ScreenPtPix(new System.Drawing.Point((int)pt_screen_dpi.X,(int)pt_screen_dpi.Y));
             return screenPt;
         }
         public static XYZ ConvertScreenPt2RevitPt(Document doc, UIView view, System.Drawing.Point ptScreen) {
-            double screenDPI = (double)PolygonTool.GetScreenDPI();
+            double screenDPI = PolygonTool.GetScreenDPI();
             double scale = ((View)doc.GetElement(view.ViewId)).Scale;
             System.Drawing.Point ptScreenDPI = ConvertScreenPtPix_ScreenPtDPI(ptScreen);
             double center_x = view.GetZoomCorners()[0].X;
@@ -120,18 +119,18 @@ namespace BRABETRA {
             // Z is not taken from the screen point; it comes from the stored section box centre in
             // feet.
             XYZ ptScreen_ft = new XYZ(ptScreenDPI.X / screenDPI * scale, ptScreenDPI.Y/screenDPI * scale,
-                (double)ThisApp._fdInfo.IniScreen.IniSectionBoxFt.IniSecCenter.Z);//ft                        
+                ThisApp._fdInfo.IniScreen.IniSectionBoxFt.IniSecCenter.Z);//ft                        
             // The same point is converted to metres, the Z value included, before it is mapped
             // back into model space.
-            XYZ ptScreen_m = new XYZ(ptScreen_ft.X * 0.3048 + center_x, ptScreen_ft.Y * 0.3048 + center_y, 
-                (double)ThisApp._fdInfo.IniScreen.IniSectionBoxFt.IniSecCenter.Z*0.3048);
+            XYZ ptScreen_m = new XYZ(ptScreen_ft.X * Convert.FTtoM + center_x, ptScreen_ft.Y * Convert.FTtoM + center_y, 
+                ThisApp._fdInfo.IniScreen.IniSectionBoxFt.IniSecCenter.Z*Convert.FTtoM);
             XYZ ptOffsetM = PolygonTool.ConvertViewPt2RvtPt(doc, view, ptScreen_m);
                         
             return ptOffsetM;        
         }
         public static System.Drawing.Point ConvertRevitLenToScreenLen(Document doc, UIView view, XYZ ptRevit) {
             double mToFt = Convert.FTtoM;
-            double screenDPI = (double)PolygonTool.GetScreenDPI();
+            double screenDPI = PolygonTool.GetScreenDPI();
             // Identical to ConvertRevitLenToScreenLenBACK, so changes to one should be matched in
             // the other.
             double mYPerPixel = ((View)doc.GetElement(view.ViewId)).Scale * mToFt / screenDPI;
