@@ -196,8 +196,6 @@ namespace FineDecoration
                 
                 // One row is built, under key 0, the row CreateTileDataList reads.
                 rowDataListPairs.Add(rowIndex, dataList);
-                columnIndex = 0;
-                rowIndex++;
                 break;
             } while (true);
 
