@@ -127,7 +127,7 @@ namespace FineDecoration
             {
                 return this.mainKeelLength;
             }
-            return this.mainKeelLength = this.ff(this.faceProfileList.myFace.GetBoundingEdgeByDir(this.GetMainKeelDir(), null));
+            return this.mainKeelLength = this.GetMaxOutProfileDistance(this.faceProfileList.myFace.GetBoundingEdgeByDir(this.GetMainKeelDir(), null));
         }
 
         private List<XYZ> GetMainTransformedOutProfile()
@@ -145,7 +145,7 @@ namespace FineDecoration
 
         public double GetMionrKeelLength()
         {
-            return this.minorKeelLength = this.ff(Line.CreateBound(this.GetMinorKeelStartPoint(), this.GetMinorKeelStartPoint().Add(this.GetMainKeelVDir())));
+            return this.minorKeelLength = this.GetMaxOutProfileDistance(Line.CreateBound(this.GetMinorKeelStartPoint(), this.GetMinorKeelStartPoint().Add(this.GetMainKeelVDir())));
         }
 
         public KeelCaculateData GetMainKeelProfileData()
@@ -190,7 +190,7 @@ namespace FineDecoration
         /// point. For example, with l along X from the origin, the points (3, 2, 0) and (1, -5, 0)
         /// have local Y values of 2 and -5, so the result is 5.
         /// </summary>
-        private double ff(Line l)
+        private double GetMaxOutProfileDistance(Line l)
         {
             Transform transform = Transform.Identity;
             transform.Origin = l.GetEndPoint(0);
