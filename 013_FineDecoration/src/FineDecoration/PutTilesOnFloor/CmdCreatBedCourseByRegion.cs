@@ -105,7 +105,7 @@ namespace FineDecoration.PutTilesOnFloor
                 {
                    List<Element> bedChildren = (from n in new FilteredElementCollector(doc).WherePasses(new LogicalOrFilter(new ElementIsElementTypeFilter(false), new ElementIsElementTypeFilter(true)))
                                           where item.children.Contains(n.Id.IntegerValue.ToString())
-                                          select n as Element).ToList();
+                                          select n).ToList();
                    //创建原材料对象
                    List<BedCourseMaterial> listMaBC= new List<BedCourseMaterial>();
                    foreach (var element in bedChildren)
