@@ -22,16 +22,12 @@ namespace BriveTro
         /// </summary>
         public static Line GetXLine(XYZ p1, XYZ norm)
         {
-            XYZ xyz = norm;
-            Line line = Line.CreateUnbound(p1, xyz);
-            return line;
+            return Line.CreateUnbound(p1, norm);
         }
 
         public static XYZ GetIntersectionPoint(XYZ po, XYZ dir, Plane p)
         {
-            XYZ result = null;
-            result = Ray.GetIntersectionPoint(Line.CreateUnbound(po, dir), p);
-            return result;
+            return Ray.GetIntersectionPoint(Line.CreateUnbound(po, dir), p);
         }
 
         public static XYZ GetIntersectionPoint(Line l, Plane p)
@@ -73,8 +69,7 @@ namespace BriveTro
         /// </summary>
         public static XYZ GetProjectionPoint(XYZ po, Plane p)
         {
-            XYZ xyz = p.Origin;
-            XYZ dir = xyz - po;
+            XYZ dir = p.Origin - po;
             if (dir.DotProduct(p.Normal) > 0.0)
             {
                 return po + p.Normal * po.DistanceTo(p);
@@ -93,8 +88,7 @@ namespace BriveTro
         public static double GetDistance(XYZ po, Plane p)
         {
             XYZ normal = p.Normal * -1.0;
-            XYZ XYZ = p.Origin;
-            XYZ dir = XYZ - po;
+            XYZ dir = p.Origin - po;
             return Math.Abs(normal.DotProduct(dir));
         }
 
