@@ -106,7 +106,7 @@ namespace BriveTro
             if ((mepcv is Pipe) || (mepcv is Duct))
             {
                 mcSeries.mepcv = mepcv as MEPCurve;
-                mcSeries.vector = mcSeries.virtualize();
+                mcSeries.vector = mcSeries.Direction();
                 // Ray.GetIntersectionPoint takes the curve cast as a Line, so a non-line curve
                 // arrives here as null.
                 mcSeries.intersec.position = Ray.GetIntersectionPoint(mcSeries.c as Line, new Plane(mcSeries.vector, po));
@@ -150,7 +150,7 @@ namespace BriveTro
             else if (mepcv is CableTray)
             {
                 mcSeries.mepcv = mepcv as MEPCurve;
-                mcSeries.vector = mcSeries.virtualize();
+                mcSeries.vector = mcSeries.Direction();
                 mcSeries.intersec.position = Ray.GetIntersectionPoint(mcSeries.c as Line, new Plane(mcSeries.vector, po));
                 mcSeries.intersec.bottom = mcSeries.intersec.position + new XYZ(0, 0, -mcSeries.mepcv.Height / 2);
                 mcSeries.intersec.top = mcSeries.intersec.position + new XYZ(0, 0, mcSeries.mepcv.Height / 2);
@@ -169,7 +169,7 @@ namespace BriveTro
             if ((mepcv is Pipe) || (mepcv is Duct))
             {
                 mcSeries.mepcv = mepcv as MEPCurve;
-                mcSeries.vector = mcSeries.virtualize();
+                mcSeries.vector = mcSeries.Direction();
                 mcSeries.intersec.position = Ray.GetIntersectionPoint(mcSeries.c as Line, pn);
                 ConnectorSetIterator csi = mcSeries.mepcv.ConnectorManager.Connectors.ForwardIterator();
                 Connector conn = null;
@@ -204,7 +204,7 @@ namespace BriveTro
             else if (mepcv is CableTray)
             {
                 mcSeries.mepcv = mepcv as MEPCurve;
-                mcSeries.vector = mcSeries.virtualize();
+                mcSeries.vector = mcSeries.Direction();
                 mcSeries.intersec.position = Ray.GetIntersectionPoint(mcSeries.c as Line, pn);
                 mcSeries.intersec.bottom = mcSeries.intersec.position + new XYZ(0, 0, -mcSeries.mepcv.Height / 2);
                 mcSeries.intersec.top = mcSeries.intersec.position + new XYZ(0, 0, mcSeries.mepcv.Height / 2);
@@ -467,7 +467,7 @@ namespace BriveTro
             if ((mepcv is Pipe) || (mepcv is Duct))
             {
                 mcSeries.mepcv = mepcv;
-                mcSeries.vector = mcSeries.virtualize();
+                mcSeries.vector = mcSeries.Direction();
                 mcSeries.intersec.position = Ray.GetIntersectionPoint(mcSeries.c as Line, new Plane(mcSeries.vector, po));
                 ConnectorSetIterator csi = mcSeries.mepcv.ConnectorManager.Connectors.ForwardIterator();
                 Connector conn = null;
@@ -502,7 +502,7 @@ namespace BriveTro
             else if (mepcv is CableTray)
             {
                 mcSeries.mepcv = mepcv;
-                mcSeries.vector = mcSeries.virtualize();
+                mcSeries.vector = mcSeries.Direction();
                 mcSeries.intersec.position = Ray.GetIntersectionPoint(mcSeries.c as Line, new Plane(mcSeries.vector, po));
                 mcSeries.intersec.bottom = mcSeries.intersec.position + new XYZ(0, 0, -mcSeries.mepcv.Height / 2);
                 mcSeries.intersec.top = mcSeries.intersec.position + new XYZ(0, 0, mcSeries.mepcv.Height / 2);
@@ -520,7 +520,7 @@ namespace BriveTro
             if ((mepcv is Pipe) || (mepcv is Duct))
             {
                 mcSeries.mepcv = mepcv;
-                mcSeries.vector = mcSeries.virtualize();
+                mcSeries.vector = mcSeries.Direction();
                 mcSeries.intersec.position = Ray.GetIntersectionPoint(mcSeries.c as Line, pn);
                 ConnectorSetIterator csi = mcSeries.mepcv.ConnectorManager.Connectors.ForwardIterator();
                 Connector conn = null;
@@ -555,7 +555,7 @@ namespace BriveTro
             else if (mepcv is CableTray)
             {
                 mcSeries.mepcv = mepcv;
-                mcSeries.vector = mcSeries.virtualize();
+                mcSeries.vector = mcSeries.Direction();
                 mcSeries.intersec.position = Ray.GetIntersectionPoint(mcSeries.c as Line, pn);
                 mcSeries.intersec.bottom = mcSeries.intersec.position + new XYZ(0, 0, -mcSeries.mepcv.Height / 2);
                 mcSeries.intersec.top = mcSeries.intersec.position + new XYZ(0, 0, mcSeries.mepcv.Height / 2);

@@ -215,7 +215,7 @@ namespace BriveTro
         {
             pipeSeries pi = new pipeSeries();
             pi.p = pipe;
-            pi.vector = pi.virtualize();
+            pi.vector = pi.Direction();
             // A pipe that lies in the plane, or runs parallel to it, has no single intersection
             // point.
             pi.intersec.position = Ray.GetIntersectionPoint(pi.c as Line, new Plane(pi.vector, po));
@@ -236,7 +236,7 @@ namespace BriveTro
         {
             pipeSeries pi = new pipeSeries();
             pi.p = p;
-            pi.vector = pi.virtualize();
+            pi.vector = pi.Direction();
             pi.intersec.position = Ray.GetIntersectionPoint(pi.c as Line, pn);
             pi.intersec.bottom = pi.intersec.position + new XYZ(0, 0, -pi.p.Diameter / 2);
             pi.intersec.top = pi.intersec.position + new XYZ(0, 0, pi.p.Diameter / 2);

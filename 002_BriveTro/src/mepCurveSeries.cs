@@ -18,7 +18,7 @@ namespace BriveTro
         }
 
         /// <summary>The run's direction, a unit vector from its start to its end.</summary>
-        public XYZ virtualize()
+        public XYZ Direction()
         {
             return (c.GetEndPoint(1) - c.GetEndPoint(0)).Normalize();
         }
