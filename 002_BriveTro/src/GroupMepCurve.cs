@@ -225,9 +225,9 @@ namespace BriveTro
             XYZ right = new XYZ(0.0, 0.0, 0.0);
             IList<XYZ> outerRange = new List<XYZ>();
             XYZ refer;
-            XYZ bymost = null;
-            XYZ strongest;
-            XYZ weakest;
+            XYZ midPoint = null;
+            XYZ firstEnd;
+            XYZ secondEnd;
             mepCurveSeries mcSeries0 = new mepCurveSeries();
             mepCurveSeries mcSeries1 = new mepCurveSeries();
             IList<mepCurveSeries> mcSeries = new List<mepCurveSeries>();
@@ -250,22 +250,22 @@ namespace BriveTro
                     mcSeries0 = mcS;
                 }
             }
-            strongest = refer;
+            firstEnd = refer;
             foreach (mepCurveSeries mcS in mcSeries)
             {
-                if (refer.DistanceTo_Horizontal(strongest) < strongest.DistanceTo_Horizontal(mcS.intersec.position))
+                if (refer.DistanceTo_Horizontal(firstEnd) < firstEnd.DistanceTo_Horizontal(mcS.intersec.position))
                 {
                     refer = mcS.intersec.position;
                     mcSeries1 = mcS;
                 }
             }
-            weakest = refer;
+            secondEnd = refer;
             // The midpoint between the two extreme centres decides which side of each extreme
             // section faces outward.
-            bymost = (weakest + strongest) / 2;
+            midPoint = (secondEnd + firstEnd) / 2;
             // This section's own side decides whether its outer edge is left or right. The other
             // section's outer edge takes the other one in the second test below.
-            if (bymost.DistanceTo_Horizontal(mcSeries1.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries1.intersec.right))
+            if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
                 left = mcSeries1.intersec.left;
             }
@@ -273,14 +273,14 @@ namespace BriveTro
             {
                 right = mcSeries1.intersec.right;
             }
-            XYZ strongestOuter = bymost.DistanceTo_Horizontal(mcSeries0.intersec.left) >= bymost.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
-            if (bymost.DistanceTo_Horizontal(mcSeries1.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries1.intersec.right))
+            XYZ firstEndOuter = midPoint.DistanceTo_Horizontal(mcSeries0.intersec.left) >= midPoint.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
+            if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
-                right = strongestOuter;
+                right = firstEndOuter;
             }
             else
             {
-                left = strongestOuter;
+                left = firstEndOuter;
             }
             outerRange.Add(left);
             outerRange.Add(right);
@@ -296,9 +296,9 @@ namespace BriveTro
             XYZ right = new XYZ(0.0, 0.0, 0.0);
             IList<XYZ> outerRange = new List<XYZ>();
             XYZ refer;
-            XYZ bymost = null;
-            XYZ strongest;
-            XYZ weakest;
+            XYZ midPoint = null;
+            XYZ firstEnd;
+            XYZ secondEnd;
             mepCurveSeries mcSeries0 = new mepCurveSeries();
             mepCurveSeries mcSeries1 = new mepCurveSeries();
             IList<mepCurveSeries> mcSeries = new List<mepCurveSeries>();
@@ -317,18 +317,18 @@ namespace BriveTro
                     mcSeries0 = mcS;
                 }
             }
-            strongest = refer;
+            firstEnd = refer;
             foreach (mepCurveSeries mcS in mcSeries)
             {
-                if (refer.DistanceTo_Horizontal(strongest) < strongest.DistanceTo_Horizontal(mcS.intersec.position))
+                if (refer.DistanceTo_Horizontal(firstEnd) < firstEnd.DistanceTo_Horizontal(mcS.intersec.position))
                 {
                     refer = mcS.intersec.position;
                     mcSeries1 = mcS;
                 }
             }
-            weakest = refer;
-            bymost = (weakest + strongest) / 2;
-            if (bymost.DistanceTo_Horizontal(mcSeries1.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries1.intersec.right))
+            secondEnd = refer;
+            midPoint = (secondEnd + firstEnd) / 2;
+            if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
                 left = mcSeries1.intersec.left;
             }
@@ -336,14 +336,14 @@ namespace BriveTro
             {
                 right = mcSeries1.intersec.right;
             }
-            XYZ strongestOuter = bymost.DistanceTo_Horizontal(mcSeries0.intersec.left) >= bymost.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
-            if (bymost.DistanceTo_Horizontal(mcSeries1.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries1.intersec.right))
+            XYZ firstEndOuter = midPoint.DistanceTo_Horizontal(mcSeries0.intersec.left) >= midPoint.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
+            if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
-                right = strongestOuter;
+                right = firstEndOuter;
             }
             else
             {
-                left = strongestOuter;
+                left = firstEndOuter;
             }
             outerRange.Add(left);
             outerRange.Add(right);
@@ -614,9 +614,9 @@ namespace BriveTro
             XYZ right = new XYZ(0.0, 0.0, 0.0);
             IList<XYZ> outerRange = new List<XYZ>();
             XYZ refer;
-            XYZ bymost = null;
-            XYZ strongest;
-            XYZ weakest;
+            XYZ midPoint = null;
+            XYZ firstEnd;
+            XYZ secondEnd;
             mepCurveSeries mcSeries0 = new mepCurveSeries();
             mepCurveSeries mcSeries1 = new mepCurveSeries();
             IList<mepCurveSeries> mcSeries = new List<mepCurveSeries>();
@@ -637,18 +637,18 @@ namespace BriveTro
                     mcSeries0 = mcS;
                 }
             }
-            strongest = refer;
+            firstEnd = refer;
             foreach (mepCurveSeries mcS in mcSeries)
             {
-                if (refer.DistanceTo_Horizontal(strongest) < strongest.DistanceTo_Horizontal(mcS.intersec.position))
+                if (refer.DistanceTo_Horizontal(firstEnd) < firstEnd.DistanceTo_Horizontal(mcS.intersec.position))
                 {
                     refer = mcS.intersec.position;
                     mcSeries1 = mcS;
                 }
             }
-            weakest = refer;
-            bymost = (weakest + strongest) / 2;
-            if (bymost.DistanceTo_Horizontal(mcSeries1.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries1.intersec.right))
+            secondEnd = refer;
+            midPoint = (secondEnd + firstEnd) / 2;
+            if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
                 left = mcSeries1.intersec.left;
             }
@@ -656,14 +656,14 @@ namespace BriveTro
             {
                 right = mcSeries1.intersec.right;
             }
-            XYZ strongestOuter = bymost.DistanceTo_Horizontal(mcSeries0.intersec.left) >= bymost.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
-            if (bymost.DistanceTo_Horizontal(mcSeries1.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries1.intersec.right))
+            XYZ firstEndOuter = midPoint.DistanceTo_Horizontal(mcSeries0.intersec.left) >= midPoint.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
+            if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
-                right = strongestOuter;
+                right = firstEndOuter;
             }
             else
             {
-                left = strongestOuter;
+                left = firstEndOuter;
             }
             outerRange.Add(left);
             outerRange.Add(right);
@@ -679,9 +679,9 @@ namespace BriveTro
             XYZ right = new XYZ(0.0, 0.0, 0.0);
             IList<XYZ> outerRange = new List<XYZ>();
             XYZ refer;
-            XYZ bymost = null;
-            XYZ strongest;
-            XYZ weakest;
+            XYZ midPoint = null;
+            XYZ firstEnd;
+            XYZ secondEnd;
             mepCurveSeries mcSeries0 = new mepCurveSeries();
             mepCurveSeries mcSeries1 = new mepCurveSeries();
             IList<mepCurveSeries> mcSeries = new List<mepCurveSeries>();
@@ -700,20 +700,20 @@ namespace BriveTro
                     mcSeries0 = mcS;
                 }
             }
-            strongest = refer;
-            MessageBox.Show("postion_large" + strongest.ToString());
+            firstEnd = refer;
+            MessageBox.Show("postion_large" + firstEnd.ToString());
             foreach (mepCurveSeries mcS in mcSeries)
             {
-                if (refer.DistanceTo_Horizontal(strongest) < strongest.DistanceTo_Horizontal(mcS.intersec.position))
+                if (refer.DistanceTo_Horizontal(firstEnd) < firstEnd.DistanceTo_Horizontal(mcS.intersec.position))
                 {
                     refer = mcS.intersec.position;
                     mcSeries1 = mcS;
                 }
             }
-            weakest = refer;
-            MessageBox.Show("position_small" + weakest.ToString());
-            bymost = (weakest + strongest) / 2;
-            if (bymost.DistanceTo_Horizontal(mcSeries1.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries1.intersec.right))
+            secondEnd = refer;
+            MessageBox.Show("position_small" + secondEnd.ToString());
+            midPoint = (secondEnd + firstEnd) / 2;
+            if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
                 left = mcSeries1.intersec.left;
             }
@@ -721,14 +721,14 @@ namespace BriveTro
             {
                 right = mcSeries1.intersec.right;
             }
-            XYZ strongestOuter = bymost.DistanceTo_Horizontal(mcSeries0.intersec.left) >= bymost.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
-            if (bymost.DistanceTo_Horizontal(mcSeries1.intersec.left) > bymost.DistanceTo_Horizontal(mcSeries1.intersec.right))
+            XYZ firstEndOuter = midPoint.DistanceTo_Horizontal(mcSeries0.intersec.left) >= midPoint.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
+            if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
-                right = strongestOuter;
+                right = firstEndOuter;
             }
             else
             {
-                left = strongestOuter;
+                left = firstEndOuter;
             }
             outerRange.Add(left);
             outerRange.Add(right);
