@@ -32,7 +32,6 @@ namespace BriveTro
             List<Element> remain = new List<Element>();
             List<Element> remain2 = new List<Element>();
             remain = sorted_mep;
-            remain2 = remain;
             int index = 0;
             // The loop always ends, because every pass removes at least its seed from remain.
             while (true)
@@ -373,7 +372,6 @@ namespace BriveTro
             List<MEPCurve> remain = new List<MEPCurve>();
             List<MEPCurve> remain2 = new List<MEPCurve>();
             remain = sorted_mep;
-            remain2 = remain;
             int index = 0;
             while (true)
             {
