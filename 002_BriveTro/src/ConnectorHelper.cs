@@ -49,19 +49,19 @@ namespace BriveTro {
         public static List<Connector> ReturnBackCons(this Connector con) {
             List<Connector> conR = new List<Connector>();
             if (con.Owner as MEPCurve != null) {
-                var arg1 = (con.Owner as MEPCurve).ConnectorManager.Connectors.ForwardIterator();
-                while (arg1.MoveNext()) {
-                    var arg2 = arg1.Current as Connector;
-                    if ((arg2.ConnectorType.Equals(ConnectorType.End) || arg2.ConnectorType.Equals(ConnectorType.Curve)) && !arg2.Origin.IsAlmostEqualTo(con.Origin))
-                        conR.Add(arg2);
+                var iterator = (con.Owner as MEPCurve).ConnectorManager.Connectors.ForwardIterator();
+                while (iterator.MoveNext()) {
+                    var target = iterator.Current as Connector;
+                    if ((target.ConnectorType.Equals(ConnectorType.End) || target.ConnectorType.Equals(ConnectorType.Curve)) && !target.Origin.IsAlmostEqualTo(con.Origin))
+                        conR.Add(target);
                 }
             } else {
                 // An owner that is not an MEPCurve is read as a FamilyInstance with an MEP model.
-                var arg1 = (con.Owner as FamilyInstance).MEPModel.ConnectorManager.Connectors.ForwardIterator();
-                while (arg1.MoveNext()) {
-                    var arg2 = arg1.Current as Connector;
-                    if ((arg2.ConnectorType.Equals(ConnectorType.End) || arg2.ConnectorType.Equals(ConnectorType.Curve)) && !arg2.Origin.IsAlmostEqualTo(con.Origin))
-                        conR.Add(arg2);
+                var iterator = (con.Owner as FamilyInstance).MEPModel.ConnectorManager.Connectors.ForwardIterator();
+                while (iterator.MoveNext()) {
+                    var target = iterator.Current as Connector;
+                    if ((target.ConnectorType.Equals(ConnectorType.End) || target.ConnectorType.Equals(ConnectorType.Curve)) && !target.Origin.IsAlmostEqualTo(con.Origin))
+                        conR.Add(target);
                 }
             }
             return conR;
@@ -151,13 +151,13 @@ namespace BriveTro {
                     // A connected connector with no match at its origin is skipped rather than
                     // followed.
                     if (conConed == null) continue;
-                    Element wallExtrusionToConnect = null;
+                    Element connectedElement = null;
                     if (conConed.ConnectorType == ConnectorType.End || conConed.ConnectorType == ConnectorType.Curve) {
                         var tp = conConed.Origin;
-                        wallExtrusionToConnect = conConed.Owner;
+                        connectedElement = conConed.Owner;
                     } else continue;
-                    if (!eleList.Contains(wallExtrusionToConnect.Id)) {
-                        Recursion(wallExtrusionToConnect, ref eleList);
+                    if (!eleList.Contains(connectedElement.Id)) {
+                        Recursion(connectedElement, ref eleList);
                     } else continue;
                 } else continue;
             }
