@@ -55,11 +55,11 @@ namespace BriveTro
             double dby = distance *  ( rect.Bottom - point.Y);
 
             // Directions come from the view parameter, matching the UIView found above.
-            XYZ xyzvector = view .UpDirection ;
-            XYZ xzvector = view.RightDirection;
+            XYZ upDirection = view .UpDirection ;
+            XYZ rightDirection = view.RightDirection;
 
 
-            res = zoomcorners[0] + dbx * xzvector + dby * xyzvector ;
+            res = zoomcorners[0] + dbx * rightDirection + dby * upDirection ;
             return res;
 
 
