@@ -13,23 +13,20 @@ namespace BriveTro.RevitMepCurveOperation
     {
 
         /// <summary>
-        /// Uses whichever MechanicalSystemType and FlexDuctType the collectors return first; the
-        /// variable names do not guarantee supply air. Needs an open
-        /// transaction.
+        /// Uses whichever MechanicalSystemType and FlexDuctType the collectors return first. Needs
+        /// an open transaction.
         /// </summary>
         public static FlexDuct NewFlexDuct(Document doc , IList<XYZ> points, Level level)
         {
-            FlexDuct output;
             FilteredElementCollector MechanicalSystemTypeCollector = new FilteredElementCollector(doc);
             MechanicalSystemTypeCollector.OfClass(typeof(MechanicalSystemType));
-            ElementId SupplyAirSystemID = MechanicalSystemTypeCollector.ToElementIds().FirstOrDefault();
+            ElementId MechanicalSystemTypeID = MechanicalSystemTypeCollector.ToElementIds().FirstOrDefault();
 
             FilteredElementCollector FlexDuctTypeCollector = new FilteredElementCollector(doc);
             FlexDuctTypeCollector.OfClass(typeof(FlexDuctType));
             ElementId FlexDuctTypeID = FlexDuctTypeCollector.ToElementIds().FirstOrDefault();
 
-            output = FlexDuct.Create(doc, SupplyAirSystemID, FlexDuctTypeID , level.Id,points);
-            return output;
+            return FlexDuct.Create(doc, MechanicalSystemTypeID, FlexDuctTypeID , level.Id,points);
         }
     }
 }
