@@ -95,7 +95,7 @@ public class VerTools
         // First() throws InvalidOperationException when the document has no view family type for
         // the requested plan type.
         ViewFamily family = planType == ViewPlanType.CeilingPlan ? ViewFamily.CeilingPlan : ViewFamily.FloorPlan;
-        ViewFamilyType viewFamilyType = new FilteredElementCollector(doc).OfClass(typeof(ViewFamilyType)).Where<Element>(e => (e as ViewFamilyType).ViewFamily == family).Select<Element, ViewFamilyType>(AsFloorPlanType).First();
+        ViewFamilyType viewFamilyType = new FilteredElementCollector(doc).OfClass(typeof(ViewFamilyType)).Where<Element>(e => (e as ViewFamilyType).ViewFamily == family).Select<Element, ViewFamilyType>(AsPlanType).First();
         ViewPlan view = ViewPlan.Create(doc, viewFamilyType.Id, level.Id);
         view.Name = name;
         return view;
@@ -445,7 +445,7 @@ public class VerTools
         return (elem as ViewFamilyType).ViewFamily == ViewFamily.FloorPlan;
     }
 
-    private static ViewFamilyType AsFloorPlanType(Element elem)
+    private static ViewFamilyType AsPlanType(Element elem)
     {
         return elem as ViewFamilyType;
     }
