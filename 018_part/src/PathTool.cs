@@ -3,23 +3,23 @@ using System.Windows.Forms;
 
 public class PathTool{
     public static string GetImagePath(){
-        string str = GetAssemblyPath();
-        if(str=="")
+        string path = GetAssemblyPath();
+        if(path=="")
             return "";
-        str += @"(Resources)\";
-        return str;
+        path += @"(Resources)\";
+        return path;
     }
 
     private static string GetAssemblyPath(){
-        string asseStr=System.Reflection.Assembly.GetExecutingAssembly().Location;
-        if(asseStr=="")
+        string path=System.Reflection.Assembly.GetExecutingAssembly().Location;
+        if(path=="")
             return "";
-        string[] strArr=asseStr.Split('\\');
-        int len=strArr.Length;
+        string[] parts=path.Split('\\');
+        int len=parts.Length;
         if(len<3)
             return "";
-        strArr[len-1]="";
-        asseStr=string.Join("\\", strArr);
-        return asseStr;
+        parts[len-1]="";
+        path=string.Join("\\", parts);
+        return path;
     }
 }
