@@ -72,17 +72,17 @@ namespace InstallGLSKM
 			{
 				string dir_year=sourceFolder+@"\201"+i.ToString();
 				string[] dir_year_files=System.IO.Directory.GetFiles(dir_year);
-				List<string> files_sourceFolder1_fullname_list_to_lower=new List<string>();
+				List<string> reserved_files_fullname_list_to_lower=new List<string>();
 				for(int j=0;j<resvervedOlderFilesList.Count;j++)
 				{
 					string filesc=dir_year+@"\"+resvervedOlderFilesList[j];
 					filesc=filesc.ToLower();
-					files_sourceFolder1_fullname_list_to_lower.Add(filesc);
+					reserved_files_fullname_list_to_lower.Add(filesc);
 				}
 				foreach(string fromFilename in dir_year_files)
 				{
 					string fromFilename1=fromFilename.ToLower();
-					if (files_sourceFolder1_fullname_list_to_lower.Contains(fromFilename1) || files_sourceFolder1_fullname_list_to_lower.Contains(Path.ChangeExtension(fromFilename1,null)))
+					if (reserved_files_fullname_list_to_lower.Contains(fromFilename1) || reserved_files_fullname_list_to_lower.Contains(Path.ChangeExtension(fromFilename1,null)))
 					{
 						continue;
 					}
@@ -712,13 +712,13 @@ namespace InstallGLSKM
 			DirectoryInfo folder = new DirectoryInfo(dirPath);
 			DirectorySecurity security = folder.GetAccessControl(AccessControlSections.All);
 			InheritanceFlags inherit=InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit;
-			FileSystemAccessRule security1=new FileSystemAccessRule("Everyone",FileSystemRights.FullControl,inherit,
+			FileSystemAccessRule everyoneRule=new FileSystemAccessRule("Everyone",FileSystemRights.FullControl,inherit,
 			                                                               PropagationFlags.None,AccessControlType.Allow);
-			FileSystemAccessRule security2=new FileSystemAccessRule("Users",FileSystemRights.FullControl,inherit,
+			FileSystemAccessRule usersRule=new FileSystemAccessRule("Users",FileSystemRights.FullControl,inherit,
 			                                                               PropagationFlags.None,AccessControlType.Allow);
 			bool res=false;
-			security.ModifyAccessRule(AccessControlModification.Add, security1,out res);
-			security.ModifyAccessRule(AccessControlModification.Add, security2,out res);
+			security.ModifyAccessRule(AccessControlModification.Add, everyoneRule,out res);
+			security.ModifyAccessRule(AccessControlModification.Add, usersRule,out res);
 			folder.SetAccessControl(security);
 		}
 		
