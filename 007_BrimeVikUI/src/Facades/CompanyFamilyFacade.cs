@@ -11,7 +11,7 @@ namespace BrimeVik.UI.Facades
     {
         public CompanyFamilyFacade(RfaFileEntity model) : base(model)
         {
-            jr = Source.Company;
+            _modelSource = Source.Company;
             PlaceCommand = new DelegateCommand(a =>
             {
                 Placing = true;

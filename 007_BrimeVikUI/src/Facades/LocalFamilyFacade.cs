@@ -31,7 +31,7 @@ namespace BrimeVik.UI.Facades
         public LocalFamilyFacade(RfaFileEntity model) : base(model)
         {
             // Marks the facade as local so ModelSource reports Local.
-            jr = Source.Local;
+            _modelSource = Source.Local;
             PlaceCommand = new DelegateCommand((a) =>
             {
                 SyvitixViewManager.Manager.PlaceLocalFamily(RfaFile);

@@ -32,7 +32,7 @@ namespace BrimeVik.UI.Facades
         /// <summary>
         /// The source of this item, set by each subclass or by Create.
         /// </summary>
-        protected Source jr;
+        protected Source _modelSource;
 
         public string CategoryId
         {
@@ -54,7 +54,7 @@ namespace BrimeVik.UI.Facades
         {
             get
             {
-                return jr;
+                return _modelSource;
             }
         }
 
@@ -261,7 +261,7 @@ namespace BrimeVik.UI.Facades
             // source.
             return new RfaFileEntityPublicFacade(rfaFile)
             {
-                jr = source
+                _modelSource = source
             };
         }
     }
