@@ -101,8 +101,7 @@ namespace BrimeVik.Service
     {
       try
       {
-        var retVal = Client.Invoke<T>(data, ResponseHandler, force);
-        return retVal;
+        return Client.Invoke<T>(data, ResponseHandler, force);
       }
       catch (AuthenticationFailedException authException)
       {

@@ -57,8 +57,7 @@ namespace BrimeVik.Core.Config
         /// <returns></returns>
         public string GetConfPath()
         {
-            var confPath = Path.Combine(GetConfDir(), "config.json");
-            return confPath;
+            return Path.Combine(GetConfDir(), "config.json");
         }
 
         /// <summary>

@@ -107,8 +107,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string rootPath = this.RootPath;
-                return Path.Combine(new[] { rootPath, "guide.config" });
+                return Path.Combine(new[] { this.RootPath, "guide.config" });
             }
         }
 
@@ -116,8 +115,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string rootPath = this.RootPath;
-                return Path.Combine(new[] { rootPath, "protocol.config" });
+                return Path.Combine(new[] { this.RootPath, "protocol.config" });
             }
         }
 
@@ -265,8 +263,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string rootPath = this.RootPath;
-                return Path.Combine(new[] { rootPath, "AddinConfig.exe" });
+                return Path.Combine(new[] { this.RootPath, "AddinConfig.exe" });
             }
         }
 
@@ -274,8 +271,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string rootPath = this.RootPath;
-                return Path.Combine(new[] { rootPath, "Backups" });
+                return Path.Combine(new[] { this.RootPath, "Backups" });
             }
         }
 
@@ -283,8 +279,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string rootPath = this.RootPath;
-                return Path.Combine(new[] { rootPath, "Bin" });
+                return Path.Combine(new[] { this.RootPath, "Bin" });
             }
         }
 
@@ -292,8 +287,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string rootPath = this.RootPath;
-                return Path.Combine(new[] { rootPath, "manifest.json" });
+                return Path.Combine(new[] { this.RootPath, "manifest.json" });
             }
         }
 
@@ -301,8 +295,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string rootPath = this.RootPath;
-                return Path.Combine(new[] { rootPath, "Plugin" });
+                return Path.Combine(new[] { this.RootPath, "Plugin" });
             }
         }
 
@@ -318,8 +311,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string rootPath = this.RootPath;
-                return Path.Combine(new[] { rootPath, "Upgrade.exe" });
+                return Path.Combine(new[] { this.RootPath, "Upgrade.exe" });
             }
         }
 
@@ -327,8 +319,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string rootPath = this.RootPath;
-                return Path.Combine(new[] { rootPath, "Upgrades" });
+                return Path.Combine(new[] { this.RootPath, "Upgrades" });
             }
         }
 
@@ -409,8 +400,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string rootPath = this.RootPath;
-                return Path.Combine(new[] { rootPath, Constants.FileInfoDbName });
+                return Path.Combine(new[] { this.RootPath, Constants.FileInfoDbName });
             }
         }
 
@@ -418,8 +408,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string rootPath = this.RootPath;
-                return Path.Combine(new[] { rootPath, Constants.InfoCenterDbName });
+                return Path.Combine(new[] { this.RootPath, Constants.InfoCenterDbName });
             }
         }
 
@@ -427,8 +416,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string rootPath = this.RootPath;
-                return Path.Combine(new[] { rootPath, Constants.CategoryDbName });
+                return Path.Combine(new[] { this.RootPath, Constants.CategoryDbName });
             }
         }
 
@@ -436,8 +424,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string rootPath = this.RootPath;
-                return Path.Combine(new[] { rootPath, Constants.UserUploadRecordsFileName });
+                return Path.Combine(new[] { this.RootPath, Constants.UserUploadRecordsFileName });
             }
         }
 
@@ -447,8 +434,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string rootPath = this.RootPath;
-                return Path.Combine(new[] { rootPath, Constants.UserSettingFileName });
+                return Path.Combine(new[] { this.RootPath, Constants.UserSettingFileName });
             }
         }
 
@@ -479,8 +465,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string allUserFolder = this.AllUserFolder;
-                return Path.Combine(new[] { allUserFolder, Constants.SystemConfigFileName });
+                return Path.Combine(new[] { this.AllUserFolder, Constants.SystemConfigFileName });
             }
         }
 
@@ -488,8 +473,7 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string allUserFolder = this.AllUserFolder;
-                return Path.Combine(new[] { allUserFolder, Constants.UserRecordsFileName });
+                return Path.Combine(new[] { this.AllUserFolder, Constants.UserRecordsFileName });
             }
         }
 
