@@ -149,20 +149,20 @@ namespace BrimeVik.Core
         {
             // A rooted path is reduced to its file name for the runtime copy and for the
             // program-folder search below.
-            string str = (Path.IsPathRooted(fileName) ? Path.GetFileName(fileName) : fileName);
-            if (string.IsNullOrWhiteSpace(str))
+            string name = (Path.IsPathRooted(fileName) ? Path.GetFileName(fileName) : fileName);
+            if (string.IsNullOrWhiteSpace(name))
             {
                 // A blank name yields an empty string rather than an exception, whatever
                 // ignoreOnFileNotFound says.
                 return string.Empty;
             }
-            FileInfo fileInfo = new FileInfo(Path.Combine(this.RuntimeFolder, str));
+            FileInfo fileInfo = new FileInfo(Path.Combine(this.RuntimeFolder, name));
             if (fileInfo.Exists)
             {
                 return fileInfo.FullName;
             }
-            FileInfo fileInfo1 = new DirectoryInfo(this.ProgramPath).EnumerateFiles(str, SearchOption.AllDirectories).FirstOrDefault<FileInfo>();
-            if (fileInfo1 == null)
+            FileInfo sourceFile = new DirectoryInfo(this.ProgramPath).EnumerateFiles(name, SearchOption.AllDirectories).FirstOrDefault<FileInfo>();
+            if (sourceFile == null)
             {
                 if (!ignoreOnFileNotFound)
                 {
@@ -170,7 +170,7 @@ namespace BrimeVik.Core
                 }
                 return string.Empty;
             }
-            return fileInfo1.CopyTo(fileInfo.FullName, true).FullName;
+            return sourceFile.CopyTo(fileInfo.FullName, true).FullName;
         }
 
         /// <summary>

@@ -69,14 +69,14 @@ namespace BrimeVik.Core.Entities
         public bool ChangeDocument(string path)
         {
             // True means the path had no cache yet, so this is a newly opened document.
-            bool hadCache = !this.Cache.ContainsKey(path);
-            if (hadCache)
+            bool isNewDocument = !this.Cache.ContainsKey(path);
+            if (isNewDocument)
             {
                 this.Cache.Add(path, new ConcurrentDictionary<int?, FamilySymbolData>());
             }
             this.CurrentDocument = path;
             this.DocumentFamilyList = this.Cache[path];
-            return hadCache;
+            return isNewDocument;
         }
 
         /// <summary>

@@ -123,12 +123,12 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string rootPath = Path.Combine(new[] { this.RootPath, Constants.InfoCenterFolderName });
-                if (!Directory.Exists(rootPath))
+                string path = Path.Combine(new[] { this.RootPath, Constants.InfoCenterFolderName });
+                if (!Directory.Exists(path))
                 {
-                    Directory.CreateDirectory(rootPath);
+                    Directory.CreateDirectory(path);
                 }
-                return rootPath;
+                return path;
             }
         }
 
@@ -136,12 +136,12 @@ namespace BrimeVik.Core.Folders
         {
             get
             {
-                string str = Path.Combine(new[] { this.RootPath, Constants.ThumbnailFolderName });
-                if (!Directory.Exists(str))
+                string path = Path.Combine(new[] { this.RootPath, Constants.ThumbnailFolderName });
+                if (!Directory.Exists(path))
                 {
-                    Directory.CreateDirectory(str);
+                    Directory.CreateDirectory(path);
                 }
-                return str;
+                return path;
             }
         }
 
@@ -191,13 +191,13 @@ namespace BrimeVik.Core.Folders
         /// </summary>
         public string BuildRfaFilePath(int revitVersion, string rfaPath, string familyName)
         {
-            string str = Path.Combine(new[] { this.RootPath, revitVersion.ToString(), Path.GetFileNameWithoutExtension(rfaPath), string.Concat(familyName, ".rfa") });
-            string directoryName = Path.GetDirectoryName(str);
+            string rfaFilePath = Path.Combine(new[] { this.RootPath, revitVersion.ToString(), Path.GetFileNameWithoutExtension(rfaPath), string.Concat(familyName, ".rfa") });
+            string directoryName = Path.GetDirectoryName(rfaFilePath);
             if (!Directory.Exists(directoryName))
             {
                 Directory.CreateDirectory(directoryName);
             }
-            return str;
+            return rfaFilePath;
         }
 
         public string BuildThumbnailFilePath(string rfaId, string thumbnailPath)
