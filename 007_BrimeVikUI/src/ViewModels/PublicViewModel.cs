@@ -308,19 +308,19 @@ namespace BrimeVik.UI.ViewModels
 					Children = array.ToCategoryTreeNodeEntities(),
 					CategoryId = null,
 				}, IconProvider).Children;
-				CategoryTreeFacade unusedCategory = null;
+				CategoryTreeFacade uncategorised = null;
 				for(int i = 0; i < newCategoryTree.Count; i++)
 				{
 					if (newCategoryTree[i].Name == "未分类")
 					{
-						unusedCategory = newCategoryTree[i];
+						uncategorised = newCategoryTree[i];
 						newCategoryTree.RemoveAt(i);
 						break;
 					}
 				}
-				if (unusedCategory != null)
+				if (uncategorised != null)
 				{
-					newCategoryTree.Add(unusedCategory);
+					newCategoryTree.Add(uncategorised);
 				}
 				// The search tab is always appended last, after "未分类". Hidden "未分类" is moved to
 				// the end so it sits just before the search tab.
@@ -460,8 +460,7 @@ namespace BrimeVik.UI.ViewModels
 						}
 					});
 
-					string array;
-					array = await PmCategories.getCatByMfFilter(JObject.FromObject(new
+					string categoryJson = await PmCategories.getCatByMfFilter(JObject.FromObject(new
 					{
 						Where = where
 					}).ToString());
@@ -476,7 +475,7 @@ namespace BrimeVik.UI.ViewModels
 					IList <PmCategory> pmCategories = new List<PmCategory>();
 					try
 					{
-						pmCategories = JsonConvert.DeserializeObject<IList<PmCategory>>(array);
+						pmCategories = JsonConvert.DeserializeObject<IList<PmCategory>>(categoryJson);
 					}
 					catch (JsonReaderException)
 					{
