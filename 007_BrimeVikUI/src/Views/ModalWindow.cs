@@ -46,12 +46,12 @@ namespace BrimeVik.UI.Views
         /// </summary>
         private void ModalWindow_KeyUp(object sender, KeyEventArgs e)
         {
-            // CanExecute is checked first, so an override can turn off keyboard cancel or confirm.
             if (e.Key != this.pressedKey)
             {
                 return;
             }
 
+            // CanExecute is checked first, so an override can turn off keyboard cancel or confirm.
             if (e.Key == Key.Escape && this.CancelCommand.CanExecute(null))
             {
                 this.CancelCommand.Execute(null);
