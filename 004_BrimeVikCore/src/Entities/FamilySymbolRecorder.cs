@@ -59,7 +59,7 @@ namespace BrimeVik.Core.Entities
                 FamilySymbolName = familySymbolName,
                 RfaId = rfaId
             };
-            this.DocumentFamilyList.Add(new int?(id), data);
+            this.DocumentFamilyList.Add(id, data);
         }
 
         /// <summary>

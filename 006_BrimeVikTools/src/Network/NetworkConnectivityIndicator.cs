@@ -92,7 +92,7 @@ namespace BrimeVik.Tools.Network
         {
             // The detection result comes in as progress 1 or 0 and is cast to the NetworkStatus
             // value with that number.
-            NetworkStatus status = (NetworkStatus) Convert.ToUInt16(e.ProgressPercentage.Equals(1) ? 1 : 0);
+            NetworkStatus status = (NetworkStatus) (e.ProgressPercentage.Equals(1) ? 1 : 0);
             OnNetworkDetected(status);
             // Events fire only when the status changes. The property is updated after the
             // handlers, so during them it still holds the previous status.

@@ -19,7 +19,7 @@ namespace BrimeVik.Tools.Rest.Cache
         private ILog Logger { get; } = LogManager.Manager.GetLogger<CacheManager>();
 
         // Type -> 请求缓存<Type,RequestCache>
-        private IDictionary<Type, HashSet<RequestCache>> Caches { get; }
+        private ConcurrentDictionary<Type, HashSet<RequestCache>> Caches { get; }
 
         // Cache queue, while caching, read queue not queue.
         private ConcurrentQueue<RequestCache> CacheQueue { get; } = new ConcurrentQueue<RequestCache>();
@@ -139,7 +139,7 @@ namespace BrimeVik.Tools.Rest.Cache
 
             Task.Factory.StartNew(q =>
             {
-                if (!(q is ConcurrentQueue<RequestCache> queue))
+                if (!(q is ConcurrentQueue<RequestCache>))
                     return;
 
                 // The loop drains the shared CacheQueue field, not the q argument.
@@ -189,8 +189,7 @@ namespace BrimeVik.Tools.Rest.Cache
         /// </summary>
         private HashSet<RequestCache> GetCaches(Type type)
         {
-            return ((ConcurrentDictionary<Type, HashSet<RequestCache>>)Caches)
-                .GetOrAdd(type, _ => new HashSet<RequestCache>());
+            return Caches.GetOrAdd(type, _ => new HashSet<RequestCache>());
         }
 
         private bool IsValidCachingRequest(RequestData request)
