@@ -21,13 +21,13 @@ namespace ObneTor.Service
         public static async Task<JObject> Open(string id)
         {
             string  _url = "PmFundCouponOnes/open/:id";
-            IDictionary<string,string> _headers = new Dictionary<string,string>();
+            IDictionary<string,string> _queryStrings = new Dictionary<string,string>();
             string _body = "";
             _url = _url.Replace(":id", id);
             // The id is sent twice, in the path and as a parameter, in the same way as
             // getFundCouponOne.
-            _headers.Add("id", id == null ? null : id.ToString());
-            return await Gateway.PerformRequest<JObject>(_url, _body, "GET", _headers).ConfigureAwait(false);
+            _queryStrings.Add("id", id == null ? null : id.ToString());
+            return await Gateway.PerformRequest<JObject>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
         }
     }
 }

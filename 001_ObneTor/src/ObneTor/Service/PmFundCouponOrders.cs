@@ -24,12 +24,12 @@ namespace ObneTor.Service
             // The id list is sent as JSON text, for example ["a","b"]; a null list serializes to
             // the string "null", not to null, so the null check below never fires.
             string _ids = JsonConvert.SerializeObject(ids);
-            IDictionary<string,string> _headers = new Dictionary<string,string>();
+            IDictionary<string,string> _queryStrings = new Dictionary<string,string>();
             string _body = "";
             // The type is fixed to "PmModelFile", so this check covers only model files.
-            _headers.Add("type", "PmModelFile");
-            _headers.Add("ids", _ids == null ? null : _ids);
-            return await Gateway.PerformRequest<JObject>(_url, _body, "POST", _headers).ConfigureAwait(false);
+            _queryStrings.Add("type", "PmModelFile");
+            _queryStrings.Add("ids", _ids == null ? null : _ids);
+            return await Gateway.PerformRequest<JObject>(_url, _body, "POST", _queryStrings).ConfigureAwait(false);
         }
         /// <summary>
         ///
@@ -41,14 +41,14 @@ namespace ObneTor.Service
         public static async Task<JObject> getFundCouponOne(string id)
         {
             string  _url = "PmFundCouponOrders/getFundCouponOne/:id";
-            IDictionary<string,string> _headers = new Dictionary<string,string>();
+            IDictionary<string,string> _queryStrings = new Dictionary<string,string>();
             string _body = "";
             _url = _url.Replace(":id", id);
             // The id appears both in the path and as a separate parameter; a null id leaves the
             // literal ":id" in the path, because Replace with null deletes the placeholder
             // instead.
-            _headers.Add("id", id == null ? null : id.ToString());
-            return await Gateway.PerformRequest<JObject>(_url, _body, "GET", _headers).ConfigureAwait(false);
+            _queryStrings.Add("id", id == null ? null : id.ToString());
+            return await Gateway.PerformRequest<JObject>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
         }
     }
 }
