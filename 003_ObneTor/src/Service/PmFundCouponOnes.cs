@@ -16,7 +16,7 @@ namespace ObneTor.Service
         public static async Task<JObject> Open(string id)
         {
             var _url = @"PmFundCouponOnes/open/:id";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             // The id is placed in the path and also sent as a header parameter; a null id throws
@@ -24,8 +24,8 @@ namespace ObneTor.Service
             _url = _url.Replace(":id", id).ToString();
 
 
-            _headerParams.Add("id", id == null ? null : id.ToString());
-            return await Gateway.PerformRequest<JObject>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("id", id == null ? null : id.ToString());
+            return await Gateway.PerformRequest<JObject>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 

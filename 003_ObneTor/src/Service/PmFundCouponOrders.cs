@@ -35,7 +35,7 @@ namespace ObneTor.Service
         public static async Task<JObject> getFundCouponOne(string id)
         {
             var _url = @"PmFundCouponOrders/getFundCouponOne/:id";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             // The id is sent twice, in the path and as a header parameter; a null id throws in
@@ -43,8 +43,8 @@ namespace ObneTor.Service
             _url = _url.Replace(":id", id).ToString();
 
 
-            _headerParams.Add("id", id == null ? null : id.ToString());
-            return await Gateway.PerformRequest<JObject>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("id", id == null ? null : id.ToString());
+            return await Gateway.PerformRequest<JObject>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 

@@ -24,14 +24,14 @@ namespace ObneTor.Service
             // replaced first; an id value that itself contains ":fk" would be rewritten by the
             // second Replace.
             var _url = @"PmUsers/:id/accessTokens/:fk";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             // A null id or fk makes string.Replace throw ArgumentNullException before any request
             // is sent.
             _url = _url.Replace(":id", id).Replace(":fk", fk).ToString();
 
-            return await Gateway.PerformRequest<AccessToken>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            return await Gateway.PerformRequest<AccessToken>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -43,7 +43,7 @@ namespace ObneTor.Service
         public static async Task destroyByIdAccessTokens(string id, string fk)
         {
             var _url = @"PmUsers/:id/accessTokens/:fk";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
 
             var _body = "";
@@ -51,7 +51,7 @@ namespace ObneTor.Service
 
             // The response is read as a string and discarded; only a thrown error signals that the
             // delete failed.
-            await Gateway.PerformRequest<string>(_url, _body, "DELETE", _headerParams).ConfigureAwait(false);
+            await Gateway.PerformRequest<string>(_url, _body, "DELETE", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -64,7 +64,7 @@ namespace ObneTor.Service
         public static async Task<AccessToken> updateByIdAccessTokens(AccessToken data, string id, string fk)
         {
             var _url = @"PmUsers/:id/accessTokens/:fk";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
@@ -72,7 +72,7 @@ namespace ObneTor.Service
             // server in the PUT body.
             _body = Newtonsoft.Json.JsonConvert.SerializeObject(data);
             _url = _url.Replace(":id", id).Replace(":fk", fk).ToString();
-            return await Gateway.PerformRequest<AccessToken>(_url, _body, "PUT", _headerParams).ConfigureAwait(false);
+            return await Gateway.PerformRequest<AccessToken>(_url, _body, "PUT", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -84,7 +84,7 @@ namespace ObneTor.Service
         public static async Task<PmCompany> getCompany(string id, bool refresh = false)
         {
             String _url = @"PmUsers/:id/company";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
@@ -92,8 +92,8 @@ namespace ObneTor.Service
 
             // The flag always goes out, as "True" or "False" from bool.ToString(), unlike the
             // other relation fetchers that send null when refresh is false.
-            _headerParams.Add("refresh", refresh.ToString());
-            return await Gateway.PerformRequest<PmCompany>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("refresh", refresh.ToString());
+            return await Gateway.PerformRequest<PmCompany>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -108,13 +108,13 @@ namespace ObneTor.Service
         public static async Task<Container> findByIdContainers(string id, string fk)
         {
             var _url = @"PmUsers/:id/containers/:fk";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).Replace(":fk", fk).ToString();
 
             // A GET sends an empty body; all extra inputs travel in the header dictionary.
-            return await Gateway.PerformRequest<Container>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            return await Gateway.PerformRequest<Container>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -126,13 +126,13 @@ namespace ObneTor.Service
         public static async Task destroyByIdContainers(string id, string fk)
         {
             var _url = @"PmUsers/:id/containers/:fk";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
 
             var _body = "";
             _url = _url.Replace(":id", id).Replace(":fk", fk).ToString();
 
-            await Gateway.PerformRequest<string>(_url, _body, "DELETE", _headerParams).ConfigureAwait(false);
+            await Gateway.PerformRequest<string>(_url, _body, "DELETE", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -145,13 +145,13 @@ namespace ObneTor.Service
         public static async Task<Container> updateByIdContainers(Container data, string id, string fk)
         {
             var _url = @"PmUsers/:id/containers/:fk";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
             _body = Newtonsoft.Json.JsonConvert.SerializeObject(data);
             _url = _url.Replace(":id", id).Replace(":fk", fk).ToString();
-            return await Gateway.PerformRequest<Container>(_url, _body, "PUT", _headerParams).ConfigureAwait(false);
+            return await Gateway.PerformRequest<Container>(_url, _body, "PUT", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -165,12 +165,12 @@ namespace ObneTor.Service
         public static async Task<PmUserFolder> findByIdFolders(string id, string fk)
         {
             var _url = @"PmUsers/:id/folders/:fk";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).Replace(":fk", fk).ToString();
 
-            return await Gateway.PerformRequest<PmUserFolder>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            return await Gateway.PerformRequest<PmUserFolder>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -182,13 +182,13 @@ namespace ObneTor.Service
         public static async Task destroyByIdFolders(string id, string fk)
         {
             var _url = @"PmUsers/:id/folders/:fk";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
 
             var _body = "";
             _url = _url.Replace(":id", id).Replace(":fk", fk).ToString();
 
-            await Gateway.PerformRequest<string>(_url, _body, "DELETE", _headerParams).ConfigureAwait(false);
+            await Gateway.PerformRequest<string>(_url, _body, "DELETE", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -201,13 +201,13 @@ namespace ObneTor.Service
         public static async Task<PmUserFolder> updateByIdFolders(PmUserFolder data, string id, string fk)
         {
             var _url = @"PmUsers/:id/folders/:fk";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
             _body = Newtonsoft.Json.JsonConvert.SerializeObject(data);
             _url = _url.Replace(":id", id).Replace(":fk", fk).ToString();
-            return await Gateway.PerformRequest<PmUserFolder>(_url, _body, "PUT", _headerParams).ConfigureAwait(false);
+            return await Gateway.PerformRequest<PmUserFolder>(_url, _body, "PUT", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -219,7 +219,7 @@ namespace ObneTor.Service
         public static async Task<IList<AccessToken>> getAccessTokens(string id, string filter = null)
         {
             var _url = @"PmUsers/:id/accessTokens";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
@@ -228,10 +228,10 @@ namespace ObneTor.Service
 
             // The filter key is always added, with a null value when no filter is given, so the
             // gateway receives the key either way.
-            _headerParams.Add("filter", filter == null ? null : filter.ToString());
+            _queryStrings.Add("filter", filter == null ? null : filter.ToString());
             // The server array is returned as IList through the array's own implementation, so
             // callers get a fixed-size list whose Add throws.
-            return await Gateway.PerformRequest<AccessToken[]>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            return await Gateway.PerformRequest<AccessToken[]>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -243,13 +243,13 @@ namespace ObneTor.Service
         public static async Task<AccessToken> createAccessTokens(AccessToken data, string id)
         {
             var _url = @"PmUsers/:id/accessTokens";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
             _body = Newtonsoft.Json.JsonConvert.SerializeObject(data);
             _url = _url.Replace(":id", id).ToString();
-            return await Gateway.PerformRequest<AccessToken>(_url, _body, "POST", _headerParams).ConfigureAwait(false);
+            return await Gateway.PerformRequest<AccessToken>(_url, _body, "POST", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -260,13 +260,13 @@ namespace ObneTor.Service
         public static async Task deleteAccessTokens(string id)
         {
             var _url = @"PmUsers/:id/accessTokens";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
             // This removes every access token of the user, not just one.
-            await Gateway.PerformRequest<string>(_url, _body, "DELETE", _headerParams).ConfigureAwait(false);
+            await Gateway.PerformRequest<string>(_url, _body, "DELETE", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -278,15 +278,15 @@ namespace ObneTor.Service
         public static async Task<double> countAccessTokens(string id, string where = null)
         {
             var _url = @"PmUsers/:id/accessTokens/count";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
 
             // The where key is always present, null when no criteria are given.
-            _headerParams.Add("where", where == null ? null : where.ToString());
-            var result = await Gateway.PerformRequest<object>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("where", where == null ? null : where.ToString());
+            var result = await Gateway.PerformRequest<object>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
             // The count response is expected to be a JSON object whose first property holds the
             // number, such as {"count": 3} giving 3.0; an empty object makes First null and the
             // next line throws NullReferenceException.
@@ -306,15 +306,15 @@ namespace ObneTor.Service
         public static async Task<IList<Container>> getContainers(string id, string filter = null)
         {
             var _url = @"PmUsers/:id/containers";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
 
 
-            _headerParams.Add("filter", filter == null ? null : filter.ToString());
-            return await Gateway.PerformRequest<Container[]>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("filter", filter == null ? null : filter.ToString());
+            return await Gateway.PerformRequest<Container[]>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -326,13 +326,13 @@ namespace ObneTor.Service
         public static async Task<Container> createContainers(Container data, string id)
         {
             var _url = @"PmUsers/:id/containers";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
             _body = Newtonsoft.Json.JsonConvert.SerializeObject(data);
             _url = _url.Replace(":id", id).ToString();
-            return await Gateway.PerformRequest<Container>(_url, _body, "POST", _headerParams).ConfigureAwait(false);
+            return await Gateway.PerformRequest<Container>(_url, _body, "POST", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -343,13 +343,13 @@ namespace ObneTor.Service
         public static async Task deleteContainers(string id)
         {
             var _url = @"PmUsers/:id/containers";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
             // This removes every container of the user in one call.
-            await Gateway.PerformRequest<string>(_url, _body, "DELETE", _headerParams).ConfigureAwait(false);
+            await Gateway.PerformRequest<string>(_url, _body, "DELETE", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -361,14 +361,14 @@ namespace ObneTor.Service
         public static async Task<double> countContainers(string id, string where = null)
         {
             var _url = @"PmUsers/:id/containers/count";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
 
-            _headerParams.Add("where", where == null ? null : where.ToString());
-            var result = await Gateway.PerformRequest<object>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("where", where == null ? null : where.ToString());
+            var result = await Gateway.PerformRequest<object>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
             var jObject = JObject.Parse(result.ToString());
             var jtoken = jObject.First.First;
             return jtoken.ToObject<double>();
@@ -387,15 +387,15 @@ namespace ObneTor.Service
             try
             {
                 var _url = @"PmUsers/:id/folders";
-                IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+                IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
                 var _body = "";
                 _url = _url.Replace(":id", id).ToString();
 
 
 
-                _headerParams.Add("filter", filter == null ? null : filter.ToString());
-                return await Gateway.PerformRequest<PmUserFolder[]>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+                _queryStrings.Add("filter", filter == null ? null : filter.ToString());
+                return await Gateway.PerformRequest<PmUserFolder[]>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -411,13 +411,13 @@ namespace ObneTor.Service
         public static async Task<PmUserFolder> createFolders(PmUserFolder data, string id)
         {
             var _url = @"PmUsers/:id/folders";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
             _body = Newtonsoft.Json.JsonConvert.SerializeObject(data);
             _url = _url.Replace(":id", id).ToString();
-            return await Gateway.PerformRequest<PmUserFolder>(_url, _body, "POST", _headerParams).ConfigureAwait(false);
+            return await Gateway.PerformRequest<PmUserFolder>(_url, _body, "POST", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -428,13 +428,13 @@ namespace ObneTor.Service
         public static async Task deleteFolders(string id)
         {
             var _url = @"PmUsers/:id/folders";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
             // This removes every folder of the user in one call.
-            await Gateway.PerformRequest<string>(_url, _body, "DELETE", _headerParams).ConfigureAwait(false);
+            await Gateway.PerformRequest<string>(_url, _body, "DELETE", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -446,14 +446,14 @@ namespace ObneTor.Service
         public static async Task<double> countFolders(string id, string where = null)
         {
             var _url = @"PmUsers/:id/folders/count";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
 
-            _headerParams.Add("where", where == null ? null : where.ToString());
-            var result = await Gateway.PerformRequest<object>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("where", where == null ? null : where.ToString());
+            var result = await Gateway.PerformRequest<object>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
             var jObject = JObject.Parse(result.ToString());
             var jtoken = jObject.First.First;
             return jtoken.ToObject<double>();
@@ -473,17 +473,17 @@ namespace ObneTor.Service
             // The query string already asks for include=User; the include argument is sent
             // separately as a header parameter and does not change this URL.
             var _url = @"PmUsers/login?include=User";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
             // Credentials are serialized as given, so the object's property names must match what
             // the server expects, such as username or email plus password.
             _body = Newtonsoft.Json.JsonConvert.SerializeObject(credentials);
-            _headerParams.Add("include", include == null ? null : include.ToString());
+            _queryStrings.Add("include", include == null ? null : include.ToString());
             // The raw JSON object is returned so the caller can read the token and the included
             // user without a typed model.
-            return await Gateway.PerformRequest<JObject>(_url, _body, "POST", _headerParams).ConfigureAwait(false);
+            return await Gateway.PerformRequest<JObject>(_url, _body, "POST", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -493,12 +493,12 @@ namespace ObneTor.Service
         public static async Task logout()
         {
             var _url = @"PmUsers/logout";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             // No token is passed here; the request depends on whatever the gateway attaches to
             // identify the session.
-            await Gateway.PerformRequest<string>(_url, _body, "POST", _headerParams).ConfigureAwait(false);
+            await Gateway.PerformRequest<string>(_url, _body, "POST", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -511,15 +511,15 @@ namespace ObneTor.Service
         public static async Task confirm(string uid = null, string token = null, string redirect = null)
         {
             var _url = @"PmUsers/confirm";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
             // All three keys are always added, null when the argument is omitted.
-            _headerParams.Add("uid", uid == null ? null : uid.ToString());
-            _headerParams.Add("token", token == null ? null : token.ToString());
-            _headerParams.Add("redirect", redirect == null ? null : redirect.ToString());
-            await Gateway.PerformRequest<string>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("uid", uid == null ? null : uid.ToString());
+            _queryStrings.Add("token", token == null ? null : token.ToString());
+            _queryStrings.Add("redirect", redirect == null ? null : redirect.ToString());
+            await Gateway.PerformRequest<string>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -530,14 +530,14 @@ namespace ObneTor.Service
         public static async Task resetPassword(PmUser options)
         {
             var _url = @"PmUsers/reset";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
             // Only the PmUser's serialized properties are sent, so the email the reset targets
             // must be set on it.
             _body = Newtonsoft.Json.JsonConvert.SerializeObject(options);
-            await Gateway.PerformRequest<string>(_url, _body, "POST", _headerParams).ConfigureAwait(false);
+            await Gateway.PerformRequest<string>(_url, _body, "POST", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -547,12 +547,12 @@ namespace ObneTor.Service
         public static async Task<JObject> getAccountInfo(string ctx)
         {
             var _url = @"PmUsers/getAccountInfo";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             // The ctx argument is never sent; the account is identified by the session the gateway
             // carries.
-            return await Gateway.PerformRequest<JObject>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            return await Gateway.PerformRequest<JObject>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -566,15 +566,15 @@ namespace ObneTor.Service
         public static async Task<string> updatePassword(string old = null, string new1 = null, string userId = null)
         {
             var _url = @"PmUsers/updatePassword";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
             // Old and new passwords travel as header parameters, not in the body.
-            _headerParams.Add("old", old == null ? null : old.ToString());
-            _headerParams.Add("new1", new1 == null ? null : new1.ToString());
-            _headerParams.Add("userId", userId == null ? null : userId.ToString());
-            var result = await Gateway.PerformRequest<object>(_url, _body, "POST", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("old", old == null ? null : old.ToString());
+            _queryStrings.Add("new1", new1 == null ? null : new1.ToString());
+            _queryStrings.Add("userId", userId == null ? null : userId.ToString());
+            var result = await Gateway.PerformRequest<object>(_url, _body, "POST", _queryStrings).ConfigureAwait(false);
             // The result is taken from the first property of the response object; an empty object
             // throws here.
             var jObject = JObject.Parse(result.ToString());
@@ -589,14 +589,14 @@ namespace ObneTor.Service
         public static async Task<JObject> updateIcon(string options = null)
         {
             var _url = @"PmUsers/updateIcon";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
             // The options string is passed through as is; any JSON it holds must already be
             // serialized by the caller.
-            _headerParams.Add("options", options == null ? null : options.ToString());
-            var result = await Gateway.PerformRequest<object>(_url, _body, "POST", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("options", options == null ? null : options.ToString());
+            var result = await Gateway.PerformRequest<object>(_url, _body, "POST", _queryStrings).ConfigureAwait(false);
             var jObject = JObject.Parse(result.ToString());
             var jtoken = jObject.First.First;
             // ToObject<JObject> requires the first property's value to be a JSON object; a string
@@ -611,12 +611,12 @@ namespace ObneTor.Service
         public static async Task<JObject> updateUserInfo(string options = null)
         {
             var _url = @"PmUsers/updateUserInfo";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
-            _headerParams.Add("options", options == null ? null : options.ToString());
-            var result = await Gateway.PerformRequest<object>(_url, _body, "POST", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("options", options == null ? null : options.ToString());
+            var result = await Gateway.PerformRequest<object>(_url, _body, "POST", _queryStrings).ConfigureAwait(false);
             var jObject = JObject.Parse(result.ToString());
             var jtoken = jObject.First.First;
             return jtoken.ToObject<JObject>();
@@ -632,14 +632,14 @@ namespace ObneTor.Service
             // This shares the reset-password path with resetPasswordF and differs only by GET
             // versus POST.
             var _url = @"PmUsers/reset-password";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
             // The access_token value here is an argument sent as a header parameter, separate from
             // any token the gateway adds.
-            _headerParams.Add("access_token", access_token == null ? null : access_token.ToString());
-            var result = await Gateway.PerformRequest<object>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("access_token", access_token == null ? null : access_token.ToString());
+            var result = await Gateway.PerformRequest<object>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
             var jObject = JObject.Parse(result.ToString());
             var jtoken = jObject.First.First;
             return jtoken.ToObject<string>();
@@ -652,13 +652,13 @@ namespace ObneTor.Service
         public static async Task<string> resetPasswordF(string password = null)
         {
             var _url = @"PmUsers/reset-password";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
             // The new password is sent as a header parameter with an empty body.
-            _headerParams.Add("password", password == null ? null : password.ToString());
-            var result = await Gateway.PerformRequest<object>(_url, _body, "POST", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("password", password == null ? null : password.ToString());
+            var result = await Gateway.PerformRequest<object>(_url, _body, "POST", _queryStrings).ConfigureAwait(false);
             var jObject = JObject.Parse(result.ToString());
             var jtoken = jObject.First.First;
             return jtoken.ToObject<string>();
@@ -673,12 +673,12 @@ namespace ObneTor.Service
             // The endpoint name is spelled as the server route; renaming it here would change the
             // URL.
             var _url = @"PmUsers/getIngegral";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
-            _headerParams.Add("userId", userId == null ? null : userId.ToString());
-            var result = await Gateway.PerformRequest<object>(_url, _body, "POST", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("userId", userId == null ? null : userId.ToString());
+            var result = await Gateway.PerformRequest<object>(_url, _body, "POST", _queryStrings).ConfigureAwait(false);
             var jObject = JObject.Parse(result.ToString());
             var jtoken = jObject.First.First;
             return jtoken.ToObject<JObject>();
@@ -691,12 +691,12 @@ namespace ObneTor.Service
         public static async Task<JObject> getUserInfoById(string userId = null)
         {
             var _url = @"PmUsers/getUserInfoById";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
-            _headerParams.Add("userId", userId == null ? null : userId.ToString());
-            var result = await Gateway.PerformRequest<object>(_url, _body, "POST", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("userId", userId == null ? null : userId.ToString());
+            var result = await Gateway.PerformRequest<object>(_url, _body, "POST", _queryStrings).ConfigureAwait(false);
             var jObject = JObject.Parse(result.ToString());
             var jtoken = jObject.First.First;
             return jtoken.ToObject<JObject>();
@@ -708,14 +708,14 @@ namespace ObneTor.Service
         public static async Task<IList<string>> getUsersByRoles(string roles = null)
         {
             var _url = @"PmUsers/getUsersByRoles";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
-            _headerParams.Add("roles", roles == null ? null : roles.ToString());
+            _queryStrings.Add("roles", roles == null ? null : roles.ToString());
             // The response must be a JSON array of strings; any other element type fails
             // deserialization.
-            return await Gateway.PerformRequest<String[]>(_url, _body, "POST", _headerParams).ConfigureAwait(false);
+            return await Gateway.PerformRequest<String[]>(_url, _body, "POST", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -725,14 +725,14 @@ namespace ObneTor.Service
         public static async Task<IList<string>> getByOrgIds(Array ids = null)
         {
             var _url = @"PmUsers/getByOrgIds";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
 
             // The elements are serialized as a JSON array, so the value sent carries the given
             // ids.
-            _headerParams.Add("ids", ids == null ? null : Newtonsoft.Json.JsonConvert.SerializeObject(ids));
-            return await Gateway.PerformRequest<String[]>(_url, _body, "POST", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("ids", ids == null ? null : Newtonsoft.Json.JsonConvert.SerializeObject(ids));
+            return await Gateway.PerformRequest<String[]>(_url, _body, "POST", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -744,15 +744,15 @@ namespace ObneTor.Service
         public static async Task<PmUser> getForPmModelFile(string id, bool refresh = false)
         {
             var _url = @"PmModelFiles/:id/uploadedBy";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
 
             // Here refresh is sent only when true; false becomes a null value instead of "False".
-            _headerParams.Add("refresh", refresh ? refresh.ToString() : null);
-            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("refresh", refresh ? refresh.ToString() : null);
+            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -765,14 +765,14 @@ namespace ObneTor.Service
         {
             // Same request shape as getForPmModelFile but for the approvedBy relation.
             var _url = @"PmModelFiles/:id/approvedBy";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
 
-            _headerParams.Add("refresh", refresh ? refresh.ToString() : null);
-            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("refresh", refresh ? refresh.ToString() : null);
+            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -785,14 +785,14 @@ namespace ObneTor.Service
         public static async Task<PmUser> getForPmCompany(string id, bool refresh = false)
         {
             var _url = @"PmCompanies/:id/createBy";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
 
-            _headerParams.Add("refresh", refresh ? refresh.ToString() : null);
-            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("refresh", refresh ? refresh.ToString() : null);
+            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -805,14 +805,14 @@ namespace ObneTor.Service
         {
             // Same request shape as getForPmCompany but for the updateBy relation.
             var _url = @"PmCompanies/:id/updateBy";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
 
-            _headerParams.Add("refresh", refresh ? refresh.ToString() : null);
-            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("refresh", refresh ? refresh.ToString() : null);
+            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -827,14 +827,14 @@ namespace ObneTor.Service
             // The route starts with a lower-case collection name, unlike the other relation paths;
             // it is sent exactly as written.
             var _url = @"pmUserFolders/:id/createBy";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
 
-            _headerParams.Add("refresh", refresh ? refresh.ToString() : null);
-            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("refresh", refresh ? refresh.ToString() : null);
+            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -847,14 +847,14 @@ namespace ObneTor.Service
         public static async Task<PmUser> getForPmIntegralBill(string id, bool refresh = false)
         {
             var _url = @"PmIntegralBills/:id/user";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
 
-            _headerParams.Add("refresh", refresh ? refresh.ToString() : null);
-            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("refresh", refresh ? refresh.ToString() : null);
+            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -867,14 +867,14 @@ namespace ObneTor.Service
         public static async Task<PmUser> getForPmModelComment(string id, bool refresh = false)
         {
             var _url = @"PmModelComments/:id/commentBy";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
 
-            _headerParams.Add("refresh", refresh ? refresh.ToString() : null);
-            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("refresh", refresh ? refresh.ToString() : null);
+            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -887,14 +887,14 @@ namespace ObneTor.Service
         public static async Task<PmUser> getForPmScores(string id, bool refresh = false)
         {
             var _url = @"PmScores/:id/user";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
 
-            _headerParams.Add("refresh", refresh ? refresh.ToString() : null);
-            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("refresh", refresh ? refresh.ToString() : null);
+            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -907,14 +907,14 @@ namespace ObneTor.Service
         public static async Task<PmUser> getForPmArticle(string id, bool refresh = false)
         {
             var _url = @"PmArticles/:id/createBy";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
 
 
-            _headerParams.Add("refresh", refresh ? refresh.ToString() : null);
-            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("refresh", refresh ? refresh.ToString() : null);
+            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
@@ -927,7 +927,7 @@ namespace ObneTor.Service
         public static async Task<PmUser> getForPmCompanyOrg(string id, bool refresh = false)
         {
             var _url = @"PmCompanyOrgs/:id/createBy";
-            IDictionary<string, string> _headerParams = new Dictionary<string, string>();
+            IDictionary<string, string> _queryStrings = new Dictionary<string, string>();
 
             var _body = "";
             _url = _url.Replace(":id", id).ToString();
@@ -935,8 +935,8 @@ namespace ObneTor.Service
 
             // Unlike the other relation fetchers above, this one always sends refresh, as "True"
             // or "False".
-            _headerParams.Add("refresh", refresh.ToString());
-            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _headerParams).ConfigureAwait(false);
+            _queryStrings.Add("refresh", refresh.ToString());
+            return await Gateway.PerformRequest<PmUser>(_url, _body, "GET", _queryStrings).ConfigureAwait(false);
 
         }
 
