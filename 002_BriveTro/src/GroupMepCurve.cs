@@ -262,23 +262,17 @@ namespace BriveTro
             // The midpoint between the two extreme centres decides which side of each extreme
             // section faces outward.
             midPoint = (secondEnd + firstEnd) / 2;
-            // This section's own side decides whether its outer edge is left or right. The other
-            // section's outer edge takes the other one in the second test below.
-            if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
-            {
-                left = mcSeries1.intersec.left;
-            }
-            else
-            {
-                right = mcSeries1.intersec.right;
-            }
+            // This section's own side decides whether its outer edge is left or right; the other
+            // section's outer edge takes the other one.
             XYZ firstEndOuter = midPoint.DistanceTo_Horizontal(mcSeries0.intersec.left) >= midPoint.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
             if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
+                left = mcSeries1.intersec.left;
                 right = firstEndOuter;
             }
             else
             {
+                right = mcSeries1.intersec.right;
                 left = firstEndOuter;
             }
             outerRange.Add(left);
@@ -327,21 +321,15 @@ namespace BriveTro
             }
             secondEnd = refer;
             midPoint = (secondEnd + firstEnd) / 2;
-            if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
-            {
-                left = mcSeries1.intersec.left;
-            }
-            else
-            {
-                right = mcSeries1.intersec.right;
-            }
             XYZ firstEndOuter = midPoint.DistanceTo_Horizontal(mcSeries0.intersec.left) >= midPoint.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
             if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
+                left = mcSeries1.intersec.left;
                 right = firstEndOuter;
             }
             else
             {
+                right = mcSeries1.intersec.right;
                 left = firstEndOuter;
             }
             outerRange.Add(left);
@@ -646,21 +634,15 @@ namespace BriveTro
             }
             secondEnd = refer;
             midPoint = (secondEnd + firstEnd) / 2;
-            if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
-            {
-                left = mcSeries1.intersec.left;
-            }
-            else
-            {
-                right = mcSeries1.intersec.right;
-            }
             XYZ firstEndOuter = midPoint.DistanceTo_Horizontal(mcSeries0.intersec.left) >= midPoint.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
             if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
+                left = mcSeries1.intersec.left;
                 right = firstEndOuter;
             }
             else
             {
+                right = mcSeries1.intersec.right;
                 left = firstEndOuter;
             }
             outerRange.Add(left);
@@ -711,21 +693,15 @@ namespace BriveTro
             secondEnd = refer;
             MessageBox.Show("position_small" + secondEnd.ToString());
             midPoint = (secondEnd + firstEnd) / 2;
-            if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
-            {
-                left = mcSeries1.intersec.left;
-            }
-            else
-            {
-                right = mcSeries1.intersec.right;
-            }
             XYZ firstEndOuter = midPoint.DistanceTo_Horizontal(mcSeries0.intersec.left) >= midPoint.DistanceTo_Horizontal(mcSeries0.intersec.right) ? mcSeries0.intersec.left : mcSeries0.intersec.right;
             if (midPoint.DistanceTo_Horizontal(mcSeries1.intersec.left) > midPoint.DistanceTo_Horizontal(mcSeries1.intersec.right))
             {
+                left = mcSeries1.intersec.left;
                 right = firstEndOuter;
             }
             else
             {
+                right = mcSeries1.intersec.right;
                 left = firstEndOuter;
             }
             outerRange.Add(left);

@@ -298,23 +298,15 @@ namespace BriveTro
             // For each end pipe, the side point farther from the middle of the group is its outer
             // edge.
             midPoint = (startPoint + toPoint) / 2;
+            XYZ sourceOuter = midPoint.DistanceTo(pi_SorceIPoint.intersec.left) >= midPoint.DistanceTo(pi_SorceIPoint.intersec.right) ? pi_SorceIPoint.intersec.left : pi_SorceIPoint.intersec.right;
             if (midPoint.DistanceTo(pi_toIPoint.intersec.left) > midPoint.DistanceTo(pi_toIPoint.intersec.right))
             {
                 pointL = pi_toIPoint.intersec.left;
-
+                pointR = sourceOuter;
             }
             else
             {
                 pointR = pi_toIPoint.intersec.right;
-            }
-            XYZ sourceOuter = midPoint.DistanceTo(pi_SorceIPoint.intersec.left) >= midPoint.DistanceTo(pi_SorceIPoint.intersec.right) ? pi_SorceIPoint.intersec.left : pi_SorceIPoint.intersec.right;
-            if (midPoint.DistanceTo(pi_toIPoint.intersec.left) > midPoint.DistanceTo(pi_toIPoint.intersec.right))
-            {
-                pointR = sourceOuter;
-
-            }
-            else
-            {
                 pointL = sourceOuter;
             }
 
@@ -372,23 +364,15 @@ namespace BriveTro
 
                 }
                 midPoint = (startPoint + toPoint) / 2;
+                XYZ sourceOuter = midPoint.DistanceTo(pi_SorceIPoint.intersec.left) >= midPoint.DistanceTo(pi_SorceIPoint.intersec.right) ? pi_SorceIPoint.intersec.left : pi_SorceIPoint.intersec.right;
                 if (midPoint.DistanceTo(pi_toIPoint.intersec.left) > midPoint.DistanceTo(pi_toIPoint.intersec.right))
                 {
                     pointL = pi_toIPoint.intersec.left;
-
+                    pointR = sourceOuter;
                 }
                 else
                 {
                     pointR = pi_toIPoint.intersec.right;
-                }
-                XYZ sourceOuter = midPoint.DistanceTo(pi_SorceIPoint.intersec.left) >= midPoint.DistanceTo(pi_SorceIPoint.intersec.right) ? pi_SorceIPoint.intersec.left : pi_SorceIPoint.intersec.right;
-                if (midPoint.DistanceTo(pi_toIPoint.intersec.left) > midPoint.DistanceTo(pi_toIPoint.intersec.right))
-                {
-                    pointR = sourceOuter;
-
-                }
-                else
-                {
                     pointL = sourceOuter;
                 }
 
@@ -456,23 +440,15 @@ namespace BriveTro
 
                 }
                 midPoint = (StartPoint + toPoint) / 2;
+                XYZ sourceOuter = midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.left) >= midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.right) ? pi_SorceIPoint.intersec.left : pi_SorceIPoint.intersec.right;
                 if (midPoint.DistanceTo_Horizontal(pi_toIPoint.intersec.left) > midPoint.DistanceTo_Horizontal(pi_toIPoint.intersec.right))
                 {
                     pointL = pi_toIPoint.intersec.left;
-
+                    pointR = sourceOuter;
                 }
                 else
                 {
                     pointR = pi_toIPoint.intersec.right;
-                }
-                XYZ sourceOuter = midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.left) >= midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.right) ? pi_SorceIPoint.intersec.left : pi_SorceIPoint.intersec.right;
-                if (midPoint.DistanceTo_Horizontal(pi_toIPoint.intersec.left) > midPoint.DistanceTo_Horizontal(pi_toIPoint.intersec.right))
-                {
-                    pointR = sourceOuter;
-
-                }
-                else
-                {
                     pointL = sourceOuter;
                 }
 
@@ -598,23 +574,15 @@ namespace BriveTro
 
             }
             midPoint = (StartPoint + toPoint) / 2;
+            XYZ sourceOuter = midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.left) >= midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.right) ? pi_SorceIPoint.intersec.left : pi_SorceIPoint.intersec.right;
             if (midPoint.DistanceTo_Horizontal(pi_toIPoint.intersec.left) > midPoint.DistanceTo_Horizontal(pi_toIPoint.intersec.right))
             {
                 pointL = pi_toIPoint.intersec.left;
-
+                pointR = sourceOuter;
             }
             else
             {
                 pointR = pi_toIPoint.intersec.right;
-            }
-            XYZ sourceOuter = midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.left) >= midPoint.DistanceTo_Horizontal(pi_SorceIPoint.intersec.right) ? pi_SorceIPoint.intersec.left : pi_SorceIPoint.intersec.right;
-            if (midPoint.DistanceTo_Horizontal(pi_toIPoint.intersec.left) > midPoint.DistanceTo_Horizontal(pi_toIPoint.intersec.right))
-            {
-                pointR = sourceOuter;
-
-            }
-            else
-            {
                 pointL = sourceOuter;
             }
 
