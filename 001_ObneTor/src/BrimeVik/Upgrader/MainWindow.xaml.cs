@@ -277,8 +277,8 @@ namespace BrimeVik.Upgrader {
         DeleteFiles(toDelete, deleteErr, totalProgress);
       }
 
-      if (filesCopyErr.Count == 0) // all files updated
-        result.Success = true;
+      if (filesCopyErr.Count == 0) // all files updated, unless some were not writable
+        result.Success = nonWriable.Count == 0;
       else {
         result.FailureInfo += "|files copyerror: " + string.Join(",", filesCopyErr) + "|files copyerror: " + string.Join(",", deleteErr);
         result.Success = false;
