@@ -86,6 +86,8 @@ public class ObneTorTests
         Assert.Equal(new[] { "g1", "g2" }, (await PmCompanySuppliers.getGroups("c1")).Select(g => g.id));
         var apply = (await PmCompanySuppliers.getSupplierApply(new { enable = true, status = 1, applierId = "c1" })).Value<JArray>("data");
         Assert.Equal("Contoso Glass", (string)apply.Single()["supplier"]["name"]);
+        // The users of an org come back to the caller.
+        Assert.Equal(new[] { "Carol", "Erin" }, (await PmCompanySuppliers.getUserByOrgId("o2")).Value<JArray>("data").Select(u => (string)u["name"]));
         Assert.Equal("Fire doors", (await PmCompanyModelTypes.getChildren("mt1")).Single().name);
     }
 
@@ -107,6 +109,10 @@ public class ObneTorTests
         Assert.True(await ObneTorEx.DownloadUrlFileTask(fixture.Server.Prefix + "files/models/double-door.rfa", local));
         Assert.Contains("type 1800 x 2100", File.ReadAllText(local));
         File.Delete(local);
+        // A container's file comes back as its content, and upload goes to the named container.
+        await SignIn("alice@example.com", "alice123");
+        Assert.Contains("900 x 2100", await Containers.download("models", "single-door.json", null, null));
+        Assert.NotNull(await Containers.upload("models", null, null));
     }
 
     [Fact]
@@ -116,6 +122,10 @@ public class ObneTorTests
         // ":id" is filled from the argument and "where" goes in the query; a null filter is left out.
         Assert.Equal(2, await PmCategories.countModelFiles("cat2", new JObject { ["status"] = 4 }.ToString()));
         Assert.Equal(3, (await PmModelFiles.getForPmCategory("cat2")).Count);
+        // A group's attribute is created and updated from the attribute's own fields.
+        var attribute = await PmCategoryAttrGroups.createAttributes(new PmCategoryAttribute { name = "Width", unit = "mm" }, "ag1");
+        Assert.Equal(new[] { "ag1", "mm" }, new[] { attribute.groupId, attribute.unit });
+        Assert.Equal("cm", (await PmCategoryAttrGroups.updateByIdAttributes(new PmCategoryAttribute { unit = "cm" }, "ag1", attribute.id)).unit);
         // A missing record is a 404: FindById throws, Exists answers false, Find of a bad filter gives null.
         var missing = await Assert.ThrowsAnyAsync<Exception>(() => CRUDInterface<PmCompany>.FindById("nope"));
         Assert.Contains("Unknown", missing.Message);

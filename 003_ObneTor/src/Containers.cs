@@ -102,15 +102,15 @@ public static async Task removeFile(string container, string file)
 				     
 				     }
 /// <summary>
-/// The route is sent with ":container" still in it, because no Replace is applied. The req and res
-/// arguments are not read.
+/// The req and res arguments are not read.
 /// </summary>
-public static async Task<Newtonsoft.Json.Linq.JObject> upload(string req, string res)
+public static async Task<Newtonsoft.Json.Linq.JObject> upload(string container, string req, string res)
 {
 
 	string path = "containers/:container/upload";
 				     IDictionary<string, string> _params = new Dictionary<string, string>();
 			 		   string _body = "";
+				     path = path.Replace(":container", container);
 				     // The response must parse as a JSON object. Its first property's value is
 				     // then converted to a JObject, and the conversion throws if that value is not
 				     // an object.
@@ -119,10 +119,9 @@ public static async Task<Newtonsoft.Json.Linq.JObject> upload(string req, string
 				     return ___request_data___.ToObject<Newtonsoft.Json.Linq.JObject>();
 				     }
 /// <summary>
-/// The response is requested as a string and discarded, so the caller receives only completion or
-/// an exception.
+/// The response is returned as a string.
 /// </summary>
-public static async Task download(string container, string file, string req, string res)
+public static async Task<string> download(string container, string file, string req, string res)
 {
 
 	string path = "containers/:container/download/:file";
@@ -131,7 +130,7 @@ public static async Task download(string container, string file, string req, str
 				     path = path.Replace(":container", container);
 				     path = path.Replace(":file", file);
 				     string _body = "";
-				      await Gateway.PerformRequest<string>(path, _body, "GET", _params).ConfigureAwait(false);
+				     return await Gateway.PerformRequest<string>(path, _body, "GET", _params).ConfigureAwait(false);
 				     
 				     }
 /// <summary>

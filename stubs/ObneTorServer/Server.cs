@@ -76,6 +76,12 @@ namespace ObneTorServer
                     ServeFile(ctx, Uri.UnescapeDataString(path.Substring(6)));
                     return;
                 }
+                var parts = path.Split('/');
+                if (parts.Length == 5 && parts[1] == "containers" && parts[3] == "download" && req.HttpMethod == "GET")
+                {
+                    ServeFile(ctx, Uri.UnescapeDataString(parts[2]) + "/" + Uri.UnescapeDataString(parts[4]));
+                    return;
+                }
                 if (!path.StartsWith("api/")) throw new HttpError(404, "Unknown path " + path);
                 string body = new StreamReader(req.InputStream, Encoding.UTF8).ReadToEnd();
                 JToken result;
@@ -172,7 +178,11 @@ namespace ObneTorServer
                         return group;
                     }));
                 case "POST PmCompanySuppliers/getSupplierApply": return SupplierApply(ParseJson(body));
+                case "POST PmCompanySuppliers/getUserByOrgId":
+                    return Wrap("data", new JArray(store.Get("PmCompanyEmployees").Where(e => (string)e["companyOrgId"] == q["companyOrgId"]).Select(Public)));
             }
+            if (verb == "POST" && model == "containers" && s.Length == 3 && s[2] == "upload" && Directory.Exists(Path.Combine(filesDir, action)))
+                return Wrap("result", new JObject { ["files"] = new JObject(), ["fields"] = new JObject() });
             return Generic(verb, s, q, body);
         }
 

@@ -621,6 +621,8 @@ namespace ObneTor
             /**
              * Upload a file to the container.
              *
+             * - container.required - {any} - Container name.
+             *
              * - req.required - {any} - 
              *
              * - res.required - {any} - 
@@ -629,13 +631,14 @@ namespace ObneTor
              *
              */
 
-            public static async Task<JObject> upload(string req, string res)
+            public static async Task<JObject> upload(string container, string req, string res)
             {
                 var path = "containers/:container/upload";
                 var urlParams = new Dictionary<string, string>();
                 
 
                 string postBody = "";
+                path = path.Replace(":container", container);
                 // This uses the same first-property unwrapping as the company calls: only the
                 // value of the first property of the response object is returned.
                 return JObject.Parse((await Gateway.PerformRequest<object>(path, postBody, "POST", urlParams).ConfigureAwait(false)).ToString()).First.First.ToObject<JObject>();
@@ -653,7 +656,7 @@ namespace ObneTor
              *
              */
 
-            public static async Task download(string container, string file, string req, string res)
+            public static async Task<string> download(string container, string file, string req, string res)
             {
                 var path = "containers/:container/download/:file";
                 var urlParams = new Dictionary<string, string>();
@@ -662,9 +665,8 @@ namespace ObneTor
                 string postBody = "";
                 path = path.Replace(":container", container);
                 path = path.Replace(":file", file);
-                // The response body is parsed as a string and then discarded, so this call returns
-                // no file data to the caller.
-                var err = await Gateway.PerformRequest<string>(path, postBody, "GET", urlParams).ConfigureAwait(false);
+                // The response body is returned as a string.
+                return await Gateway.PerformRequest<string>(path, postBody, "GET", urlParams).ConfigureAwait(false);
             }
 
             public static async Task<string> status()

@@ -55,10 +55,8 @@ namespace ObneTor.Service
         /// @param {string} fk Foreign key for attributes
         /// @description Update a related item by id for attributes.
         /// </summary>
-        public static async Task<PmCategoryAttribute> updateByIdAttributes(PmCategoryAttrGroup data, string id, string fk)
+        public static async Task<PmCategoryAttribute> updateByIdAttributes(PmCategoryAttribute data, string id, string fk)
         {
-            // The body serializes the PmCategoryAttrGroup argument, not a PmCategoryAttribute, yet
-            // it goes to an attribute route and the result is read back as PmCategoryAttribute.
             string path = "PmCategoryAttrGroups/:id/attributes/:fk";
             IDictionary<string, string> parameters = new Dictionary<string, string>();
             string __body = "";
@@ -88,13 +86,11 @@ namespace ObneTor.Service
         /// @param {string} id PmCategoryAttrGroup id
         /// @description Creates a new instance in attributes of this model.
         /// </summary>
-        public static async Task<PmCategoryAttribute> createAttributes(PmCategoryAttrGroup data, string id)
+        public static async Task<PmCategoryAttribute> createAttributes(PmCategoryAttribute data, string id)
         {
             string path = "PmCategoryAttrGroups/:id/attributes";
             IDictionary<string, string> parameters = new Dictionary<string, string>();
             string __body = "";
-            // The group object passed in is what is posted to the attribute collection. The reply
-            // is deserialized as PmCategoryAttribute.
             __body = Newtonsoft.Json.JsonConvert.SerializeObject(data);
             string uri = path.Replace("%3Aid", ":id").Replace(":id", id);
             return await Gateway.PerformRequest<PmCategoryAttribute>(uri, __body, "POST", parameters).ConfigureAwait(false);

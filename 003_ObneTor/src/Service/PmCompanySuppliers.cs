@@ -254,10 +254,9 @@ namespace ObneTor.Service
         }
 
         /// <summary>
-        /// The query parameters go with a POST whose body is empty. The result is requested as a
-        /// string and then dropped, so this method returns nothing.
+        /// The query parameters go with a POST whose body is empty.
         /// </summary>
-        public static async Task getUserByOrgId(string companyOrgId = null, string supplierId = null, string filter = null, string ctx = null)
+        public static async Task<JObject> getUserByOrgId(string companyOrgId = null, string supplierId = null, string filter = null, string ctx = null)
         {
             string path = "PmCompanySuppliers/getUserByOrgId";
             IDictionary<string, string> parameters = new Dictionary<string, string>();
@@ -265,7 +264,7 @@ namespace ObneTor.Service
             parameters.Add("companyOrgId", companyOrgId != null ? companyOrgId+"" : null);
             parameters.Add("supplierId", supplierId != null ? supplierId+"" : null);
             parameters.Add("filter", filter != null ? filter+"" : null);
-            await Gateway.PerformRequest<string>(path, __body, "POST", parameters).ConfigureAwait(false);
+            return await Gateway.PerformRequest<JObject>(path, __body, "POST", parameters).ConfigureAwait(false);
         }
 
         /// <summary>

@@ -58,15 +58,13 @@ namespace ObneTor.Service
 		/// </summary>
 		/// <param name="String"> id.</param>
 		/// <param name="String"> fk.</param>
-		/// <param name="PmCategoryAttrGroup"> data for PmCategoryAttrGroup.</param>
-		public async static Task<PmCategoryAttribute> updateByIdAttributes(PmCategoryAttrGroup data,string id,string fk)
+		/// <param name="PmCategoryAttribute"> data for PmCategoryAttribute.</param>
+		public async static Task<PmCategoryAttribute> updateByIdAttributes(PmCategoryAttribute data,string id,string fk)
 		{
 		    var _url_path = "PmCategoryAttrGroups/:id/attributes/:fk";
 		    IDictionary<string, string> _urlParams = new Dictionary<string, string>();
 
 		    string _body = "";
-		    // The body is a serialized PmCategoryAttrGroup, while the reply is read as a
-		    // PmCategoryAttribute. The server receives group-shaped JSON on an attribute route.
 		    _body = JsonConvert.SerializeObject(data);
 		    
 		    _url_path = _url_path.Replace(":id", id).Replace(":fk", fk);
@@ -100,15 +98,14 @@ namespace ObneTor.Service
 		/// <summary>
 		/// <p>Creates a new instance in attributes of this model.</p>
 		/// </summary>
-		/// <param name="PmCategoryAttrGroup"> data for PmCategoryAttrGroup.</param>
+		/// <param name="PmCategoryAttribute"> data for PmCategoryAttribute.</param>
 		/// <param name="String"> id.</param>
-		public async static Task<PmCategoryAttribute> createAttributes(PmCategoryAttrGroup data,string id)
+		public async static Task<PmCategoryAttribute> createAttributes(PmCategoryAttribute data,string id)
 		{
 		    var _url_path = "PmCategoryAttrGroups/:id/attributes";
 		    IDictionary<string, string> _urlParams = new Dictionary<string, string>();
 
 		    string _body = "";
-		    // As in the update method, group-shaped JSON is posted to the attribute collection.
 		    _body = JsonConvert.SerializeObject(data);
 		    
 		    _url_path = _url_path.Replace(":id", id);

@@ -413,7 +413,7 @@ namespace ObneTor.Service
 		/// <param name="String"> supplierId.</param>
 		/// <param name="String"> filter : search for key word.</param>
 		/// <param name="String"> ctx.</param>
-		public async static Task getUserByOrgId(string companyOrgId=null,string supplierId=null,string filter=null,string ctx=null)
+		public async static Task<JObject> getUserByOrgId(string companyOrgId=null,string supplierId=null,string filter=null,string ctx=null)
 		{
 		    var _url_path = "PmCompanySuppliers/getUserByOrgId";
 		    IDictionary<string, string> _urlParams = new Dictionary<string, string>();
@@ -436,9 +436,8 @@ namespace ObneTor.Service
 		        _urlParams.Add("filter", filter != null ? filter.ToString() : null);
 		     
 		
-		    // This is sent as a POST with every value in the query string and an empty body. The
-		    // response is discarded, so the user list never reaches the caller.
-		    await Gateway.PerformRequest<string>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
+		    // This is sent as a POST with every value in the query string and an empty body.
+		    return await Gateway.PerformRequest<JObject>(_url_path, _body, "POST", _urlParams).ConfigureAwait(false);
 		}
 
 		/// <summary>
