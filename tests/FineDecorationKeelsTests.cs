@@ -49,10 +49,11 @@ public class FineDecorationKeelsTests
         string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         Directory.CreateDirectory(dir);
         File.Copy(Keels("walls.txt"), Path.Combine(dir, "walls.txt"));
+        File.Copy(TestData.File("013", "tiles", "arch.txt"), Path.Combine(dir, "arch.txt"));
         Assert.Equal(Result.Succeeded, Run(Path.Combine(dir, "walls.txt"), "CmdExportWallKeelsToExcel", out _));
         Assert.Equal(Result.Succeeded, Run(Path.Combine(dir, "walls.txt"), "CmdExportCeilsToExcel", out _));
-        // level, room, type, count, id; the keel without a level stands on the level below it
-        Assert.Equal(new[] { "Level 1|无|墙面竖龙骨[竖龙骨]|1|301", "Level 2|无|墙面竖龙骨[竖龙骨]|1|302" }, Rows(Path.Combine(dir, "Walls_墙面龙骨清单.xlsx")));
+        // level, room (of the linked model), type, count, id; the keel without a level stands on the level below it
+        Assert.Equal(new[] { "Level 1|客厅|墙面竖龙骨[竖龙骨]|1|301", "Level 2|无|墙面竖龙骨[竖龙骨]|1|302" }, Rows(Path.Combine(dir, "Walls_墙面龙骨清单.xlsx")));
         Assert.Equal(new[] { "Level 1|无|吊顶主龙骨[主龙骨]|1|303" }, Rows(Path.Combine(dir, "Walls_吊顶清单.xlsx")));
     }
 

@@ -39,6 +39,12 @@ public class FineDecorationTests
         Assert.Equal(8, curves.Count);
         Assert.All(curves, c => Assert.Equal("GLS地砖区域线", c.LineStyle.Name));
         Assert.Equal(4, curves.Count(c => c.GeometryCurve.GetEndPoint(0).X > 6 && c.GeometryCurve.GetEndPoint(0).X < 10));
+        // room.txt linked twice, its room picked through the second link (moved 100 ft along x, turned a quarter turn)
+        Assert.Equal(Result.Succeeded, Run("linked-room.txt", "CmdMakeLineRegionByRoom", out doc, "linked 51 20 at 96 4 0"));
+        var ends = new FilteredElementCollector(doc).OfClass(typeof(ModelCurve)).Cast<ModelCurve>().Select(c => c.GeometryCurve.GetEndPoint(0)).ToList();
+        Assert.Equal(8, ends.Count);
+        Assert.Contains(ends, p => p.IsAlmostEqualTo(new XYZ(88, 16, 0)));
+        Assert.Contains(ends, p => p.IsAlmostEqualTo(new XYZ(93, 9, 0)));
     }
 
     [Fact]

@@ -22,7 +22,8 @@
 //                                         a connector (MEP curves get one at each end of their line by default)
 //     connect <index> <otherId> <otherIndex>   joins its connector <index> (0-based) to one of another element
 //     style <id>                          a curve element's line style (a GraphicsStyle element of the model)
-//     link <file>                         a RevitLinkInstance's linked model (a model file beside this one)
+//     link <file>                         a RevitLinkInstance's linked model (a model file beside this one; instances of
+//                                         one file show one document, as in Revit)
 //     sketch <id>                         a curve element's or a view's sketch plane (a SketchPlane element of the model)
 //     plane <x> <y> <z> <nx> <ny> <nz>    a SketchPlane's plane (origin, normal)
 //     boundary <x1> <y1> <z1> <x2> <y2> <z2> ...   a room's boundary loop, a closed polygon (the outer loop first)
@@ -31,6 +32,7 @@
 //
 // Picks file (what the user picks, in order): one a line
 //   element <id> [at <x> <y> <z>]   PickObject / one of PickObjects (with the point picked on it)
+//   linked <linkId> <id> [at <x> <y> <z>]   the same, of element <id> of the model shown by the link instance <linkId>
 //   point <x> <y> <z>               PickPoint
 //   end                             finishes PickObjects
 //   cancel                          the user presses Esc (OperationCanceledException)
@@ -90,7 +92,7 @@ namespace RevitHost
                         case "param": AddParameter(e, w, line); break;
                         case "shared": AddParameter(e, w.Where((x, i) => i != 1).ToArray(), line); e.ParameterList.Last().GUID = Guid.Parse(w[1]); break;
                         case "connector": AddConnector(e, w); break;
-                        case "link": { Document linked = Load(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(path)), rest), application); linked.IsLinked = true; ((RevitLinkInstance)e).LinkDocument = linked; break; }
+                        case "link": { string file = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(path)), rest)); Document linked = application.OpenDocuments.FirstOrDefault(d => d.IsLinked && d.PathName == file) ?? Load(file, application); linked.IsLinked = true; ((RevitLinkInstance)e).LinkDocument = linked; break; }
                         case "sketch": { SketchPlane sp = (SketchPlane)doc.GetElement(new ElementId(int.Parse(w[1]))); if (e is View v) v.SketchPlane = sp; else ((CurveElement)e).SketchPlane = sp; break; }
                         case "plane": ((SketchPlane)e).plane = Plane.CreateByNormalAndOrigin(P(w, 4), P(w, 1)); break;
                         case "style": ((CurveElement)e).LineStyle = doc.GetElement(new ElementId(int.Parse(w[1]))); break;
@@ -199,6 +201,7 @@ namespace RevitHost
                 switch (w[0])
                 {
                     case "element": uidoc.Selection.Picks.Enqueue(new Pick { Id = new ElementId(int.Parse(w[1])), Point = w.Length > 5 && w[2] == "at" ? P(w, 3) : null }); break;
+                    case "linked": uidoc.Selection.Picks.Enqueue(new Pick { Id = new ElementId(int.Parse(w[1])), LinkedId = new ElementId(int.Parse(w[2])), Point = w.Length > 6 && w[3] == "at" ? P(w, 4) : null }); break;
                     case "point": uidoc.Selection.Picks.Enqueue(new Pick { Point = P(w, 1) }); break;
                     case "end": uidoc.Selection.Picks.Enqueue(new Pick { End = true }); break;
                     case "cancel": uidoc.Selection.Picks.Enqueue(new Pick { Cancel = true }); break;

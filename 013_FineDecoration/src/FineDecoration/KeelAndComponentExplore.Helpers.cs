@@ -44,7 +44,7 @@ namespace FineDecoration
         protected static CellString GetRoomOf(List<Room> roomList, Element ele)
         {
             var point = GetPoint(ele);
-            var room = point == null ? null : roomList.FirstOrDefault(r => r.IsPointInRoom(point));
+            var room = point == null ? null : roomList.FirstOrDefault(r => r.IsPointInRoom(r.GetTotalTransform().Inverse.OfPoint(point)));
             return new CellString(room?.Name ?? "无");
         }
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
+using EvroVik;
 
 namespace FineDecoration
 {
@@ -32,7 +33,7 @@ namespace FineDecoration
             XYZ centre = solid.ComputeCentroid();
             double bottom = solid.GetBoundingBox().Min.Z;
             Level level = levelCollector.Cast<Level>().Where(l => l.ProjectElevation <= bottom + 1e-6).OrderBy(l => l.ProjectElevation).LastOrDefault();
-            Room room = roomList.FirstOrDefault(r => r.IsPointInRoom(centre));
+            Room room = roomList.FirstOrDefault(r => r.IsPointInRoom(r.GetTotalTransform().Inverse.OfPoint(centre)));
             string[] typeParts = element.Name.Split('_');
             StandardDataObj data = new StandardDataObj
             {

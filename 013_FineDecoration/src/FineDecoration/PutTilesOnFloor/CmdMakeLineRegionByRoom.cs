@@ -48,9 +48,9 @@ namespace FineDecoration.PutTilesOnFloor
 
             Selection sel = uidoc.Selection;
             // A point-on-element pick is used so that rooms in linked models can be chosen. The
-            // filter accepts any reference.
+            // filter accepts rooms, and link instances when the picked linked element is a room.
             Reference r = sel.PickObject(ObjectType.PointOnElement,
-                                        new RoomSelectFilter(),
+                                        new RoomSelectFilter(doc),
                                          "选择内部插入需要创建地砖分格线区域的房间.");
 
             Room room;
@@ -79,9 +79,9 @@ namespace FineDecoration.PutTilesOnFloor
                 {
                     foreach (BoundarySegment bs in bsa)
                     {
-                        // Applying the room's total transform moves curves from a linked model
-                        // into host coordinates.
-                        ca.Append(bs.GetCurve().CreateTransformed(room.GetTotalTransform()));
+                        // Applying the picked link instance's total transform moves curves from a
+                        // linked model into host coordinates.
+                        ca.Append(bs.GetCurve().CreateTransformed((doc.GetElement(r) as RevitLinkInstance)?.GetTotalTransform() ?? Transform.Identity));
                     }
                 }
 
@@ -140,12 +140,16 @@ namespace FineDecoration.PutTilesOnFloor
 
     class RoomSelectFilter : ISelectionFilter
     {
+        Document doc;
+        public RoomSelectFilter(Document doc) { this.doc = doc; }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool AllowElement(Element elem)
         {
             // Rooms are matched by the category's display name "房间", so a different category name
-            // means no element can be picked.
-            if (elem.Category != null && elem.Category.Name == "房间")
+            // means no element can be picked. A pick in a linked model offers its link instance;
+            // AllowReference checks the linked element.
+            if (elem.Category != null && elem.Category.Name == "房间" || elem is RevitLinkInstance)
                 return true;
             else
                 return false;
@@ -154,7 +158,8 @@ namespace FineDecoration.PutTilesOnFloor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool AllowReference(Reference reference, XYZ position)
         {
-            return true;
+            return reference.LinkedElementId == ElementId.InvalidElementId
+                || (doc.GetElement(reference) as RevitLinkInstance).GetLinkDocument().GetElement(reference.LinkedElementId).Category?.Name == "房间";
         }
     }
 }

@@ -6,6 +6,8 @@ namespace Autodesk.Revit.UI.Selection
     internal partial class Pick
     {
         public ElementId Id = ElementId.InvalidElementId;
+        /// <summary>An element of the linked model shown by the link instance Id (a pick in a linked model).</summary>
+        public ElementId LinkedId = ElementId.InvalidElementId;
         public XYZ Point;
         /// <summary>"end": finishes PickObjects; "cancel": the user pressed Esc.</summary>
         public bool End, Cancel;

@@ -60,8 +60,10 @@ namespace Autodesk.Revit.UI.Selection
                 if (p.End) return null;
                 Element e = document.GetElement(p.Id);
                 if (e == null) continue;
-                Reference r = new Reference(e.Id, p.Point ?? (e.Location as LocationPoint)?.Point);
+                Reference r = new Reference(e.Id, p.Point ?? (e.Location as LocationPoint)?.Point) { LinkedElementId = p.LinkedId };
                 if (filter != null && !filter.AllowElement(e)) { Console.WriteLine("[Pick] element " + e.Id + " refused by the filter"); continue; }
+                // a pick in a linked model: AllowElement is offered the link instance, AllowReference the reference naming the linked element
+                if (filter != null && r.LinkedElementId != ElementId.InvalidElementId && !filter.AllowReference(r, r.GlobalPoint)) { Console.WriteLine("[Pick] linked element " + r.LinkedElementId + " refused by the filter"); continue; }
                 return r;
             }
             return null;
