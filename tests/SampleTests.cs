@@ -93,6 +93,12 @@ public class SampleTests
         using (var t = new Transaction(doc, "change")) { t.Start(); doc.Delete(new ElementId(14)); t.Commit(); }
         Assert.Null(HalfDYNThreeDStaticGrid_Modified.Getinstance);
         RevitHost.Program.Execute(new HalfDYNThreeDStaticGrid_Modified_Switch(), uiapp, out _);
+        // drawn again here, then cleared from another open project: that project keeps its own lines
+        Answering(() => RevitHost.Program.Execute(new HalfDYNThreeDStaticGrid_Modified(), uiapp, out _), "2", "1", "304.8");
+        Document docB = Open().ActiveUIDocument.Document;
+        using (var t = new Transaction(docB, "lines")) { t.Start(); for (int i = 0; i < 60; i++) BriveTro.CreationHelper.NewLine_WithoutTransaction_R(docB, Line.CreateBound(new XYZ(i, 40, 0), new XYZ(i, 41, 0))); t.Commit(); }
+        HalfDYNThreeDStaticGrid_Modified_Clear.Clear(docB);
+        Assert.Equal(60, All<ModelCurve>(docB).Count);
     }
 
     [Fact]
@@ -109,6 +115,15 @@ public class SampleTests
         Answering(() => result = RevitHost.Program.Execute(new ThreeDStaticGrid_Modified(), uiapp, out _), "3.5", "abc");
         Assert.Equal(Result.Cancelled, result);
         Assert.Empty(All<ModelCurve>(doc));
+        // drawn in this project, then in another open one: the second run deletes none of the other project's own lines
+        Answering(() => result = RevitHost.Program.Execute(new ThreeDStaticGrid_Modified(), uiapp, out _), "2", "1", "304.8");
+        Assert.Equal(3, All<ModelCurve>(doc).Count);
+        UIApplication other = Open();
+        Document docB = other.ActiveUIDocument.Document;
+        using (var t = new Transaction(docB, "lines")) { t.Start(); ((View3D)docB.ActiveView).SetSectionBox(new BoundingBoxXYZ { Min = new XYZ(0, 0, 2), Max = new XYZ(30, 20, 12) }); for (int i = 0; i < 12; i++) BriveTro.CreationHelper.NewLine_WithoutTransaction_R(docB, Line.CreateBound(new XYZ(i, 40, 0), new XYZ(i, 41, 0))); t.Commit(); }
+        Answering(() => result = RevitHost.Program.Execute(new ThreeDStaticGrid_Modified(), other, out _), "2", "1", "304.8");
+        Assert.Equal(Result.Succeeded, result);
+        Assert.Equal(15, All<ModelCurve>(docB).Count);
     }
 
     [Fact]
@@ -202,6 +217,10 @@ public class SampleTests
         Assert.Null(doc.GetElement(new ElementId(32)).LookupParameter("管段编号"));
         Assert.Equal(1, doc.ParameterBindings.Size);
         Assert.Contains("GROUP\t2\t新组", File.ReadAllLines(file));
+        // a parameter missing with its group: both are written into the file and the parameter is bound to the pipes
+        using (var t = new Transaction(doc, "bind")) { t.Start(); PriviRa.SharedParameterDocAdd.AssignSharedParameterToPipe(pipes, doc, "管段材质", BuiltInParameterGroup.PG_DATA, "材质"); t.Commit(); }
+        Assert.True(doc.GetElement(new ElementId(30)).LookupParameter("管段材质").IsShared);
+        Assert.Contains(File.ReadAllLines(file), l => l.StartsWith("PARAM\t") && l.EndsWith("\t管段材质\tTEXT\t\t3\t1\t\t1"));
     }
 
     [Fact]

@@ -6,7 +6,7 @@ namespace BrimeVik.UI.DependencyProperties
     static class LabelProperty
     {
         /// <summary>
-        /// Attached command property; its getter below reads IsSelectedProperty, not this one.
+        /// Attached command property.
         /// </summary>
         public static DependencyProperty GotSelected = DependencyProperty.RegisterAttached(
             "GotSelected" ,
@@ -26,12 +26,11 @@ namespace BrimeVik.UI.DependencyProperties
             );
 
         /// <summary>
-        /// Returns the selected flag rather than the command, so it does not read back what
-        /// SetGotSelected stores.
+        /// Returns the command that SetGotSelected stores.
         /// </summary>
-        public static bool GetGotSelected(DependencyObject dependencyObject)
+        public static ICommand GetGotSelected(DependencyObject dependencyObject)
         {
-            return (bool)dependencyObject.GetValue(IsSelectedProperty);
+            return (ICommand)dependencyObject.GetValue(GotSelected);
         }
 
         public static void SetGotSelected(DependencyObject dependencyObject , ICommand command)

@@ -113,10 +113,10 @@ namespace PriviRa
                     TaskDialog.Show("提示", "共享参数定义组不存在");
 
                     // Creating the group writes it into the shared parameter file. A newly created
-                    // group holds no definitions, so the lookup below finds none.
+                    // group holds no definitions, so the parameter is created in it (as text).
                     defGroup = sharedParamsFile.Groups.Create(defGroupName);//create只是相当于创建一个列表框
 
-                    Definition def = GetSharedParamsDefinition(defGroup, paramName);//参数定义
+                    Definition def = defGroup.Definitions.Create(new ExternalDefinitionCreationOptions(paramName, ParameterType.Text));//参数定义
                     if (def != null)
                     {
                         DefinitionBindingMapIterator iterator = bindingMap.ForwardIterator();

@@ -594,7 +594,8 @@ namespace Revit_机电工具集
         {
 
             // The lists are static, so only lines and tags created in this session are known here.
-            // Items from earlier sessions stay in the model.
+            // Items from earlier sessions stay in the model; items already deleted or of another
+            // document are skipped.
             if (HalfDYNThreeDStaticGrid_Modified.mdCur.Count > 0 )
             {
                 TransactionGroup tg = new TransactionGroup(doc, "清除动态线");
@@ -602,6 +603,7 @@ namespace Revit_机电工具集
                 {
                     foreach (var ele in HalfDYNThreeDStaticGrid_Modified.mdCur)
                     {
+                        if (!ele.IsValidObject || !ele.Document.Equals(doc)) continue;
                         Transaction t = new Transaction(doc, "清除动态线");
                         t.Start();
                         {
@@ -623,6 +625,7 @@ namespace Revit_机电工具集
                 {
                     foreach (var ele in HalfDYNThreeDStaticGrid_Modified.eles)
                     {
+                        if (!ele.IsValidObject || !ele.Document.Equals(doc)) continue;
                         Transaction t = new Transaction(doc, "清除动态轴号");
                         t.Start();
                         {
@@ -753,8 +756,8 @@ namespace Revit_机电工具集
             foreach (ModelCurve mc in mdCur)
             {
                 // Entries may already be gone, for example deleted by hand or from a closed
-                // document. Deleting an invalid element is skipped rather than attempted.
-                if (mc == null || !mc.IsValidObject)
+                // document, or belong to another open document. Those are skipped, not deleted here.
+                if (mc == null || !mc.IsValidObject || !mc.Document.Equals(doc))
                     continue;
                 Transaction t = new Transaction(doc, "清除轴线");
                 t.Start();
@@ -767,7 +770,7 @@ namespace Revit_机电工具集
 
             foreach (Element ele in eles)
             {
-                if (ele == null || !ele.IsValidObject)
+                if (ele == null || !ele.IsValidObject || !ele.Document.Equals(doc))
                     continue;
                 Transaction t = new Transaction(doc, "清除轴号");
                 t.Start();

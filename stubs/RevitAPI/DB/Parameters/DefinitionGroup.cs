@@ -4,7 +4,8 @@ namespace Autodesk.Revit.DB
     public partial class DefinitionGroup
     {
         internal readonly int Id;
-        internal DefinitionGroup(DefinitionFile file, int id, string name) { Id = id; Name = name; Definitions = new Definitions(); }
+        internal readonly DefinitionFile File;
+        internal DefinitionGroup(DefinitionFile file, int id, string name) { File = file; Id = id; Name = name; Definitions = new Definitions(this); }
         public string Name { get; }
         public Definitions Definitions { get; }
     }
