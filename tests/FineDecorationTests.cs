@@ -27,7 +27,7 @@ public class FineDecorationTests
     public void CleanLines_DeletesPickedRegionLinesOnly()
     {
         Assert.Equal(Result.Succeeded, Run("regions.txt", "CmdCleanLines", out Document doc, "element 101", "element 106", "element 105", "end"));
-        Assert.Equal(new[] { 99, 102, 103, 104, 106 }, Ids<CurveElement>(doc));
+        Assert.Equal(new[] { 99, 102, 103, 104, 106, 107, 108, 109, 110 }, Ids<CurveElement>(doc));
     }
 
     [Fact]
@@ -50,12 +50,12 @@ public class FineDecorationTests
     [Fact]
     public void CreatBedCourseByRegion_FloorOnPointsLoopWithReferenceLayers()
     {
-        Assert.Equal(Result.Succeeded, Run("regions.txt", "CmdCreatBedCourseByRegion", out Document doc, "point 5 5 0", "element 41"));
+        Assert.Equal(Result.Succeeded, Run("regions.txt", "CmdCreatBedCourseByRegion", out Document doc, "point 13 3 0", "element 41"));
         Floor floor = (Floor)doc.GetElement(new ElementId(Ids<Floor>(doc).Last()));
         Assert.Equal("垫层A", floor.Name);
-        // the left half of the rectangle, not the whole
+        // the square inside the right half, the innermost loop holding the point, not the half or the whole
         BoundingBoxXYZ box = floor.get_BoundingBox(null);
-        Assert.True(box.Min.IsAlmostEqualTo(new XYZ(0, 0, -0.3)) && box.Max.IsAlmostEqualTo(new XYZ(10, 10, 0)));
+        Assert.True(box.Min.IsAlmostEqualTo(new XYZ(12, 2, -0.3)) && box.Max.IsAlmostEqualTo(new XYZ(14, 4, 0)));
         var layers = new FilteredElementCollector(doc).OfClass(typeof(Element)).Where(e => e.LookupParameter("区域ID")?.AsElementId() == floor.Id).ToList();
         Assert.Equal(new[] { "素土", "混凝土" }, layers.OrderBy(e => e.LookupParameter("垫层位置").AsInteger()).Select(e => e.LookupParameter("材质名称").AsString()));
         string setting = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BedCourseSetting.xml"));

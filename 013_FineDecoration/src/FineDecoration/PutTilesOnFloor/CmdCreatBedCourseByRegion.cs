@@ -86,13 +86,13 @@ namespace FineDecoration.PutTilesOnFloor
                 // Single() before Commit leaves nothing created.
                 trans.Start("通过区域创建地面做法");
 
-                // Exactly one region that contains the point and has positive area must produce a
-                // layer with the reference's name. Zero or several matches make Single() throw.
+                // The innermost region that contains the point and has positive area must produce a
+                // layer with the reference's name. No match makes First() throw.
                 ElementId id=loop.Where(re => BLLGeoTools.IsInPolygon(point, re) == 1)
                     .Where(re=>re.GetAreaByPoints()>0)
                     .Select(re => re.CreateBedCourseByRegion(pf,m))
                     .Where(e=>e.Name==m.Name)
-                    .Single()
+                    .First()
                     .Id;
 
                  /////---------------通过区域ID，复制区域原材------------
