@@ -146,6 +146,15 @@ public class ComponentStaticsTests
         CurveLoop loop = bottom.GetLoops().Single().RemoveShortCurves();
         Assert.Equal(4, loop.Count());
         Assert.True(loop.IsCounterclockwise(XYZ.BasisZ));
+        // a loop whose bottom edge is two aligned lines comes back unchanged
+        XYZ[] c = { P(0, 0), P(5, 0), P(10, 0), P(10, 10), P(0, 10) };
+        CurveLoop split = CurveLoop.Create(c.Select((p, k) => (Curve)Line.CreateBound(p, c[(k + 1) % 5])).ToList()).RemoveShortCurves();
+        Assert.Equal(c.Select(p => p.ToString()), split.Select(cv => cv.GetEndPoint(0).ToString()));
+        Assert.False(split.IsOpen());
+        // the clockwise angle from the first vector to the second about the view normal
+        double a30 = Math.PI / 6;
+        Assert.Equal(new[] { 0, Math.PI, a30, 2 * Math.PI - a30, Math.PI }.Select(a => Math.Round(a, 9)), new[] { XYZ.BasisX, -XYZ.BasisX, new XYZ(Math.Cos(a30), -Math.Sin(a30), 0), new XYZ(Math.Cos(a30), Math.Sin(a30), 0) }
+            .Select(v => XYZ.BasisX.GetAngle(v, XYZ.BasisZ)).Append(XYZ.BasisZ.GetAngle(-XYZ.BasisZ, XYZ.BasisZ)).Select(a => Math.Round(a, 9)));
         Assert.Equal(new[] { Quartile.Up_Right, Quartile.Left, Quartile.None }, new[] { new XYZ(1, 1, 0), new XYZ(-1, 0, 0), XYZ.BasisZ }.Select(v => v.Getquartile(XYZ.BasisX, XYZ.BasisY)).ToArray());
         Assert.True(new SameLineCompare().Equals(Line.CreateBound(P(0, 0), P(1, 1)), Line.CreateBound(P(1, 1), P(0, 0))));
         Assert.True(new RegionLoopEqCompare().Equals(Square(0, 0, 1, 1), new List<XYZ> { P(1, 1), P(0, 1), P(0, 0), P(1, 0) }));

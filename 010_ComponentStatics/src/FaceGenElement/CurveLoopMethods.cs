@@ -63,10 +63,10 @@ namespace FaceGenElement
                                 pts.Add(start);
                                 pts.Add(end);
                                 // When only the next neighbour is aligned, the line ends at the
-                                // point nearest the next curve's start. It starts at the point
-                                // nearest the next curve's end.
+                                // point nearest the next curve's start. It starts at its other
+                                // point.
                                 var rightEnd = nextCurve.GetEndPoint(0).NearToPt(pts);//与nextCurve右端的最近点
-                                var wrongEnd = nextCurve.GetEndPoint(1).NearToPt(pts);
+                                var wrongEnd = rightEnd.IsAlmostEqualTo(end) ? start : end;
 
                                 result.Append(Line.CreateBound(wrongEnd, rightEnd));//选择与nextCurve起点最近的点构建新直线，o-------<-------o
                             }
@@ -74,14 +74,13 @@ namespace FaceGenElement
                         else
                         {
                             // An aligned previous neighbour takes priority. The line starts at the
-                            // point nearest the previous curve's start and ends at the point
-                            // nearest its end.
+                            // point nearest the previous curve's end and ends at its other point.
                             pts.Add(start);
                             pts.Add(end);
                             var rightStart = previousCurve.GetEndPoint(1).NearToPt(pts);//与previousCurve左端的最近点
-                            var wrongStart = previousCurve.GetEndPoint(0).NearToPt(pts);
+                            var wrongStart = rightStart.IsAlmostEqualTo(start) ? end : start;
 
-                            result.Append(Line.CreateBound(wrongStart, rightStart));//选择与previousCurve终点最近的点构建新直线，o--------->--------o
+                            result.Append(Line.CreateBound(rightStart, wrongStart));//选择与previousCurve终点最近的点构建新直线，o--------->--------o
                         }
                     }
                     else

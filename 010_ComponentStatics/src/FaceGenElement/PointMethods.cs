@@ -16,10 +16,10 @@ namespace FaceGenElement
             Quartile quartile = Quartile.None;
             double angle = normal1.AngleTo(normal2);
             // A zero cross product means the vectors are parallel or opposite. In that case the
-            // sign of normal1 along the view normal picks Up or Down.
+            // sign of normal1 along normal2 picks Up or Down.
             if (normal1.CrossProduct(normal2).IsAlmostEqualTo(XYZ.Zero))
             {
-                if (viewNormal.DotProduct(normal1) > 0) quartile = Quartile.Up;
+                if (normal2.DotProduct(normal1) > 0) quartile = Quartile.Up;
                 else quartile = Quartile.Down;
             }
             else
@@ -29,13 +29,14 @@ namespace FaceGenElement
                 quartile = normal1.CrossProduct(normal2).DotProduct(viewNormal) > 0 ?
                     Quartile.Right : Quartile.Left;
             }
-            // Returns a fixed angle per case: Up 0, Left π/2, Down π, Right 3π/2.
+            // Returns the clockwise angle from normal1 to normal2 about the view normal: Up 0,
+            // Left the angle, Down π, Right 2π less the angle.
             switch (quartile)
             {
                 case Quartile.Right:
-                    return Math.PI * 1.5;
+                    return Math.PI * 2 - angle;
                 case Quartile.Left:
-                    return Math.PI * 0.5;
+                    return angle;
                 case Quartile.Up:
                     return 0;
                 case Quartile.Down:
