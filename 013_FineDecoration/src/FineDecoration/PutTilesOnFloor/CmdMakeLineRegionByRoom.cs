@@ -54,6 +54,9 @@ namespace FineDecoration.PutTilesOnFloor
                                          "选择内部插入需要创建地砖分格线区域的房间.");
 
             Room room;
+            // The picked link instance's total transform moves curves from its model into host
+            // coordinates; a room of this document needs none.
+            Transform linkTransform = Transform.Identity;
             // An invalid LinkedElementId means the room is in this document. Otherwise the
             // reference points to a link instance, and the room is read from that link's document.
             if (r.LinkedElementId == ElementId.InvalidElementId)
@@ -64,6 +67,7 @@ namespace FineDecoration.PutTilesOnFloor
             {
                 RevitLinkInstance ri = doc.GetElement(r) as RevitLinkInstance;
                 Document linkedDoc = ri.GetLinkDocument();
+                linkTransform = ri.GetTotalTransform();
                 room = linkedDoc.GetElement<Room>(r.LinkedElementId);
             }
 
@@ -79,9 +83,7 @@ namespace FineDecoration.PutTilesOnFloor
                 {
                     foreach (BoundarySegment bs in bsa)
                     {
-                        // Applying the picked link instance's total transform moves curves from a
-                        // linked model into host coordinates.
-                        ca.Append(bs.GetCurve().CreateTransformed((doc.GetElement(r) as RevitLinkInstance)?.GetTotalTransform() ?? Transform.Identity));
+                        ca.Append(bs.GetCurve().CreateTransformed(linkTransform));
                     }
                 }
 
