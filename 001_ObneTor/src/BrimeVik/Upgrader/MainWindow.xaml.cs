@@ -90,19 +90,19 @@ namespace BrimeVik.Upgrader {
           Environment.Exit((int)Errors.RunError);
         }
       } else {
-        if (CURRENT_PLATFORM == null && LATEST_VERSION_INFO == null) return;
+        if (CURRENT_PLATFORM == null && LATEST_VERSION_INFO == null) Environment.Exit((int)Errors.RunError);
         Task.Run(() => UpdatePlugins());
       }
     }
 
     private async Task UpdatePlugins() {
       try {
-        if (!IsRevitShutdown()) return;
+        if (!IsRevitShutdown()) Environment.Exit((int)Errors.RunError);
         var curVersion = CURRENT_PLATFORM.PluginVersion;
         var remoteVersionInfo = LATEST_VERSION_INFO;
         var remoteVersion = remoteVersionInfo.versionNumber;
         String unzipFolder = AssemblyOperations.GetAssemblyPath + "\\UpdateFiles";
-        if (string.IsNullOrWhiteSpace(LATEST_VERSION_INFO.versionNumber)) return;
+        if (string.IsNullOrWhiteSpace(LATEST_VERSION_INFO.versionNumber)) Environment.Exit((int)Errors.NotNeedRevit);
         if (Versions.IsNewer(LATEST_VERSION_INFO.versionNumber, CURRENT_PLATFORM.PluginVersion)) {
           RunPreExe(curVersion, AssemblyOperations.GetAssemblyPath, remoteVersion);
           var upgradeResult = UpdatePlugins(curVersion, unzipFolder, remoteVersionInfo);
@@ -113,7 +113,8 @@ namespace BrimeVik.Upgrader {
             upgradeResult.FailureInfo += "|non writable files" + string.Join(",", upgradeResult.NonWritableFiles);
             if (!await WebLogUpgrade(updatedVersions, remoteVersion, upgradeResult.FailureInfo, upgradeResult.UpdateURL))
               Trace.TraceError("failed to send upgrade info");
-          }
+          } else
+            Environment.Exit((int)(upgradeResult.UpdatedVersions.Count == 0 ? Errors.NotFoundRevit : Errors.ReplaceFiles));
         }
       } catch (Exception ex) {
         Trace.TraceError("UpdatePlugins()" + ex.ToString());
