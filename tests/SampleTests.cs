@@ -75,7 +75,8 @@ public class SampleTests
         Assert.Contains(lines, l => l.GetEndPoint(0).IsAlmostEqualTo(new XYZ(0, 10, 3)) && l.GetEndPoint(1).IsAlmostEqualTo(new XYZ(30, 10, 3)));
         Func<List<FamilyInstance>> tags = () => All<FamilyInstance>(doc).Where(f => f.Symbol.FamilyName == m_Context.FlatGridFamily).ToList();
         Assert.Equal(new[] { "1", "1", "2", "2", "A", "A" }, tags().Select(f => f.LookupParameter("轴号名称").AsString()).OrderBy(n => n));
-        Assert.Contains(tags(), f => ((LocationPoint)f.Location).Point.IsAlmostEqualTo(new XYZ(5, 2, 3)));
+        // each tag sits the text size, 2 mm, in from its end
+        Assert.Contains(tags(), f => ((LocationPoint)f.Location).Point.IsAlmostEqualTo(new XYZ(5, 2 / 304.8, 3)));
         Assert.All(tags(), f => Assert.Equal(2, f.LookupParameter("文字尺寸").AsDouble()));
 
         // the section box shrunk: the change's create event redraws the grids in it with the stored numbers (grid 2 now misses it)
@@ -118,6 +119,10 @@ public class SampleTests
         // drawn in this project, then in another open one: the second run deletes none of the other project's own lines
         Answering(() => result = RevitHost.Program.Execute(new ThreeDStaticGrid_Modified(), uiapp, out _), "2", "1", "304.8");
         Assert.Equal(3, All<ModelCurve>(doc).Count);
+        // grid 1's tags sit the text size, 2 mm, in from each end of its line (5,0,3)-(5,20,3)
+        List<XYZ> tagPoints = All<FamilyInstance>(doc).Select(f => ((LocationPoint)f.Location).Point).ToList();
+        Assert.Contains(tagPoints, p => p.IsAlmostEqualTo(new XYZ(5, 2 / 304.8, 3)));
+        Assert.Contains(tagPoints, p => p.IsAlmostEqualTo(new XYZ(5, 20 - 2 / 304.8, 3)));
         UIApplication other = Open();
         Document docB = other.ActiveUIDocument.Document;
         using (var t = new Transaction(docB, "lines")) { t.Start(); ((View3D)docB.ActiveView).SetSectionBox(new BoundingBoxXYZ { Min = new XYZ(0, 0, 2), Max = new XYZ(30, 20, 12) }); for (int i = 0; i < 12; i++) BriveTro.CreationHelper.NewLine_WithoutTransaction_R(docB, Line.CreateBound(new XYZ(i, 40, 0), new XYZ(i, 41, 0))); t.Commit(); }

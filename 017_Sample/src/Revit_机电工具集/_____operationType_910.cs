@@ -356,10 +356,10 @@ namespace Revit_机电工具集
                     XYZ v1 = (gridBound_End - gridBound_start).Normalize();
                     XYZ v2 = (gridBound_start - gridBound_End).Normalize();
 
-                    // Each tag is pulled inward from its end by fontsize along the line. v1 and v2
+                    // Each tag is pulled inward from its end by fontsize (mm) along the line. v1 and v2
                     // point in opposite directions for that reason.
-                    XYZ sp = gridBound_start + v1 * fontsize;
-                    XYZ ep = gridBound_End + v2 * fontsize;
+                    XYZ sp = gridBound_start + v1 * BriveTro.UnitHleper.MetricToFeet(fontsize);
+                    XYZ ep = gridBound_End + v2 * BriveTro.UnitHleper.MetricToFeet(fontsize);
                  
                    
                     FamilyInstance fi_s = doc.Create.NewFamilyInstance(sp, symbol_flat, StructuralType.NonStructural); ;
@@ -799,9 +799,9 @@ namespace Revit_机电工具集
 
                 XYZ dir = (p1 - p0).Normalize();
                 // One tag sits at each end, moved inward along the line by fontsize. Example: with
-                // fontsize 3.5, each tag is 3.5 in from its end. A clipped line shorter than twice
+                // fontsize 3.5, each tag is 3.5 mm in from its end. A clipped line shorter than twice
                 // that puts the two tags past each other.
-                foreach (XYZ tagPoint in new[] { p0 + dir * fontsize, p1 - dir * fontsize })
+                foreach (XYZ tagPoint in new[] { p0 + dir * BriveTro.UnitHleper.MetricToFeet(fontsize), p1 - dir * BriveTro.UnitHleper.MetricToFeet(fontsize) })
                 {
                     FamilyInstance fi = doc.Create.NewFamilyInstance(tagPoint, symbol_flat, StructuralType.NonStructural);
                     fi.LookupParameter("轴号名称").Set(grid.Name);
