@@ -82,6 +82,11 @@ public class CreateBricksTests
         Assert.Equal(50000, rect.Length);
         Assert.Equal(5300, rect.Height);
         Assert.Equal("YJDownStandardH0H0X0X530.JG", rect.Std);
+        // a brick rests on the one below only when it is Bottom or Right and that one Top or Left
+        var square = new List<IntPoint> { new IntPoint(0, 0), new IntPoint(24000, 0), new IntPoint(24000, 5300), new IntPoint(0, 5300) };
+        var top = new GeoBrick(new BrickType(ConstructionPart.Top, ChildType.Standard, ComponentType.H0, ComponentType.H0, CreateBricks.Orientation.FACE), square);
+        Assert.True(new GeoBrick(new BrickType(ConstructionPart.Bottom, ChildType.Standard, ComponentType.H0, ComponentType.H0, CreateBricks.Orientation.FACE), square).isOverLap(top));
+        Assert.False(new GeoBrick(new BrickType(ConstructionPart.Mid, ChildType.Standard, ComponentType.H0, ComponentType.H0, CreateBricks.Orientation.FACE), square).isOverLap(top));
     }
 
     [Fact]
@@ -118,6 +123,11 @@ public class CreateBricksTests
         var paint = new PreStdPaintControl { System001Grid = sin.m_RsBarGrid };
         new RowClickEvent { PreControl = paint }.OnDoubleClick(new CellContext(sin.m_RsBarGrid, new Position(1, 3)), System.EventArgs.Empty);
         Assert.Equal(new[] { 1 }, paint.System001Grid.Selection.GetSelectionRegion().GetRowsIndex());
+        // refreshing the grid again keeps its one hidden key column
+        paint.m_PreInitial.grid.Redim(2, 16);
+        paint.refreshGrid();
+        paint.refreshGrid();
+        Assert.Equal(17, paint.m_PreInitial.grid.ColumnsCount);
     }
 }
 

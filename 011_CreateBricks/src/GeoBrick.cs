@@ -217,8 +217,8 @@ namespace CreateBricks
         }
 
         /// <summary>
-        /// Reports whether this brick rests on cbInDown. The second switch overwrites the first
-        /// result, so only cbInDown's part (Top or Left) decides the first check.
+        /// Reports whether this brick rests on cbInDown. The first check needs both parts: this
+        /// brick's (Bottom or Right) and cbInDown's (Top or Left).
         /// </summary>
         public bool isOverLap(GeoBrick cbInDown)
         {
@@ -237,6 +237,8 @@ namespace CreateBricks
                     isOverlap = false;
                     break;
             }
+            if (!isOverlap)
+                return false;
             switch(cbInDown.BrickType.m_ConstructionPart)
             {
                 case ConstructionPart.Top:

@@ -352,8 +352,9 @@ namespace CreateBricks
         // 刷新列表栏
         public override void refreshGrid()
         {
-            // 加入具体的
-            m_PreInitial.omgrid.Columns.Insert((int)GridHeaderEN.GRIDVIEW_KEYNAME, typeof(string), FreezeBehavior.Scrollable);
+            // 加入具体的 (once: the key column is the hidden one, so a later refresh keeps the columns where they are)
+            if (m_PreInitial.omgrid.Columns.Count <= (int)GridHeaderEN.GRIDVIEW_KEYNAME || m_PreInitial.omgrid.Columns[(int)GridHeaderEN.GRIDVIEW_KEYNAME].Visible)
+                m_PreInitial.omgrid.Columns.Insert((int)GridHeaderEN.GRIDVIEW_KEYNAME, typeof(string), FreezeBehavior.Scrollable);
             m_PreInitial.omgrid.Columns[(int)GridHeaderEN.GRIDVIEW_KEYNAME].Visible = false;
             this.m_GridRenderer.virheader.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
             this.m_GridRenderer.virheader.BackColor = SourceGrid.DevAgeTools.AccordButton.SystemColor(this.m_GridRenderer.virheader.BackColor, 80);
