@@ -125,6 +125,11 @@ public class ZRevitTests
         {
             Click(form, "button_viewFront");
             Edit(form, "吊板厚度", 20.0);
+            PropertyGrid grid = Control<PropertyGrid>(form, "propertyGrid1");
+            form.creatHS.mgrPropertyGrid.CreatDBPropertyGrid(form.creatHS.databaseName, null, form.creatHS.fi, false);
+            Assert.Same(form.creatHS.hsParaValue.dbPropertyManageCls, grid.SelectedObject);
+            form.creatHS.mgrPropertyGrid.CreatDBPropertyGrid(form.creatHS.databaseName, null, form.creatHS.fi, true);
+            Assert.Same(form.creatHS.hsParaValue.ggPropertyManageCls, grid.SelectedObject);
         }, out Document doc);
         Assert.Equal(40, hs.fi.Id.IntegerValue);
         Assert.Contains("<吊板厚度 Value=\"20\" />", hs.dbParaxml);

@@ -211,9 +211,8 @@ namespace Z_Revit_支架
                          select ele;
                 CreatCustomProGrid(gg.FirstOrDefault(), ref hsParaValue.ggPropertyManageCls, false, "");
 
-            // Any PropertyManageCls currently shown selects the gg grid. Anything else selects the
-            // database grid.
-            if (this.propertyGrid1.SelectedObject is CommonHelper.PropertyManageCls)
+            // isChangeZDJGrid selects the support (gg) grid; otherwise the database grid is shown.
+            if (isChangeZDJGrid)
             {
                 this.propertyGrid1.SelectedObject = hsParaValue.ggPropertyManageCls;
             }
@@ -366,16 +365,15 @@ namespace Z_Revit_支架
 
                 float min = 0; float max = 0;
                 int maxcountD = 0; int maxcountG = 0;
-                // Counts family parameters by name in ins.Document's FamilyManager. FamilyManager
-                // is only usable when that document is a family document.
-                for (int i = 0; i < ins.Document.FamilyManager.Parameters.Size; i++)
+                // Counts parameters by name: a family document's FamilyManager parameters, or in a
+                // project document (no FamilyManager) the instance's own parameters.
+                foreach (Definition fmParam in ins.Document.IsFamilyDocument ? ins.Document.FamilyManager.Parameters.Cast<FamilyParameter>().Select(p => p.Definition) : ins.Parameters.Cast<Parameter>().Select(p => p.Definition))
                 {
-                    FamilyParameter fmParam = ins.Document.FamilyManager.Parameters.get_Item(i);
-                    if (fmParam.Definition.Name.Contains("内墙面标高"))
+                    if (fmParam.Name.Contains("内墙面标高"))
                     {
                         maxcountD += 1;
                     }
-                    if (fmParam.Definition.Name.Contains("管道中心标高"))
+                    if (fmParam.Name.Contains("管道中心标高"))
                     {
                         maxcountG = maxcountG + 1;
                     }

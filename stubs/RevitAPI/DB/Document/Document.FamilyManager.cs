@@ -3,6 +3,7 @@ namespace Autodesk.Revit.DB
 {
     public partial class Document
     {
-        public FamilyManager FamilyManager => new FamilyManager(this);
+        /// <summary>As in Revit, null in a project document.</summary>
+        public FamilyManager FamilyManager => IsFamilyDocument ? new FamilyManager(this) : null;
     }
 }
