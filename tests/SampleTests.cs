@@ -282,5 +282,14 @@ public class SampleTests
         var square = new List<XYZ> { XYZ.Zero, new XYZ(10, 0, 0), new XYZ(10, 10, 0), new XYZ(0, 10, 0) };
         Assert.True(MepProjects.PointMethods.InRegion(new XYZ(5, 5, 0), square, XYZ.BasisZ));
         Assert.False(MepProjects.PointMethods.InRegion(new XYZ(15, 5, 0), square, XYZ.BasisZ));
+        // two level lines crossing in plan meet at their crossing; lines running opposite ways in plan do not meet
+        Assert.True(new XYZ(4, 0, 0).IsAlmostEqualTo(MepProjects.PointMethods.GetIntersection(Line.CreateBound(XYZ.Zero, new XYZ(10, 0, 0)), Line.CreateBound(new XYZ(4, -3, 0), new XYZ(4, 5, 0)))));
+        Assert.Null(MepProjects.PointMethods.GetIntersection(Line.CreateBound(XYZ.Zero, new XYZ(1, 3, 0)), Line.CreateBound(new XYZ(5, 0, 0), new XYZ(4, -3, 1))));
+        // a normal along or against the view's right and up directions
+        Assert.Equal(new[] { MepProjects.Quartile.上, MepProjects.Quartile.下, MepProjects.Quartile.右, MepProjects.Quartile.左 },
+            new[] { XYZ.BasisX, -XYZ.BasisX, XYZ.BasisY, -XYZ.BasisY }.Select(n => MepProjects.PointMethods.Getquartile(n, XYZ.BasisX, XYZ.BasisY)).ToArray());
+        // the top and bottom faces of a 4 ft high box are 4 ft apart
+        List<PlanarFace> faces = MepProjects.BoundingBoxMethod.GetSolid(new BoundingBoxXYZ { Min = XYZ.Zero, Max = new XYZ(2, 3, 4) }, true).Faces.Cast<PlanarFace>().ToList();
+        Assert.Equal(4, MepProjects.FaceMethods.DistanceToFace(faces.Single(f => f.FaceNormal.Z > 0.5), faces.Single(f => f.FaceNormal.Z < -0.5)), 9);
     }
 }

@@ -9,12 +9,12 @@ namespace MepProjects
     internal static class FaceMethods
     {
         /// <summary>
-        /// Distance from face1's origin to the infinite line through face2's origin along face2's
-        /// normal.
+        /// Distance from face2's origin to face1's origin measured along face2's normal: the gap
+        /// between two parallel faces.
         /// </summary>
         public static double DistanceToFace(this PlanarFace face1, PlanarFace face2)
         {
-            return face1.Origin.ProjectionTo(Line.CreateUnbound(face2.Origin, face2.FaceNormal)).DistanceTo(face1.Origin);
+            return face1.Origin.ProjectionTo(Line.CreateUnbound(face2.Origin, face2.FaceNormal)).DistanceTo(face2.Origin);
 
         }
 

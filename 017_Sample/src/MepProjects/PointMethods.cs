@@ -184,7 +184,8 @@ namespace MepProjects
         }
 
         /// <summary>
-        /// Parallelism is tested on plan directions only, and matching plan directions return null.
+        /// Parallelism is tested on plan directions only, and matching or opposite plan directions
+        /// return null. The point is where line2 crosses the vertical plane through line1.
         /// </summary>
         public static XYZ GetIntersection(this Line line1, Line line2)
         {
@@ -192,13 +193,13 @@ namespace MepProjects
             XYZ l2 = line2.Direction.ToZero().Normalize();
 
 
-            if (l1.IsAlmostEqualTo(l2))
+            if (l1.IsAlmostEqualTo(l2) || l1.IsAlmostEqualTo(-l2))
             {
                 return null;
             }
             else
             {
-                Plane plane = Plane.CreateByNormalAndOrigin(l1.CrossProduct(l2), line1.GetEndPoint(0));
+                Plane plane = Plane.CreateByNormalAndOrigin(l1.CrossProduct(XYZ.BasisZ), line1.GetEndPoint(0));
                 return line2.GetIntersectWithPlane(plane);
             }
 
@@ -253,7 +254,7 @@ namespace MepProjects
         {
             if (normal.IsSameNormal(rightDirection))
             {
-                if (rightDirection.IsNearTo(normal, 1))
+                if (rightDirection.DotProduct(normal) > 0)
 
                     return Quartile.上;
 
@@ -261,7 +262,7 @@ namespace MepProjects
             }
             else if (normal.IsSameNormal(upDirection))
             {
-                if (upDirection.IsNearTo(normal, 1))
+                if (upDirection.DotProduct(normal) > 0)
                     return Quartile.右;
                 else
                     return Quartile.左;
