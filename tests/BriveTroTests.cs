@@ -99,7 +99,20 @@ public class BriveTroTests
             t.Commit();
             Assert.True(((LocationPoint)tee.Location).Point.IsAlmostEqualTo(new XYZ(10, 40, 9)));
             Assert.Equal(3, ((FamilyInstance)tee).MEPModel.ConnectorManager.Connectors.ToList().Count(c => c.IsConnected));
+            // the walk from 40 goes down both of the tee's far ends
+            IList<Element> net = new List<Element>();
+            ConnectorHelper.Recursion(M(doc, 40).ConnectorManager.Connectors.ToList()[1], ref net);
+            Assert.Equal(new[] { 40, 41, 42, tee.Id.IntegerValue }, net.Select(e => e.Id.IntegerValue).OrderBy(i => i));
         }
+        // a level has no location: the view is zoomed to fit
+        UIDocument uidoc = new UIDocument(doc);
+        doc.ZoomToFitElement(BrideZo.Activeuiview(uidoc), new ElementId(3));
+        // a loop that does not pass through the start pipe 50: each element is walked once and the walk ends
+        Document loop = RevitHost.Program.Open(TestData.File("002", "loop.txt"), null).ActiveUIDocument.Document;
+        Connector start = M(loop, 50).ConnectorManager.Connectors.ToList()[1];
+        IList<Element> walkedLoop = new List<Element>();
+        ConnectorHelper.Recursion(start, ref start, ref walkedLoop);
+        Assert.Equal(new[] { 50, 51, 52, 53, 54, 55, 56, 57, 58 }, walkedLoop.Select(e => e.Id.IntegerValue));
     }
 
     [Theory]

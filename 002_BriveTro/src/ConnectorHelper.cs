@@ -81,7 +81,8 @@ namespace BriveTro {
         #region 递归
         /// <summary>
         /// Adds the connector's owner, crosses to the joined connector, then recurses from each far
-        /// end whose owner is not yet in the list, so each element is walked once. An unconnected
+        /// end when the element crossed into was not in the list before the crossing, so each
+        /// element is entered once and every branch of a fitting is walked. An unconnected
         /// connector only adds its owner.
         /// </summary>
         public static void Recursion(Connector con, ref IList<Element> list) {
@@ -94,16 +95,16 @@ namespace BriveTro {
                 return;
             }
             if (conR.Count < 1) { return; } else {
-
+                var walked = list.ToIdList();
                 foreach (var item in conR) {
-                    if (!list.ToIdList().Contains(item.Owner.Id))
+                    if (!walked.Contains(item.Owner.Id))
                         Recursion(item, ref list);
                 }
             }
         }
         /// <summary>
-        /// Same walk as above, but it only skips far ends owned by con1's owner instead of checking
-        /// the list, so con1 marks the element the walk must not re-enter.
+        /// Same walk as above, and it also skips far ends owned by con1's owner, so con1 marks the
+        /// element the walk must not re-enter.
         /// </summary>
         public static void Recursion(Connector con, ref Connector con1, ref IList<Element> list) {
             List<Connector> conR = new List<Connector>();
@@ -115,9 +116,9 @@ namespace BriveTro {
                 return;
             }
             if (conR.Count < 1) { return; } else {
-
+                var walked = list.ToIdList();
                 foreach (var item in conR) {
-                    if (item.Owner.Id != con1.Owner.Id)
+                    if (item.Owner.Id != con1.Owner.Id && !walked.Contains(item.Owner.Id))
                         Recursion(item, ref con1, ref list);
                 }
             }

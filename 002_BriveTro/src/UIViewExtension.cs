@@ -33,8 +33,8 @@ namespace BriveTro
 
             Location loc = ele.Location;
 
-            // Elements with neither a point nor a curve location leave center null, and the
-            // arithmetic below then throws.
+            // An element with neither a point nor a curve location has no centre to zoom to: the
+            // view is zoomed to fit, as ZoomToFitElements does when it has nothing to zoom to.
             if (loc is LocationPoint)
             {
                 origin = (loc as LocationPoint).Point;
@@ -46,6 +46,11 @@ namespace BriveTro
                 // true selects a normalised parameter, so 0.5 is the curve's midpoint by parameter
                 // value.
                 center = curve.Evaluate(0.5, true);//获取中点
+            }
+            else
+            {
+                uiview.ZoomToFit();
+                return;
             }
             
             View v = doc.ActiveView;
