@@ -96,6 +96,14 @@ public class FineDecorationKeelsTests
         control.OrderByFields();
         var keys = control.TargetObjs.Select(t => t.MapNameToCellDatas["类型"] + "/" + t.MapNameToCellDatas["规格"]);
         Assert.Equal(new[] { "A型/300", "A型/900", "B型/300", "2号/1200", "2号/600" }, keys);
+        // the result is that order, not sorted again by the last field
+        Assert.Equal(control.TargetObjs, control.GetResult());
+        // a third field sorts within the groups of both fields before it: 类型 stays the top level
+        rows = new List<StandardDataObj> { Row("A型", "300"), Row("A型", "600"), Row("B型", "300") };
+        rows.ForEach(r => r.MapNameToCellDatas.Add("颜色", new CellString("白")));
+        control = new TargetOrderControl(new List<string> { "类型", "规格", "颜色" }, rows);
+        control.OrderByFields();
+        Assert.Equal(new[] { "A型/300", "A型/600", "B型/300" }, control.TargetObjs.Select(t => t.MapNameToCellDatas["类型"] + "/" + t.MapNameToCellDatas["规格"]));
     }
 
     [Fact]

@@ -51,6 +51,9 @@ public class FineDecorationTilesTests
         // tiles and gap together cover the 27 sq ft region, 20 mm thick
         double volume = tiles.Sum(t => SolidOf(t).Volume) + SolidOf(gap).Volume;
         Assert.Equal(27 * 20 / 304.8, volume, 3);
+        // a tile outline read back in its own axes (first to second point, first to last) is unchanged
+        var outline = new List<XYZ> { XYZ.Zero, new XYZ(2, 0, 0), new XYZ(2, 1, 0), new XYZ(0, 1, 0) };
+        Assert.True(new TileProfileList(new List<List<XYZ>> { outline }).GetTileProfileList().Single().Zip(outline, (a, b) => a.IsAlmostEqualTo(b)).All(same => same));
     }
 
     [Fact]

@@ -30,7 +30,7 @@ namespace FineDecoration
         #region Methords
         /// <summary>
         /// Sorts by the first field. Each later field then sorts within groups of equal values of
-        /// the field before it, and the group order is kept. Every name must be a key in each
+        /// all the fields before it, and the group order is kept. Every name must be a key in each
         /// object's map, and an empty list throws from First.
         /// </summary>
         public void OrderByFields()
@@ -44,7 +44,7 @@ namespace FineDecoration
 
                 // GroupBy yields groups in first-occurrence order, so the order from the previous
                 // pass survives.
-                foreach (var g in lastList.GroupBy(t => GetValue(i - 1, t)))
+                foreach (var g in lastList.GroupBy(t => string.Join("\u0001", Enumerable.Range(0, i).Select(k => GetValue(k, t)))))
                 {
                     var newG = GetOrderedList(g.ToList(), i);
                     m_TargetObjs.AddRange(newG);
@@ -79,13 +79,12 @@ namespace FineDecoration
         }
 
         /// <summary>
-        /// Re-sorts the whole list by the text of the last field only. OrderBy is stable, so ties
-        /// keep their earlier order.
+        /// A copy of the list in its current order (the grouped order once OrderByFields ran).
         /// </summary>
         public List<StandardDataObj> GetResult()
         {
             List<StandardDataObj> dataObjsResult = m_TargetObjs;
-            dataObjsResult = dataObjsResult.OrderBy(t =>GetValue(m_NameList.Count - 1, t)).ToList();
+            dataObjsResult = dataObjsResult.ToList();
             return dataObjsResult;
         }
         #endregion

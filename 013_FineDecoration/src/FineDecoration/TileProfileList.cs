@@ -30,8 +30,8 @@ namespace FineDecoration
                 {
                     list_uni.Add(ls);
                     // list_same runs parallel to list_uni by index. Each group starts with the
-                    // first point twice and gains one first point per matching profile.
-                    list_same.Add(new List<XYZ> { ls[0], ls.First() });
+                    // first and last points and gains one first point per matching profile.
+                    list_same.Add(new List<XYZ> { ls[0], ls.Last() });
                 }
             });
             var list_result = new List<List<XYZ>>();
@@ -42,7 +42,7 @@ namespace FineDecoration
                 var ls_same = list_same[i];
                 var f_loc = ls_uni[0];
                 // The u axis runs from the unique profile's first point to its second; the v axis
-                // comes from the first two entries of its group.
+                // comes from the first two entries of its group (its first point to its last).
                 var u_dir = (ls_uni[1] - f_loc).Normalize();
                 var v_dir = (ls_same[1] - ls_same[0]).Normalize();
                 var upoint_same = ls_same.Last();
